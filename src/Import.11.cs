@@ -1,0 +1,681 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using System.Text;
+using System.IO;
+
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.FileIO;
+namespace Data_Worker
+{
+    partial class Import
+    {
+        /// <summary>
+        /// Imports rows that have PLU, Unit_Price, Commodity and Main_Group columns. Every item is
+        /// stored as a weighed item with the default label, barcode, flag and sell-by settings. If
+        /// an item with the same code already exists in the target group, it is replaced, and
+        /// Duplicated_PLU counts these replacements for this call only. The method always returns
+        /// 1.
+        /// </summary>
+        public int Brirovio_Evlevel_AddPLU(DataTable Input)
+        {
+            // Reset on every call, so the count covers only this import.
+            Duplicated_PLU = 0;
+            // First pass: rows whose code or price parses to 0 are marked deleted. A value that
+            // fails to parse also gives 0 through TryParse, so blank and non-numeric cells are
+            // dropped too.
+            for (int r = 0; r < Input.Rows.Count; r++)
+            {
+                int PLU;
+                bool cia = int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
+                if (PLU == 0 || PLU.ToString() == " ")
+                {
+                    Input.Rows[r].Delete();
+                }
+                string su = Input.Rows[r]["Unit_Price"].ToString();
+                decimal Price;
+                bool bo = decimal.TryParse(su, out Price);
+                if (Price==0||Price.ToString()==" ")
+                {
+                    Input.Rows[r].Delete();
+                }
+            }
+
+            // Second pass: builds and stores one item for each remaining row.
+            for (int i = 0; i < Input.Rows.Count; i++)
+            {
+                int PLU;
+                bool cia = int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
+                string su = Input.Rows[i]["Unit_Price"].ToString();
+                decimal Price;
+                bool bo = decimal.TryParse(su, out Price);
+
+                Setting settv = new Setting (); //Default Settings
+                BIN_Generator bing = new BIN_Generator(); // For CRC & Status1,2 etc. of Scales
+                CharEncoding charen = new CharEncoding(); // For ARABIC to Unicode Converstion
+                MainGroup m = new MainGroup(); // For MainGroups
+                int X,Y;
+                // If Main_Group is not a number, X becomes 0 and the lookup runs with group id 0.
+                bool BoolX= int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out X);
+                DataTable dt = m.QueryMainGroup_ID(X);
+                // The id returned by the lookup is used both as the item's group (Y) and as its
+                // graphics id (X). If no group matches, both fall back to 997.
+                if (dt.Rows.Count != 0)
+                {
+                    Y = int.Parse(dt.Rows[0][0].ToString());
+                    X = int.Parse(dt.Rows[0][0].ToString());
+                }
+                else
+                {
+                    Y = 997;
+                    X = 997;
+                }
+
+                PLU p = new PLU();
+                // Duplicates are matched on the code within the resolved group only. The same code
+                // in a different group is added as a separate item.
+                int n = p.PLU_ID_Return(Y,PLU);
+                // The old item is deleted before the new one is added, so the new row does not
+                // collide with the existing one.
+                if (n!=0)
+                {
+                    p.Delete_PLU(n);
+                    Duplicated_PLU++;
+                }
+
+                string Type_Out = bing.Type_Func("WEIGH");
+                string Quantity = bing.Quantity_Func_Form(Type_Out);
+                string Symbol_Out = bing.Symbol_Func_Form(Type_Out);
+                string Commodity = Input.Rows[i]["Commodity"].ToString();
+                // SP_Message is a single space here, not empty, so SPE_MSG below always comes out
+                // as "1".
+                string SP_Message = " ";
+                string Commodity_Length = Commodity.Length.ToString();
+                DataTable dti = settv.Settings();
+                int Font = int.Parse(dti.Rows[0]["Font"].ToString());
+                int Font_DP = int.Parse(dti.Rows[0]["Font_DP"].ToString());
+                int Barcode_Format = int.Parse(dti.Rows[0]["Barcode_Format"].ToString());
+                string Flag = dti.Rows[0]["Flag"].ToString();
+                string PLU_ID = Input.Rows[i]["PLU"].ToString();
+                string Quantity_ID = Type_Out;
+                int Label_Format = int.Parse(dti.Rows[0]["Label_Format"].ToString());
+                int Graphics_ID = 0;
+                int Tare1 = 0;
+                int Tare2 = 0;
+                int Bonus = 0;
+                int Filler = 0;
+                // The configured Sell_By_Date is used for the packed-on days as well as the
+                // sell-by days. Use-by stays 0.
+                int Packed_On_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Packed_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Use_By_Days = 0;
+                int Use_By_On_Print_On = 1;
+                int Sell_By_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int UserID = Users.Userid;
+                int Unit_Of_Measure = 1;
+                string Auxiliary1 = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
+                // The code is padded or cut to exactly 11 characters, then the spaces are turned
+                // into zeros. For example, Flag "20" with PLU "123" gives "20" + "12300000000" +
+                // "0" = "20123000000000". A code longer than 11 characters is cut short.
+                string Auxiliary2 = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
+                Auxiliary2= Flag+Auxiliary2.Replace(" ", "0")+"0";//"Auxiliary2" For Generated CRC
+
+                //String Concatenations
+                string PLUS = string.Format("{0,8:00000000}",PLU);
+                string Status1 = bing.Status1_Func(Type_Out, Sell_By_Days);
+                string Status2 = string.Format("{0,6:000000}",bing.Status2_Func(Status1));
+                // The price string depends on how the decimal prints in the current culture. For
+                // example, "12" (no point) becomes "1200", "12.5" (one decimal) becomes "125", and
+                // "12.50" stays "12.50". Where the decimal separator is a comma, neither rule
+                // matches.
+                string Price1 = Price.ToString();
+                if (Price.ToString().Contains(".") == false)
+                {
+                    Price1 = (Price * 100).ToString();
+                }
+                // This test runs after the whole-number test. Both cannot match at once, because a
+                // string ending in ".d" contains a point.
+                if (Price.ToString().EndsWith(".1") || Price.ToString().EndsWith(".2") || Price.ToString().EndsWith(".3") || Price.ToString().EndsWith(".4") || Price.ToString().EndsWith(".5") || Price.ToString().EndsWith(".6") || Price.ToString().EndsWith(".7") || Price.ToString().EndsWith(".8") || Price.ToString().EndsWith(".9") || Price.ToString().EndsWith(".0"))
+                {
+                    Price1 = (Price * 10).ToString();
+                }
+                string Label_Format1 = string.Format("{0,2:00}", Label_Format);
+                string Barcode_Format1 = string.Format("{0,2:00}", Barcode_Format);
+                // The graphics id is the resolved group id padded to four digits. For example, the
+                // fallback 997 becomes "0997".
+                string Graph_ID = string.Format("{0,4:0000}", X);
+                string PSO = string.Format("{0,4:0000}", Packed_On_Days);
+                string TAPCO = string.Format("{0,4:0000}", 0);
+                string SBO = string.Format("{0,4:0000}", Sell_By_Days);
+                string UBO = string.Format("{0,4:0000}", Use_By_Days);
+                string Quantity1= bing.Quantity_Func("WEIGH");
+                string Symbol_Out1= bing.Symbol_Func("WEIGH");
+                string SPE_MSG = "";
+                string FON_Type = "";
+                if (SP_Message == "")
+                {
+                    SPE_MSG = "0";
+                }
+                if (SP_Message != "")
+                {
+                    SPE_MSG = "1";
+                }
+                string Graph_YN = string.Format("{0,2:00}", 0);
+                Scales_Font sv = new Scales_Font();
+                sv.Get_Fonts();
+                // All 19 entries are empty, so FON_Type is always "0" for these imports, and empty
+                // strings are passed as the 19 extra text fields.
+                string[] X_f = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+                if (X_f[0] == "" && X_f[1] == "" && X_f[2] == "" && X_f[3] == "" && X_f[4] == "" && X_f[5] == "" && X_f[6] == "" && X_f[7] == "" && X_f[8] == "" && X_f[9] == "" && X_f[10] == "" && X_f[11] == "" && X_f[12] == "" && X_f[13] == "" && X_f[14] == "" && X_f[15] == "" && X_f[16] == "" && X_f[17] == "" && X_f[18] == "")
+                {
+                    FON_Type = "0";
+                }
+                else
+                {
+                    FON_Type = "1";
+                }
+                // Each scale model gets its own record built from the same fields, plus that
+                // model's fonts from Scales_Font. Get_Fonts runs first so that these static font
+                // values are loaded.
+                string BIN_SM500 = bing.SELDAREX_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM100 = bing.SELDAREX_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM300 = bing.SELDAREX_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM5500 = bing.SELDAREX_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_DPS = bing.SELDAREX_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                // The merged record uses the SM5500 font settings.
+                string BIN_SM_Merged = bing.SELDAREX_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+
+                // AddPLU takes the records in the order SM100, SM300, SM5500, SM500, DPS, Merged.
+                // This is not the order they are generated in above, so keep the argument order
+                // when editing.
+                int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
+                        X_f[0].ToString(), X_f[1].ToString(), X_f[2].ToString(), X_f[3].ToString(), X_f[4].ToString(), X_f[5].ToString(), X_f[6].ToString(),
+                        X_f[7].ToString(), X_f[8].ToString(), X_f[9].ToString(), X_f[10].ToString(), X_f[11].ToString(), X_f[12].ToString(), X_f[13].ToString(),
+                        X_f[14].ToString(), X_f[15].ToString(), X_f[16].ToString(), X_f[17].ToString(), X_f[18].ToString(),
+                        Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
+                        Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
+                        BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+            }
+            return 1;
+        }
+
+        /// <summary>
+        /// Same rules as Brirovio_Evlevel_AddPLU, for rows read from a spreadsheet. Rows with a
+        /// zero, blank or non-numeric code or price are dropped first. Existing items in the same
+        /// group are replaced and counted in Duplicated_PLU. The method always returns 1.
+        /// </summary>
+        public int Excel_AddPLU(DataTable Input)
+        {
+            Duplicated_PLU = 0;
+            // Rows whose code or price parses to 0, including cells that fail to parse, are marked
+            // deleted before the insert pass.
+            for (int r = 0; r < Input.Rows.Count; r++)
+            {
+                int PLU;
+                bool cia = int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
+                if (PLU == 0 || PLU.ToString() == " ")
+                {
+                    Input.Rows[r].Delete();
+                }
+                string su = Input.Rows[r]["Unit_Price"].ToString();
+                decimal Price;
+                bool bo = decimal.TryParse(su, out Price);
+                if (Price==0||Price.ToString()==" ")
+                {
+                    Input.Rows[r].Delete();
+                }
+            }
+            for (int i = 0; i < Input.Rows.Count; i++)
+            {
+                int PLU;
+                bool cia = int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
+                string su = Input.Rows[i]["Unit_Price"].ToString();
+                decimal Price;
+                bool bo = decimal.TryParse(su, out Price);
+
+                Setting settv = new Setting (); //Default Settings
+                BIN_Generator bing = new BIN_Generator(); // For CRC & Status1,2 etc. of Scales
+                CharEncoding charen = new CharEncoding(); // For ARABIC to Unicode Converstion
+                MainGroup m = new MainGroup(); // For MainGroups
+                int X,Y;
+                // If Main_Group is not numeric, the lookup runs with 0. If no group is found, both
+                // the group and the graphics id become 997.
+                bool BoolX= int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out X);
+                DataTable dt = m.QueryMainGroup_ID(X);
+                if (dt.Rows.Count != 0)
+                {
+                    Y = int.Parse(dt.Rows[0][0].ToString());
+                    X = int.Parse(dt.Rows[0][0].ToString());
+                }
+                else
+                {
+                    Y = 997;
+                    X = 997;
+                }
+
+                PLU p = new PLU();
+                // Duplicates are matched on the code within the resolved group. The old item is
+                // removed before the new one is added.
+                int n = p.PLU_ID_Return(Y,PLU);
+                if (n!=0)
+                {
+                    p.Delete_PLU(n);
+                    Duplicated_PLU++;
+                }
+
+                string Type_Out = bing.Type_Func("WEIGH");
+                string Quantity = bing.Quantity_Func_Form(Type_Out);
+                string Symbol_Out = bing.Symbol_Func_Form(Type_Out);
+                string Commodity = Input.Rows[i]["Commodity"].ToString();
+                // A single space, not empty, so SPE_MSG ends up "1".
+                string SP_Message = " ";
+                string Commodity_Length = Commodity.Length.ToString();
+                DataTable dti = settv.Settings();
+                int Font = int.Parse(dti.Rows[0]["Font"].ToString());
+                int Font_DP = int.Parse(dti.Rows[0]["Font_DP"].ToString());
+                int Barcode_Format = int.Parse(dti.Rows[0]["Barcode_Format"].ToString());
+                string Flag = dti.Rows[0]["Flag"].ToString();
+                string PLU_ID = Input.Rows[i]["PLU"].ToString();
+                string Quantity_ID = Type_Out;
+                int Label_Format = int.Parse(dti.Rows[0]["Label_Format"].ToString());
+                int Graphics_ID = 0;
+                int Tare1 = 0;
+                int Tare2 = 0;
+                int Bonus = 0;
+                int Filler = 0;
+                int Packed_On_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Packed_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Use_By_Days = 0;
+                int Use_By_On_Print_On = 1;
+                int Sell_By_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int UserID = Users.Userid;
+                int Unit_Of_Measure = 1;
+                string Auxiliary1 = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
+                // Flag + code padded with zeros to 11 characters + "0". For example, "20" and
+                // "123" give "20123000000000".
+                string Auxiliary2 = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
+                Auxiliary2= Flag+Auxiliary2.Replace(" ", "0")+"0";//"Auxiliary2" For Generated CRC
+
+                //String Concatenations
+                string PLUS = string.Format("{0,8:00000000}",PLU);
+                string Status1 = bing.Status1_Func(Type_Out, Sell_By_Days);
+                string Status2 = string.Format("{0,6:000000}",bing.Status2_Func(Status1));
+                // Whole prices are multiplied by 100 and one-decimal prices by 10. For example,
+                // "7" becomes "700", "7.5" becomes "75", and "7.25" stays "7.25".
+                string Price1 = Price.ToString();
+                if (Price.ToString().Contains(".") == false)
+                {
+                    Price1 = (Price * 100).ToString();
+                }
+                if (Price.ToString().EndsWith(".1") || Price.ToString().EndsWith(".2") || Price.ToString().EndsWith(".3") || Price.ToString().EndsWith(".4") || Price.ToString().EndsWith(".5") || Price.ToString().EndsWith(".6") || Price.ToString().EndsWith(".7") || Price.ToString().EndsWith(".8") || Price.ToString().EndsWith(".9") || Price.ToString().EndsWith(".0"))
+                {
+                    Price1 = (Price * 10).ToString();
+                }
+                string Label_Format1 = string.Format("{0,2:00}", Label_Format);
+                string Barcode_Format1 = string.Format("{0,2:00}", Barcode_Format);
+                // The resolved group id is padded to four digits, for example 997 becomes "0997".
+                string Graph_ID = string.Format("{0,4:0000}", X);
+                string PSO = string.Format("{0,4:0000}", Packed_On_Days);
+                string TAPCO = string.Format("{0,4:0000}", 0);
+                string SBO = string.Format("{0,4:0000}", Sell_By_Days);
+                string UBO = string.Format("{0,4:0000}", Use_By_Days);
+                string Quantity1= bing.Quantity_Func("WEIGH");
+                string Symbol_Out1= bing.Symbol_Func("WEIGH");
+                string SPE_MSG = "";
+                string FON_Type = "";
+                if (SP_Message == "")
+                {
+                    SPE_MSG = "0";
+                }
+                if (SP_Message != "")
+                {
+                    SPE_MSG = "1";
+                }
+                string Graph_YN = string.Format("{0,2:00}", 0);
+                Scales_Font sv = new Scales_Font();
+                sv.Get_Fonts();
+                // All entries are empty, so FON_Type is always "0".
+                string[] X_f = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+                if (X_f[0] == "" && X_f[1] == "" && X_f[2] == "" && X_f[3] == "" && X_f[4] == "" && X_f[5] == "" && X_f[6] == "" && X_f[7] == "" && X_f[8] == "" && X_f[9] == "" && X_f[10] == "" && X_f[11] == "" && X_f[12] == "" && X_f[13] == "" && X_f[14] == "" && X_f[15] == "" && X_f[16] == "" && X_f[17] == "" && X_f[18] == "")
+                {
+                    FON_Type = "0";
+                }
+                else
+                {
+                    FON_Type = "1";
+                }
+                string BIN_SM500 = bing.SELDAREX_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM100 = bing.SELDAREX_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM300 = bing.SELDAREX_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM5500 = bing.SELDAREX_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_DPS = bing.SELDAREX_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                // The merged record uses the SM5500 fonts.
+                string BIN_SM_Merged = bing.SELDAREX_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+
+                // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
+                // which differs from the order they are generated in.
+                int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
+                        X_f[0].ToString(), X_f[1].ToString(), X_f[2].ToString(), X_f[3].ToString(), X_f[4].ToString(), X_f[5].ToString(), X_f[6].ToString(),
+                        X_f[7].ToString(), X_f[8].ToString(), X_f[9].ToString(), X_f[10].ToString(), X_f[11].ToString(), X_f[12].ToString(), X_f[13].ToString(),
+                        X_f[14].ToString(), X_f[15].ToString(), X_f[16].ToString(), X_f[17].ToString(), X_f[18].ToString(),
+                        Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
+                        Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
+                        BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+            }
+            return 1;
+        }
+
+        /// <summary>
+        /// Reads a fixed-width price file, one item per line, into a table whose columns match
+        /// those the add methods read. The file is decoded with the system's default ANSI code
+        /// page. Every line must be at least 108 characters long, because Ingredients takes
+        /// characters 38 to 107; a shorter line makes Substring throw and stops the whole import.
+        /// The Main_Group column is added last, so every row gets the Import_Section_id that is
+        /// current when this runs.
+        /// </summary>
+        public DataTable Bralabex_Input(string Import_Path)
+        {
+            DataTable FILE = new DataTable();
+            FILE.Columns.Add("Input", typeof(string));
+            FILE.Columns.Add("PLU", typeof(string));
+            FILE.Columns.Add("Commodity", typeof(string));
+            FILE.Columns.Add("Unit_Price", typeof(string));
+            FILE.Columns.Add("EAN", typeof(string));
+            FILE.Columns.Add("FLAG", typeof(string));
+            FILE.Columns.Add("Type", typeof(string));
+            FILE.Columns.Add("Use_By_Date", typeof(string));
+            FILE.Columns.Add("Ingredients", typeof(string));
+            FILE.Columns.Add("SP_Message", typeof(string));
+            FILE.Columns.Add("Barcode_Format", typeof(string));
+            FileStream fsource = new FileStream(Import_Path,FileMode.Open, FileAccess.Read);
+            using (StreamReader Reader = new StreamReader(fsource, Encoding.Default))
+            {
+                string Input;
+                while ((Input = Reader.ReadLine()) != null)
+                {
+                    FILE.Rows.Add(Input);
+                    char[] CH = Input.ToCharArray();                
+                }
+            }
+            for(int i =0; i < FILE.Rows.Count; i++)
+            {
+
+                string[] sep = { "  " };
+                // Fields are separated by runs of two or more spaces. The second run becomes
+                // SP_Message, so a line with only one such field throws an index error here.
+                string[] InputArray = FILE.Rows[i]["Input"].ToString().Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                // Fixed layout: FLAG is characters 1 and 2, the code starts at offset 3, and the
+                // item name is 35 characters from offset 38. PLU and EAN set here are overwritten
+                // below, depending on the line type.
+                FILE.Rows[i]["PLU"] = FILE.Rows[i]["Input"].ToString().Substring(3, 6);
+                FILE.Rows[i]["FLAG"] = FILE.Rows[i]["Input"].ToString().Substring(1, 2);
+                FILE.Rows[i]["EAN"] = FILE.Rows[i]["Input"].ToString().Substring(3, 6);
+                FILE.Rows[i]["Commodity"]= FILE.Rows[i]["Input"].ToString().Substring(38, 35).Trim();
+                FILE.Rows[i]["SP_Message"]= InputArray[1];
+                FILE.Rows[i]["Ingredients"] = FILE.Rows[i]["Input"].ToString().Substring(38, 70);
+                // Price is five characters at offset 33 and holds no decimal point. For example,
+                // "01250" becomes 1250 after parsing, and Bralabex_AddPLU divides it by 100.
+                FILE.Rows[i]["Unit_Price"]= FILE.Rows[i]["Input"].ToString().Substring(33, 5);
+                // The last character of the line is the sell-by day count. Bralabex_AddPLU parses
+                // it as an int, so it has to be a digit.
+                FILE.Rows[i]["Use_By_Date"]= FILE.Rows[i]["Input"].ToString().Substring(FILE.Rows[i]["Input"].ToString().Length-1, 1);
+                // Lines starting with "027" keep a 6-digit code and barcode format 4. All other
+                // lines are treated as weighed items, with a 5-digit code and format 5. For
+                // example, "0271234567..." gives "123456", while "0211234567..." gives "12345".
+                if(FILE.Rows[i]["Input"].ToString().StartsWith("027")) //NON-WEIGH PRODUCTS
+                {
+                    FILE.Rows[i]["Type"] = "NON-WEIGH";
+                    FILE.Rows[i]["EAN"] = FILE.Rows[i]["Input"].ToString().Substring(3, 6);
+                    FILE.Rows[i]["PLU"] = FILE.Rows[i]["Input"].ToString().Substring(3, 6);
+                    FILE.Rows[i]["Barcode_Format"]= "4";
+                }
+                else
+                {
+                    FILE.Rows[i]["Type"] = "WEIGH";
+                    FILE.Rows[i]["EAN"] = FILE.Rows[i]["Input"].ToString().Substring(3, 5);
+                    FILE.Rows[i]["PLU"] = FILE.Rows[i]["Input"].ToString().Substring(3, 5);
+                    FILE.Rows[i]["Barcode_Format"]= "5";
+                }
+            }
+            // The default value applies to rows already added, so every imported row is placed in
+            // the section selected for this import.
+            DataColumn dt = new DataColumn("Main_Group"); 
+            dt.AllowDBNull=true;
+            dt.DefaultValue = Import_Section_id;
+            FILE.Columns.Add(dt);
+            return FILE;
+        }
+
+        /// <summary>
+        /// Imports rows produced by Bralabex_Input. Unlike the other add methods, there is no
+        /// filtering pass: every row is stored, including ones whose code or price parses to 0.
+        /// Type, barcode format, flag, special message and sell-by days come from each row instead
+        /// of the settings. Existing items in the same group are replaced and counted in
+        /// Duplicated_PLU. The method always returns 1.
+        /// </summary>
+        public int Bralabex_AddPLU(DataTable Input)
+        {
+            Duplicated_PLU = 0;
+            for (int i = 0; i < Input.Rows.Count; i++)
+            {
+                int PLU;
+                bool cia=int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
+                string su = Input.Rows[i]["Unit_Price"].ToString();
+                decimal Price;
+                bool bo = decimal.TryParse(su, out Price);
+                // The file stores the price in hundredths, so "01250" becomes 12.50 before it is
+                // formatted for the scales.
+                Price=Price/100;
+                Setting settv = new Setting (); //Default Settings
+                BIN_Generator bing = new BIN_Generator(); // For CRC & Status1,2 etc. of Scales
+                CharEncoding charen = new CharEncoding(); // For ARABIC to Unicode Converstion
+                MainGroup m = new MainGroup(); // For MainGroups
+                int X,Y;
+                // Main_Group holds the Import_Section_id default from Bralabex_Input. If no group
+                // matches, both ids become 997.
+                bool BoolX= int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out X);
+                DataTable dt = m.QueryMainGroup_ID(X);
+                if (dt.Rows.Count != 0)
+                {
+                    Y = int.Parse(dt.Rows[0][0].ToString());
+                    X = int.Parse(dt.Rows[0][0].ToString());
+                }
+                else
+                {
+                    Y = 997;
+                    X = 997;
+                }
+
+                PLU p = new PLU();
+                // Duplicates are matched on the code within the resolved group. The old item is
+                // deleted before the new one is added.
+                int n = p.PLU_ID_Return(Y,PLU);
+                if (n!=0)
+                {
+                    p.Delete_PLU(n);
+                    Duplicated_PLU++;
+                }
+
+                // Each row's Type, either "WEIGH" or "NON-WEIGH", sets the stored type. Quantity1
+                // and Symbol_Out1 are still always built from "WEIGH".
+                string Type_Out = bing.Type_Func(Input.Rows[i]["Type"].ToString());
+                string Quantity = bing.Quantity_Func_Form(Type_Out);
+                string Symbol_Out = bing.Symbol_Func_Form(Type_Out);
+                string Commodity = Input.Rows[i]["Commodity"].ToString();
+                string SP_Message = Input.Rows[i]["SP_Message"].ToString();
+                string Commodity_Length = Commodity.Length.ToString();
+                DataTable dti = settv.Settings();
+                int Font = int.Parse(dti.Rows[0]["Font"].ToString());
+                int Font_DP = int.Parse(dti.Rows[0]["Font_DP"].ToString());
+                // The barcode format and flag come from the line itself. Barcode_Format is 4 or 5,
+                // as set by Bralabex_Input.
+                int Barcode_Format = int.Parse(Input.Rows[i]["Barcode_Format"].ToString());
+                string Flag = Input.Rows[i]["Flag"].ToString();
+                string PLU_ID = Input.Rows[i]["PLU"].ToString();
+                string Quantity_ID = Type_Out;
+                int Label_Format = int.Parse(dti.Rows[0]["Label_Format"].ToString());
+                int Graphics_ID = 0;
+                int Tare1 = 0;
+                int Tare2 = 0;
+                int Bonus = 0;
+                int Filler = 0;
+                // Packed-on days still come from the settings. Only sell-by comes from the file.
+                int Packed_On_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Packed_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Use_By_Days = 0;
+                int Use_By_On_Print_On = 1;
+                // The last character of the line must be a digit, or int.Parse throws and the
+                // import stops.
+                int Sell_By_Days = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
+                int Sell_By_On_Print_On = bing.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
+                int UserID = Users.Userid;
+                int Unit_Of_Measure = 1;
+                string Auxiliary1 = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
+                // Flag from the line + code padded with zeros to 11 characters + "0". For example,
+                // "21" and "12345" give "21123450000000".
+                string Auxiliary2 = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
+                Auxiliary2= Flag+Auxiliary2.Replace(" ", "0")+"0"; //"Auxiliary2" For Generated CRC 
+
+                //String Concatenations
+                string PLUS = string.Format("{0,8:00000000}",PLU);
+                string Status1 = bing.Status1_Func(Type_Out, Sell_By_Days);
+                string Status2 = string.Format("{0,6:000000}",bing.Status2_Func(Status1));
+                // After dividing by 100, the same reformatting applies: a whole result is
+                // multiplied by 100, and one with one decimal digit is multiplied by 10. For
+                // example, "01200" gives 12, which becomes "1200".
+                string Price1 = Price.ToString();
+                if (Price.ToString().Contains(".") == false)
+                {
+                    Price1 = (Price * 100).ToString();
+                }
+                if (Price.ToString().EndsWith(".1") || Price.ToString().EndsWith(".2") || Price.ToString().EndsWith(".3") || Price.ToString().EndsWith(".4") || Price.ToString().EndsWith(".5") || Price.ToString().EndsWith(".6") || Price.ToString().EndsWith(".7") || Price.ToString().EndsWith(".8") || Price.ToString().EndsWith(".9") || Price.ToString().EndsWith(".0"))
+                {
+                    Price1 = (Price * 10).ToString();
+                }
+                string Label_Format1 = string.Format("{0,2:00}", Label_Format);
+                string Barcode_Format1 = string.Format("{0,2:00}", Barcode_Format);
+                string Graph_ID = string.Format("{0,4:0000}", X);
+                string PSO = string.Format("{0,4:0000}", Packed_On_Days);
+                string TAPCO = string.Format("{0,4:0000}", 0);
+                string SBO = string.Format("{0,4:0000}", Sell_By_Days);
+                string UBO = string.Format("{0,4:0000}", Use_By_Days);
+                string Quantity1= bing.Quantity_Func("WEIGH");
+                string Symbol_Out1= bing.Symbol_Func("WEIGH");
+                string SPE_MSG = "";
+                string FON_Type = "";
+                // SP_Message comes from the file and is never null, so SPE_MSG is "0" only for an
+                // empty string.
+                if (SP_Message == "")
+                {
+                    SPE_MSG = "0";
+                }
+                if (SP_Message != "")
+                {
+                    SPE_MSG = "1";
+                }
+                string Graph_YN = string.Format("{0,2:00}", 0);
+                Scales_Font sv = new Scales_Font();
+                sv.Get_Fonts();
+                // All entries are empty, so FON_Type is always "0".
+                string[] X_f = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+                if (X_f[0] == "" && X_f[1] == "" && X_f[2] == "" && X_f[3] == "" && X_f[4] == "" && X_f[5] == "" && X_f[6] == "" && X_f[7] == "" && X_f[8] == "" && X_f[9] == "" && X_f[10] == "" && X_f[11] == "" && X_f[12] == "" && X_f[13] == "" && X_f[14] == "" && X_f[15] == "" && X_f[16] == "" && X_f[17] == "" && X_f[18] == "")
+                {
+                    FON_Type = "0";
+                }
+                else
+                {
+                    FON_Type = "1";
+                }
+                string BIN_SM500 = bing.SELDAREX_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM100 = bing.SELDAREX_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM300 = bing.SELDAREX_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM5500 = bing.SELDAREX_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_DPS = bing.SELDAREX_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                // The merged record uses the SM5500 fonts.
+                string BIN_SM_Merged = bing.SELDAREX_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+
+                // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
+                // which differs from the order they are generated in.
+                int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
+                        X_f[0].ToString(), X_f[1].ToString(), X_f[2].ToString(), X_f[3].ToString(), X_f[4].ToString(), X_f[5].ToString(), X_f[6].ToString(),
+                        X_f[7].ToString(), X_f[8].ToString(), X_f[9].ToString(), X_f[10].ToString(), X_f[11].ToString(), X_f[12].ToString(), X_f[13].ToString(),
+                        X_f[14].ToString(), X_f[15].ToString(), X_f[16].ToString(), X_f[17].ToString(), X_f[18].ToString(),
+                        Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
+                        Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
+                        BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+            }
+            return 1;
+        }
+        /// <summary>
+        /// Loads a comma-separated file into a table for preview. The first line is read as
+        /// headers, and columns are then renamed by position. The file needs at least 13 columns,
+        /// or renaming throws. Quoted fields may contain commas. A Main_Group column is appended
+        /// that defaults to Import_Section_id.
+        /// </summary>
+        public static DataTable ObnoRex_View(string csv_file_path)
+        {
+            DataTable csvData = new DataTable();
+            string[] colFields;
+            using (TextFieldParser csvReader = new TextFieldParser(csv_file_path, Encoding.Default))
+            {
+                // HasFieldsEnclosedInQuotes lets a quoted price or name contain commas without
+                // being split into separate fields.
+                csvReader.SetDelimiters(new string[] { "," });
+                csvReader.HasFieldsEnclosedInQuotes = true;
+                // The first line only supplies the number of columns and their initial names. Two
+                // identical header names make Columns.Add throw before the renaming below can run.
+                colFields = csvReader.ReadFields();
+                foreach (string column in colFields)
+                {
+                    DataColumn datacolumn = new DataColumn(column);
+                    datacolumn.AllowDBNull = true;
+                    csvData.Columns.Add(datacolumn);
+                }
+                while (!csvReader.EndOfData)
+                {
+                    string[] fieldData = csvReader.ReadFields();
+                    //Making empty value as null
+                    for (int i = 0; i < fieldData.Length; i++)
+                    {
+                        // Empty fields become null, so they show as DBNull rather than empty
+                        // strings. The add methods then read them as "", which parses to 0, and
+                        // that drops the row.
+                        if (fieldData[i] == "")
+                        {
+                            fieldData[i] = null;
+                        }
+                    }
+                    // A data line with more fields than the header throws here. A line with fewer
+                    // fields leaves the remaining columns null.
+                    csvData.Rows.Add(fieldData);
+                }
+            }
+            // Column positions are fixed: code, name, price, EAN, use-by, font, flag, packed-by,
+            // use print, type, quantity, special message, active. Header text does not matter,
+            // only order.
+            csvData.Columns[0].ColumnName = "PLU";
+            csvData.Columns[1].ColumnName = "Commodity";
+            csvData.Columns[2].ColumnName = "Unit_Price";
+            csvData.Columns[3].ColumnName = "EAN";
+            csvData.Columns[4].ColumnName = "Use_By_Date";
+            csvData.Columns[5].ColumnName = "Font";
+            csvData.Columns[6].ColumnName = "FLAG";
+            csvData.Columns[7].ColumnName = "Packed_By_Date";
+            csvData.Columns[8].ColumnName = "Use_Print";
+            csvData.Columns[9].ColumnName = "Type";
+            csvData.Columns[10].ColumnName = "Quantity";
+            csvData.Columns[11].ColumnName = "Special_Message";
+            csvData.Columns[12].ColumnName = "Active";
+            // The default value applies to rows already loaded, so every row is placed in the
+            // section current when this runs.
+            DataColumn dt = new DataColumn("Main_Group");
+            dt.AllowDBNull = true;
+            dt.DefaultValue = Import_Section_id;
+            csvData.Columns.Add(dt);
+            return csvData;
+        }
+    }
+}
