@@ -540,7 +540,7 @@ namespace Data_Worker
             /// </summary>
             public string Merged_Sections(string PLU_Number, string Main_Group)
             {
-                Logic.Setting Get_Setting = new Logic.Setting();
+                Setting Get_Setting = new Setting();
 
                 string Multisection = Get_Setting.Query_MultiSection();
                 string Merged_PLU_Main_Group;
@@ -622,7 +622,7 @@ namespace Data_Worker
                 // "AB1200000000" after the flag text.
                 Item_Code_Code = (Flag + Item_Code_Code).Replace(" ", "0");
 
-                Logic.MainGroup Get_MainGroup_Code = new Logic.MainGroup();
+                MainGroup Get_MainGroup_Code = new MainGroup();
                 // The group number given is replaced by the code looked up for it. The lookup
                 // result must parse as an integer for the next line.
                 Main_Group = Get_MainGroup_Code.QueryMainGroup_Code(Int32.Parse(Main_Group));
@@ -735,7 +735,7 @@ namespace Data_Worker
                 string Item_Code_Code = Item_Code.PadRight(12, ' ').Substring(0, 12);
                 Item_Code_Code = (Flag + Item_Code_Code).Replace(" ", "0");
 
-                Logic.MainGroup Get_MainGroup_Code = new Logic.MainGroup();
+                MainGroup Get_MainGroup_Code = new MainGroup();
                 // The group number is replaced by the looked-up code, which must parse as an
                 // integer.
                 Main_Group = Get_MainGroup_Code.QueryMainGroup_Code(Int32.Parse(Main_Group));
@@ -827,7 +827,7 @@ namespace Data_Worker
                 string Item_Code_Code = Item_Code.PadRight(12, ' ').Substring(0, 12);
                 Item_Code_Code = (Flag + Item_Code_Code).Replace(" ", "0");
 
-                Logic.MainGroup Get_MainGroup_Code = new Logic.MainGroup();
+                MainGroup Get_MainGroup_Code = new MainGroup();
                 // The group number is replaced by the looked-up code, which must parse as an
                 // integer.
                 Main_Group = Get_MainGroup_Code.QueryMainGroup_Code(Int32.Parse(Main_Group));
@@ -916,7 +916,7 @@ namespace Data_Worker
                 string Item_Code_Code = Item_Code.PadRight(12, ' ').Substring(0, 12);
                 Item_Code_Code = (Flag + Item_Code_Code).Replace(" ", "0");
 
-                Logic.MainGroup Get_MainGroup_Code = new Logic.MainGroup();
+                MainGroup Get_MainGroup_Code = new MainGroup();
                 // The group number is replaced by the looked-up code, which must parse as an
                 // integer.
                 Main_Group = Get_MainGroup_Code.QueryMainGroup_Code(Int32.Parse(Main_Group));
@@ -1004,7 +1004,7 @@ namespace Data_Worker
                 string Item_Code_Code = Item_Code.PadRight(12, ' ').Substring(0, 12);
                 Item_Code_Code = (Flag + Item_Code_Code).Replace(" ", "0");
 
-                Logic.MainGroup Get_MainGroup_Code = new Logic.MainGroup();
+                MainGroup Get_MainGroup_Code = new MainGroup();
                 // The group number is replaced by the looked-up code, which must parse as an
                 // integer.
                 Main_Group = Get_MainGroup_Code.QueryMainGroup_Code(Int32.Parse(Main_Group));
@@ -1093,7 +1093,7 @@ namespace Data_Worker
                 string Item_Code_Code = Item_Code.PadRight(12, ' ').Substring(0, 12);
                 Item_Code_Code = (Flag + Item_Code_Code).Replace(" ", "0");
 
-                Logic.MainGroup Get_MainGroup_Code = new Logic.MainGroup();
+                MainGroup Get_MainGroup_Code = new MainGroup();
                 // The looked-up group code, not the raw group number, is what Merged_Sections
                 // receives later.
                 Main_Group = Get_MainGroup_Code.QueryMainGroup_Code(Int32.Parse(Main_Group));

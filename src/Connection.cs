@@ -1,4 +1,3 @@
-using Excel;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.Windows.Forms;

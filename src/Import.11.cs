@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Text;
 using System.IO;
+using System.Data.OleDb;
 
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
@@ -25,13 +26,14 @@ namespace Data_Worker
             // First pass: rows whose code or price parses to 0 are marked deleted. A value that
             // fails to parse also gives 0 through TryParse, so blank and non-numeric cells are
             // dropped too.
-            for (int r = 0; r < Input.Rows.Count; r++)
+            for (int r = Input.Rows.Count - 1; r >= 0; r--)
             {
                 int PLU;
                 bool cia = int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
                 if (PLU == 0 || PLU.ToString() == " ")
                 {
                     Input.Rows[r].Delete();
+                    continue;
                 }
                 string su = Input.Rows[r]["Unit_Price"].ToString();
                 decimal Price;
@@ -179,13 +181,13 @@ namespace Data_Worker
                 // Each scale model gets its own record built from the same fields, plus that
                 // model's fonts from Scales_Font. Get_Fonts runs first so that these static font
                 // values are loaded.
-                string BIN_SM500 = bing.SELDAREX_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM100 = bing.SELDAREX_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM300 = bing.SELDAREX_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM5500 = bing.SELDAREX_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_DPS = bing.SELDAREX_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
                 // The merged record uses the SM5500 font settings.
-                string BIN_SM_Merged = bing.SELDAREX_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
 
                 // AddPLU takes the records in the order SM100, SM300, SM5500, SM500, DPS, Merged.
                 // This is not the order they are generated in above, so keep the argument order
@@ -211,13 +213,14 @@ namespace Data_Worker
             Duplicated_PLU = 0;
             // Rows whose code or price parses to 0, including cells that fail to parse, are marked
             // deleted before the insert pass.
-            for (int r = 0; r < Input.Rows.Count; r++)
+            for (int r = Input.Rows.Count - 1; r >= 0; r--)
             {
                 int PLU;
                 bool cia = int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
                 if (PLU == 0 || PLU.ToString() == " ")
                 {
                     Input.Rows[r].Delete();
+                    continue;
                 }
                 string su = Input.Rows[r]["Unit_Price"].ToString();
                 decimal Price;
@@ -347,13 +350,13 @@ namespace Data_Worker
                 {
                     FON_Type = "1";
                 }
-                string BIN_SM500 = bing.SELDAREX_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM100 = bing.SELDAREX_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM300 = bing.SELDAREX_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM5500 = bing.SELDAREX_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_DPS = bing.SELDAREX_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
                 // The merged record uses the SM5500 fonts.
-                string BIN_SM_Merged = bing.SELDAREX_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
 
                 // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
                 // which differs from the order they are generated in.
@@ -589,13 +592,13 @@ namespace Data_Worker
                 {
                     FON_Type = "1";
                 }
-                string BIN_SM500 = bing.SELDAREX_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM100 = bing.SELDAREX_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM300 = bing.SELDAREX_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM5500 = bing.SELDAREX_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_DPS = bing.SELDAREX_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
                 // The merged record uses the SM5500 fonts.
-                string BIN_SM_Merged = bing.SELDAREX_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
 
                 // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
                 // which differs from the order they are generated in.
@@ -676,6 +679,73 @@ namespace Data_Worker
             dt.DefaultValue = Import_Section_id;
             csvData.Columns.Add(dt);
             return csvData;
+        }
+
+        /// <summary>
+        /// Reads Brirovio Evlevel's comma-separated product file, whose first line is a header. Columns
+        /// are taken by position, and every row goes to the section of this import.
+        /// </summary>
+        public DataTable Brirovio_Evlevel_File(string csv_file_path)
+        {
+            DataTable csvData = new DataTable();
+            using (Microsoft.VisualBasic.FileIO.TextFieldParser csvReader = new Microsoft.VisualBasic.FileIO.TextFieldParser(csv_file_path, System.Text.Encoding.Default))
+            {
+                csvReader.SetDelimiters(new string[] { "," });
+                csvReader.HasFieldsEnclosedInQuotes = true;
+                // The header line gives the columns; their names are replaced by position below.
+                string[] colFields = csvReader.ReadFields();
+                foreach (string column in colFields)
+                {
+                    DataColumn datacolumn = new DataColumn(column);
+                    datacolumn.AllowDBNull = true;
+                    csvData.Columns.Add(datacolumn);
+                }
+                while (!csvReader.EndOfData)
+                {
+                    csvData.Rows.Add(csvReader.ReadFields());
+                }
+            }
+            csvData.Columns[0].ColumnName = "PLU";
+            csvData.Columns[1].ColumnName = "Commodity";
+            csvData.Columns[2].ColumnName = "Unit_Price";
+
+            // Main_Group is not read from the file. Adding the column after the rows exist gives
+            // every existing row Import_Section_id as its value.
+            DataColumn Use1 = new DataColumn("Main_Group");
+            Use1.AllowDBNull = true;
+            Use1.DefaultValue = Import_Section_id;
+            csvData.Columns.Add(Use1);
+
+            return csvData;
+        }
+
+        /// <summary>
+        /// Reads the first sheet of the Excel customer's workbook (.xls or .xlsx), whose first row
+        /// is a header. Columns are taken by position, and every row goes to the section of this
+        /// import.
+        /// </summary>
+        public DataTable Excel_File(string Import_Path)
+        {
+            DataTable Temp_Table = new DataTable();
+            string Excel_Connection_String = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Import_Path + ";" +
+            "Extended Properties=\"Excel 12.0;HDR=YES;\"";
+            using (OleDbConnection Excel_Connetion = new OleDbConnection(Excel_Connection_String))
+            {
+                Excel_Connetion.Open();
+                DataTable Sheets = Excel_Connetion.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+                OleDbDataAdapter Data_Adapter = new OleDbDataAdapter("Select * From [" + Sheets.Rows[0]["TABLE_NAME"].ToString() + "]", Excel_Connetion);
+                // The rows stay new, so the ones Excel_AddPLU deletes leave the table at once.
+                Data_Adapter.AcceptChangesDuringFill = false;
+                Data_Adapter.Fill(Temp_Table);
+            }
+            Temp_Table.Columns[0].ColumnName = "PLU";
+            Temp_Table.Columns[1].ColumnName = "Commodity";
+            Temp_Table.Columns[2].ColumnName = "Unit_Price";
+            DataColumn Use1 = new DataColumn("Main_Group");
+            Use1.AllowDBNull = true;
+            Use1.DefaultValue = Import_Section_id;
+            Temp_Table.Columns.Add(Use1);
+            return Temp_Table;
         }
     }
 }

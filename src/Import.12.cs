@@ -267,15 +267,15 @@ namespace Data_Worker
             string Str;
             string price;
             decimal result_;
-            for (; i_no < Input.Rows.Count; i_no++)
+            for (i_no = Input.Rows.Count - 1; i_no >= 0; i_no--)
             {
                 Str = Input.Rows[i_no]["PLU"].ToString();
-                // A row can be marked deleted by both checks, and calling Delete a second time on
-                // a detached Added row throws. Deleted rows stay in Rows until AcceptChanges, so
-                // reading a deleted row in the second loop throws.
+                // The rows are new, so Delete takes a row out of the table at once: the loop runs
+                // from the end, and a deleted row is not read again.
                 if (Str == " " | Str.ToString() == "0")
                 {
                     Input.Rows[i_no].Delete();
+                    continue;
                 }
                 price = Input.Rows[i_no]["Unit_Price"].ToString();
                 decimal.TryParse(price, out result_);
@@ -536,12 +536,13 @@ namespace Data_Worker
             string price;
 
             decimal result_;
-            for (; i_no < Input.Rows.Count; i_no++)
+            for (i_no = Input.Rows.Count - 1; i_no >= 0; i_no--)
             {
                 Str = Input.Rows[i_no]["PLU"].ToString();
                 if (Str == " " | Str.ToString() == "0")
                 {
                     Input.Rows[i_no].Delete();
+                    continue;
                 }
                 price = Input.Rows[i_no]["Unit_Price"].ToString();
                 decimal.TryParse(price, out result_);
@@ -720,6 +721,45 @@ namespace Data_Worker
                     unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
             }
             return 1;
+        }
+
+        /// <summary>
+        /// Reads Seldenix's comma-separated product file, whose first line is a header. Columns are
+        /// taken by position, and every row goes to the section of this import.
+        /// </summary>
+        public DataTable Seldenix_File(string csv_file_path)
+        {
+            DataTable csvData = new DataTable();
+            using (Microsoft.VisualBasic.FileIO.TextFieldParser csvReader = new Microsoft.VisualBasic.FileIO.TextFieldParser(csv_file_path, System.Text.Encoding.Default))
+            {
+                csvReader.SetDelimiters(new string[] { "," });
+                csvReader.HasFieldsEnclosedInQuotes = true;
+                // The header line gives the columns; their names are replaced by position below.
+                string[] colFields = csvReader.ReadFields();
+                foreach (string column in colFields)
+                {
+                    DataColumn datacolumn = new DataColumn(column);
+                    datacolumn.AllowDBNull = true;
+                    csvData.Columns.Add(datacolumn);
+                }
+                while (!csvReader.EndOfData)
+                {
+                    csvData.Rows.Add(csvReader.ReadFields());
+                }
+            }
+            csvData.Columns[0].ColumnName = "PLU";
+            csvData.Columns[1].ColumnName = "Commodity";
+            csvData.Columns[2].ColumnName = "Unit_Price";
+            csvData.Columns[3].ColumnName = "Quantity";
+
+            // Main_Group is not read from the file. Adding the column after the rows exist gives
+            // every existing row Import_Section_id as its value.
+            DataColumn Use1 = new DataColumn("Main_Group");
+            Use1.AllowDBNull = true;
+            Use1.DefaultValue = Import_Section_id;
+            csvData.Columns.Add(Use1);
+
+            return csvData;
         }
     }
 }

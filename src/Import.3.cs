@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FormulaEvaluator;
-using Data_Worker.Forms;
 using System.Data;
 
 namespace Data_Worker
@@ -521,7 +519,7 @@ namespace Data_Worker
         {
 
             PLU plu = new PLU();
-            int PLU_ID = plu.PLU_ID_Return(int.Parse(Input["PLU"].ToString()), int.Parse(Input["Main_Group"].ToString()));
+            int PLU_ID = plu.PLU_ID_Return(int.Parse(Input["Main_Group"].ToString()), int.Parse(Input["PLU"].ToString()));
             int Status = plu.Delete_PLU(PLU_ID);
             if (Status != 0)
             {

@@ -9,7 +9,7 @@ using System.IO;
 
 namespace Data_Worker
 {
-    class Import
+    partial class Import
     {
         /// <summary>
         /// These fields are static, so every Import instance and every caller shares one set of

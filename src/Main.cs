@@ -48,7 +48,7 @@ namespace Data_Worker
 
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Brarito")
                 {
-                    dt = obj.Brarito_Input_File(obj.Query_File_Path());
+                    dt = ExcelHelper.Brarito_2_Data(obj.Query_File_Path());
                 }
 
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Oscar")
@@ -78,7 +78,7 @@ namespace Data_Worker
 
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Torlafen-Market")
                 {
-                    dt = Import.TorlafenMarket_View(obj.Query_File_Path());
+                    dt = Import.ObnoRex_View(obj.Query_File_Path());
                 }
 
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Seldenix")
@@ -88,6 +88,10 @@ namespace Data_Worker
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Fijutso_File")
                 {
                     dt = Import.Fijutso_File_View(obj.Query_File_Path());
+                }
+                if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Excel")
+                {
+                    dt = obj.Excel_File(obj.Query_File_Path());
                 }
 
                 // Only a file with at least one row moves on to import. timer1 is switched off so
@@ -196,7 +200,7 @@ namespace Data_Worker
 
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Brarito")
                 {
-                    dt = obj.Brarito_Input_File(obj.Query_File_Path());
+                    dt = ExcelHelper.Brarito_2_Data(obj.Query_File_Path());
 
                     // Each row is routed by its Process_Code: "1" goes to Brarito_1 and "0" to
                     // Brarito_0, and any other code gets neither. The label is refreshed on every
@@ -258,8 +262,6 @@ namespace Data_Worker
                     timer2.Enabled = false;
                 }
 
-                // The "Excel" customer has a branch here but none in timer1, so timer1 never lets
-                // it reach this stage.
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Excel")
                 {
                     dt = obj.Excel_File(obj.Query_File_Path());
@@ -286,9 +288,9 @@ namespace Data_Worker
 
                 if (obj1.Get_Customer().Rows[0]["Customer_Name"].ToString() == "Torlafen-Market")
                 {
-                    dt = Import.TorlafenMarket_View(obj.Query_File_Path());
+                    dt = Import.ObnoRex_View(obj.Query_File_Path());
                     lbl_Message.Text = "Adding Data ...";
-                    M = obj.TorlafenMarket_AddPLU(dt);
+                    M = obj.ObnoRex_AddPLU(dt);
                     lbl_Message.Text = "File Records: " + dt.Rows.Count.ToString() + "-Records Imported Succefully: " + Import.Imported_Count1.ToString();
                     int J = obj2.AddLog(1, "Data Worker", "Import Data File Records", DateTime.Now, "Data File Imported Succefully", lbl_Message.Text);
                     obj.Move_File_Hyper(obj.Query_File_Path());
@@ -409,9 +411,9 @@ namespace Data_Worker
                             int J = obj2.SM120_Processing(Upload.IP_Addresses[i].ToString());
                             // A failure on one SM120 scale is recorded in Results and the loop
                             // moves on to the next scale, so the other scales are still sent.
-                            FtpClient ftp = new FtpClient(Upload.IP_Addresses[i].ToString(), "admin", "admin");
+                            FtpClient ftp = new FtpClient(Upload.IP_Addresses[i].ToString(), 21, "admin", "admin");
                             ftp.Login();
-                            ftp.Upload("plu0uall.csv");
+                            ftp.Put("plu0uall.csv");
                             ftp.Close();
                             Upload.Results.Add(Upload.IP_Addresses[i].ToString() + "    (FTP) Data Sent Succefully");
                         }
