@@ -421,6 +421,8 @@ namespace Data_Worker
                         {
                             Upload.Results.Add(Upload.IP_Addresses[i].ToString() + "    FTP:" + ex.Message);
                         }
+                        Log obj3 = new Log();
+                        int K = obj3.AddLog(1, "Data Worker", "Update Scale", DateTime.Now, "Scale Update Result", Upload.Results[Upload.Results.Count - 1]);
                     }
                 }
 
