@@ -36,7 +36,8 @@ public class FtpClient
             _controlReader = new StreamReader(_controlClient.GetStream());
             // AutoFlush sends each command at once. Without it the command sits in the buffer and
             // the next ReadResponse waits for a reply that never comes.
-            _controlWriter = new StreamWriter(_controlClient.GetStream()) { AutoFlush = true };
+            // FTP ends every command with CRLF, whatever the platform's own line end is.
+            _controlWriter = new StreamWriter(_controlClient.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
 
             // Read the welcome message
             string response = ReadResponse();

@@ -113,7 +113,7 @@ namespace Data_Worker.Tests
         public static string Products()
         {
             string text = "";
-            foreach (DataRow row in Query("select PLU_Code, Unit_Price, Main_Group_ID_FK from PLU order by PLU_Code").Rows)
+            foreach (DataRow row in Query("select PLU_Code, Unit_Price, Main_Group_ID_FK from PLU order by PLU_Code, PLU_ID").Rows)
             {
                 text += (text == "" ? "" : " ") + row[0] + ":" + row[1] + ":" + row[2];
             }
