@@ -79,7 +79,7 @@ namespace Data_Worker.Tests
         {
             // Rows with a zero or blank code or price are dropped, the last row among them.
             ImportText("Brirovio Evlevel", "brirovio.csv",
-                "PLU,Name,Price\n401,Olives,3.5\n0,Broken,2\n402,Feta,12\n403,Free,0\n",
+                "PLU,Name,Price\n401,Olives,3.5\n0,Broken,2\n,Blank,2\n402,Feta,12\n403,Free,0\n",
                 "401:3.50:997 402:12.00:997");
         }
 
