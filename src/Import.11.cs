@@ -682,40 +682,43 @@ namespace Data_Worker
         }
 
         /// <summary>
-        /// Reads Brirovio Evlevel's comma-separated product file, whose first line is a header. Columns
-        /// are taken by position, and every row goes to the section of this import.
+        /// Reads a comma-separated file whose first line is a header, for the readers below. The
+        /// columns are named by position, so only their order in the file matters.
         /// </summary>
-        public DataTable Brirovio_Evlevel_File(string csv_file_path)
+        DataTable Read_CSV_File(string csv_file_path, params string[] Column_Names)
         {
             DataTable csvData = new DataTable();
-            using (Microsoft.VisualBasic.FileIO.TextFieldParser csvReader = new Microsoft.VisualBasic.FileIO.TextFieldParser(csv_file_path, System.Text.Encoding.Default))
+            using (TextFieldParser csvReader = new TextFieldParser(csv_file_path, Encoding.Default))
             {
                 csvReader.SetDelimiters(new string[] { "," });
                 csvReader.HasFieldsEnclosedInQuotes = true;
-                // The header line gives the columns; their names are replaced by position below.
-                string[] colFields = csvReader.ReadFields();
-                foreach (string column in colFields)
+                foreach (string column in csvReader.ReadFields())
                 {
-                    DataColumn datacolumn = new DataColumn(column);
-                    datacolumn.AllowDBNull = true;
-                    csvData.Columns.Add(datacolumn);
+                    csvData.Columns.Add(column);
                 }
                 while (!csvReader.EndOfData)
                 {
                     csvData.Rows.Add(csvReader.ReadFields());
                 }
             }
-            csvData.Columns[0].ColumnName = "PLU";
-            csvData.Columns[1].ColumnName = "Commodity";
-            csvData.Columns[2].ColumnName = "Unit_Price";
+            for (int i = 0; i < Column_Names.Length; i++)
+            {
+                csvData.Columns[i].ColumnName = Column_Names[i];
+            }
+            return csvData;
+        }
 
-            // Main_Group is not read from the file. Adding the column after the rows exist gives
-            // every existing row Import_Section_id as its value.
+        /// <summary>
+        /// Reads Brirovio Evlevel's comma-separated product file. Every row goes to the section of
+        /// this import.
+        /// </summary>
+        public DataTable Brirovio_Evlevel_File(string csv_file_path)
+        {
+            DataTable csvData = Read_CSV_File(csv_file_path, "PLU", "Commodity", "Unit_Price");
             DataColumn Use1 = new DataColumn("Main_Group");
             Use1.AllowDBNull = true;
             Use1.DefaultValue = Import_Section_id;
             csvData.Columns.Add(Use1);
-
             return csvData;
         }
 

@@ -724,41 +724,16 @@ namespace Data_Worker
         }
 
         /// <summary>
-        /// Reads Seldenix's comma-separated product file, whose first line is a header. Columns are
-        /// taken by position, and every row goes to the section of this import.
+        /// Reads Seldenix's comma-separated product file. Every row goes to the section of this
+        /// import.
         /// </summary>
         public DataTable Seldenix_File(string csv_file_path)
         {
-            DataTable csvData = new DataTable();
-            using (Microsoft.VisualBasic.FileIO.TextFieldParser csvReader = new Microsoft.VisualBasic.FileIO.TextFieldParser(csv_file_path, System.Text.Encoding.Default))
-            {
-                csvReader.SetDelimiters(new string[] { "," });
-                csvReader.HasFieldsEnclosedInQuotes = true;
-                // The header line gives the columns; their names are replaced by position below.
-                string[] colFields = csvReader.ReadFields();
-                foreach (string column in colFields)
-                {
-                    DataColumn datacolumn = new DataColumn(column);
-                    datacolumn.AllowDBNull = true;
-                    csvData.Columns.Add(datacolumn);
-                }
-                while (!csvReader.EndOfData)
-                {
-                    csvData.Rows.Add(csvReader.ReadFields());
-                }
-            }
-            csvData.Columns[0].ColumnName = "PLU";
-            csvData.Columns[1].ColumnName = "Commodity";
-            csvData.Columns[2].ColumnName = "Unit_Price";
-            csvData.Columns[3].ColumnName = "Quantity";
-
-            // Main_Group is not read from the file. Adding the column after the rows exist gives
-            // every existing row Import_Section_id as its value.
+            DataTable csvData = Read_CSV_File(csv_file_path, "PLU", "Commodity", "Unit_Price", "Quantity");
             DataColumn Use1 = new DataColumn("Main_Group");
             Use1.AllowDBNull = true;
             Use1.DefaultValue = Import_Section_id;
             csvData.Columns.Add(Use1);
-
             return csvData;
         }
     }

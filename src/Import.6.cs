@@ -560,43 +560,12 @@ namespace Data_Worker
         }
 
         /// <summary>
-        /// Reads Oscar's comma-separated product file, whose first line is a header. Columns are taken
-        /// by position; Section is the product's own group code.
+        /// Reads Oscar's comma-separated product file; Section is each product's own group code.
         /// </summary>
         public DataTable Oscar_Input_File(string csv_file_path)
         {
-            DataTable csvData = new DataTable();
-            using (Microsoft.VisualBasic.FileIO.TextFieldParser csvReader = new Microsoft.VisualBasic.FileIO.TextFieldParser(csv_file_path, System.Text.Encoding.Default))
-            {
-                csvReader.SetDelimiters(new string[] { "," });
-                csvReader.HasFieldsEnclosedInQuotes = true;
-                // The header line gives the columns; their names are replaced by position below.
-                string[] colFields = csvReader.ReadFields();
-                foreach (string column in colFields)
-                {
-                    DataColumn datacolumn = new DataColumn(column);
-                    datacolumn.AllowDBNull = true;
-                    csvData.Columns.Add(datacolumn);
-                }
-                while (!csvReader.EndOfData)
-                {
-                    csvData.Rows.Add(csvReader.ReadFields());
-                }
-            }
-            csvData.Columns[0].ColumnName = "PLU";
-            csvData.Columns[1].ColumnName = "Section";
-            csvData.Columns[2].ColumnName = "Commodity";
-            csvData.Columns[3].ColumnName = "English_Name";
-            csvData.Columns[4].ColumnName = "Unit_Price";
-            csvData.Columns[5].ColumnName = "Type";
-            csvData.Columns[6].ColumnName = "FLAG";
-            csvData.Columns[7].ColumnName = "EAN";
-            csvData.Columns[8].ColumnName = "Format";
-            csvData.Columns[9].ColumnName = "Packed_By_Date";
-            csvData.Columns[10].ColumnName = "Use_By_Date";
-            csvData.Columns[11].ColumnName = "Ingredients";
-
-            return csvData;
+            return Read_CSV_File(csv_file_path, "PLU", "Section", "Commodity", "English_Name", "Unit_Price", "Type",
+                "FLAG", "EAN", "Format", "Packed_By_Date", "Use_By_Date", "Ingredients");
         }
     }
 }
