@@ -199,6 +199,7 @@ namespace Data_Worker
                         Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
                         Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
                         BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+                Imported_Count++;
             }
             return 1;
         }
@@ -367,6 +368,7 @@ namespace Data_Worker
                         Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
                         Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
                         BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+                Imported_Count++;
             }
             return 1;
         }
@@ -609,6 +611,7 @@ namespace Data_Worker
                         Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
                         Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
                         BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+                Imported_Count++;
             }
             return 1;
         }

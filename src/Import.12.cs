@@ -213,6 +213,7 @@ namespace Data_Worker
                         notes_other, notes4, packed_by_date, packed_by_date_print, sell_by_date, sell_by_date_print, use_by_date, packed_by_date_print2,
                         0, 0, 0, 0, userId, operator2,
                         unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
+                    Imported_Count++;
                 }
 
                 if (Input.Rows[i][12].ToString() == "0")
@@ -457,6 +458,7 @@ namespace Data_Worker
                     notes_other, notes4, packed_by_date, packed_by_date_print, sell_by_date, sell_by_date_print, use_by_date, packed_by_date_print2,
                     0, 0, 0, 0, userId, operator2,
                     unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
+                Imported_Count++;
             }
 
             return 1;
@@ -719,6 +721,7 @@ namespace Data_Worker
                     notes_other, notes4, packed_by_date, packed_by_date_print, sell_by_date, sell_by_date_print, use_by_date, packed_by_date_print2,
                     0, 0, 0, 0, userId, operator2,
                     unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
+                Imported_Count++;
             }
             return 1;
         }

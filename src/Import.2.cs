@@ -537,6 +537,7 @@ namespace Data_Worker
                 int Result = Delete_Handler.AddPLU(Input_PLU, Input_Unit_Price, Input_Main_Group, Input_Type, Input_Quantity, Input_Symbol, InputCharEncoding, InputMetaData, Char_Size, Input_Font, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", Input_BarcodeFormat, Input_Flag, Input_ItemCode, Input_RS_Data, Input_Label_Format,
                     Input_Packed_By_Date, Input_Packed_By_Date_Print, Input_Packed_By_Time, Input_Packed_By_Time_Print, Input_Sell_By_Date, Input_Sell_By_Date_Print, Input_Sell_By_Time, Input_Sell_By_Time_Print, Input_Use_By_Date, Input_Use_By_Date_Print, 0, 0,
                     0, 0, Input_User_ID_FK, Input_Setting_ID_FK, Input_CharEncoding, Input_EAN_Data, Ext_Pos_SM1000, Ext_Pos_SM300, Ext_Pos_SM5500, Ext_Pos, Ext_Pos_DPS, Ext_Pos_Merged);
+                Imported_Count++;
             }
             return 1;
         }

@@ -233,8 +233,8 @@ namespace Data_Worker
                 string Commodity_SM200 = "";
                 Commodity_SM200 = Bin_Generator.Ingrident_Code_Generator_SM100(ingredient_line, ingrd_font_tmp);
                 string commodity_count_SM200_tmp = string.Format(
-                   "{0,2:X2}", char_encoding.Get_Encoding_SM100(Input.Rows[i]["Ingredients"].ToString()).Length / 2);
-                string commodity_SM200_tmp = char_encoding.Get_Encoding_SM100(Input.Rows[i]["Ingredients"].ToString());
+                   "{0,2:X2}", char_encoding.Get_Encoding_SM100(Input.Rows[i]["Commodity"].ToString()).Length / 2);
+                string commodity_SM200_tmp = char_encoding.Get_Encoding_SM100(Input.Rows[i]["Commodity"].ToString());
 
                 string main_length_SM200_tmp = string.Format(
                     "{0:X2}",
@@ -504,6 +504,7 @@ namespace Data_Worker
                                      SM500,
                                      DPS,
                                      Merged_Sections);
+                Imported_Count++;
 
 
             }

@@ -520,6 +520,7 @@ namespace Data_Worker
                 // The stored price is the divided Price_Per_Unit, while the records carry GPB. The
                 // nineteen ingredient slots are passed one by one in slot order.
                 int PLUID = PLUObj.AddPLU(PLU, Price_Per_Unit, Main_Group, Type, Quantity, SymbolWeight, Commodity_Name, English_Commodity, Commodity_SP, Font, Ingrd_Oscar[0].ToString(), Ingrd_Oscar[1].ToString(), Ingrd_Oscar[2].ToString(), Ingrd_Oscar[3].ToString(), Ingrd_Oscar[4].ToString(), Ingrd_Oscar[5].ToString(), Ingrd_Oscar[6].ToString(), Ingrd_Oscar[7].ToString(), Ingrd_Oscar[8].ToString(), Ingrd_Oscar[9].ToString(), Ingrd_Oscar[10].ToString(), Ingrd_Oscar[11].ToString(), Ingrd_Oscar[12].ToString(), Ingrd_Oscar[13].ToString(), Ingrd_Oscar[14].ToString(), Ingrd_Oscar[15].ToString(), Ingrd_Oscar[16].ToString(), Ingrd_Oscar[17].ToString(), Ingrd_Oscar[18].ToString(), Barcode_Format, FLAG, EAN, SymbolUnit, PreFormat, PkdByDate, Tare_Pct, Tare_Weight, Price_Per_Pkg, UseByDays, UseBy_Print, HoldDays, MarkedDown, LabelCount, UseBy, 0, 0, 0, 0, User, PluType, Commodity, Barcode, BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+                Imported_Count++;
 
             }
             return 1;

@@ -302,6 +302,7 @@ namespace Data_Worker
 
                 //Settings
                 int Result_PLU = PLU_Job.AddPLU(Temp_PLU, Price, Department, Temp_Type, Quantity_Form, Symbol_Form, Temp_Commodity, Temp_SP, Commodity_Modifier_Length, Font, Big_Ingred_Bin[0].ToString(), Big_Ingred_Bin[1].ToString(), Big_Ingred_Bin[2].ToString(), Big_Ingred_Bin[3].ToString(), Big_Ingred_Bin[4].ToString(), Big_Ingred_Bin[5].ToString(), Big_Ingred_Bin[6].ToString(), Big_Ingred_Bin[7].ToString(), Big_Ingred_Bin[8].ToString(), Big_Ingred_Bin[9].ToString(), Big_Ingred_Bin[10].ToString(), Big_Ingred_Bin[11].ToString(), Big_Ingred_Bin[12].ToString(), Big_Ingred_Bin[13].ToString(), Big_Ingred_Bin[14].ToString(), Big_Ingred_Bin[15].ToString(), Big_Ingred_Bin[16].ToString(), Big_Ingred_Bin[17].ToString(), Big_Ingred_Bin[18].ToString(), Barcode_Format, Flag, Temp_Barcode, Temp_LFlag_Type, Label_Format, Pack_By_Date, Tare, Scl_Auto_Tare, Scl_Ave_Wt, Use_By_Date, Use_By_Time, Print_Order_ID, Order_Status, Tag_Use_By_Date, Tag_Use_By_Time, 0, 0, 0, 0, Userid, Accepted, Full_Commodity, Production_Key, Bin_Data_SM100, Bin_Data_SM300, Bin_Data_SM5500, Bin_Data_SM500, Bin_Data_DPS, Bin_Data_Merged);
+                Imported_Count++;
             }
 
             return 1;

@@ -17,6 +17,7 @@ namespace Data_Worker.Tests
             }
             Assert.Equal(expected, Stages.Products());
             Assert.Contains("Import Data File Records | Data File Imported Succefully | File Records: ", Stages.Logs());
+            Assert.Contains("-Records Imported Succefully: " + Stages.Query("select count(*) from PLU").Rows[0][0] + "\n", Stages.Logs());
             Stages.AssertArchived(file);
         }
 
@@ -38,12 +39,13 @@ namespace Data_Worker.Tests
         public void ObvoTia()
         {
             // Section 12 is group 5; an unknown section falls back to 997. Prices are in hundredths.
+            // The first product has no ingredients.
             ImportText("ObvoTia", "obvotia.csv",
                 "PLU,Section,A,B,Price,C,Type,UseBy,D,Flag1,Flag2,EAN,Name,Ingredients\n"
-                + "201,12,x,x,1500,x,WEIGH,4,x,2,1,20100,Lamb Leg,Lamb-Salt-Pepper\n"
-                + "202,99,x,x,0,x,NON-WEIGH,2,x,2,7,20200,Chicken Wings,\n",
+                + "201,12,x,x,1500,x,WEIGH,4,x,2,1,20100,Lamb Leg,\n"
+                + "202,99,x,x,0,x,NON-WEIGH,2,x,2,7,20200,Chicken Wings,Chicken-Salt-Pepper\n",
                 "201:15.00:5 202:0.00:997");
-            Assert.Equal("Lamb", Stages.Query("select Ingrd1 from PLU where PLU_Code = 201").Rows[0][0]);
+            Assert.Equal("Chicken", Stages.Query("select Ingrd1 from PLU where PLU_Code = 202").Rows[0][0]);
         }
 
         [Fact]
@@ -54,7 +56,6 @@ namespace Data_Worker.Tests
             File.Copy(Path.Combine(Stages.Data, "brarito.xls"), file);
             Stages.Execute("insert into PLU (PLU_Code, Unit_Price, Main_Group_ID_FK) values (1003, 1, 997)");
             Import("Brarito", file, "1001:18.50:997 1002:9.00:5");
-            Assert.Contains("Records Imported Succefully: 2", Stages.Logs());
         }
 
         [Fact]
