@@ -9,8 +9,6 @@ namespace Data_Worker.Properties {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
         internal Resources() {
         }
         
@@ -24,25 +22,16 @@ namespace Data_Worker.Properties {
             }
         }
         
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
         internal static System.Drawing.Bitmap DW2 {
             get {
-                object obj = ResourceManager.GetObject("DW2", resourceCulture);
+                object obj = ResourceManager.GetObject("DW2");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap hitchhikeguidetogalaxy1_up {
             get {
-                object obj = ResourceManager.GetObject("hitchhikeguidetogalaxy1_up", resourceCulture);
+                object obj = ResourceManager.GetObject("hitchhikeguidetogalaxy1_up");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
