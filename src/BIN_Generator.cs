@@ -680,10 +680,7 @@ namespace Data_Worker
                 if (Message_OK == "1" & Ingrd_OK != "1")
                 {
                     Status2_Code = string.Format("{0,6:000000}", Status2_MessageOnly_Func(Type_Code));
-                    // In the SM100 record this is a single space, not an empty string. Its length
-                    // adds 1 character to the TotalLength sum, and the final Replace then removes
-                    // the space from the output.
-                    Ingrident_Encoding_SM100 = " ";
+                    Ingrident_Encoding_SM100 = "";
                     Message_Encoding_SM100 = Message_Code_Generator_SM100(SP_Message, Font_SP) + "0C";
                 }
 

@@ -24,9 +24,8 @@ namespace Data_Worker
         /// </summary>
         public static string SM_300Code;
         /// <summary>
-        /// Static and shared by all instances. Get_Encoding_SM100 assigns it only when the text has
-        /// one to eight words. For any other count it returns whatever this field already holds,
-        /// which is null if no call has assigned it yet.
+        /// Static and shared by all instances. Get_Encoding_SM100 clears it on every call and
+        /// assigns it when the text has one to eight words. For any other count it returns "".
         /// </summary>
         public static string SM_100Code;
         /// <summary>
@@ -53,10 +52,8 @@ namespace Data_Worker
         /// <summary>
         /// Encodes text for the SM100 device. There is no ASCII-only path here: every input is
         /// reversed and run through the tables. Each word count from one to eight has its own
-        /// branch repeating the same steps. The branches differ only in their last-code tables: one
-        /// word maps 91, E7 and FA; two words map 91 and E7, then 91, E3 and E7; three words map
-        /// 91, E3 and E7; four or more words map 91, E3, E7 and FA. A null index throws from
-        /// ToCharArray.
+        /// branch repeating the same steps, and every word's last-code table maps 91, E3, E7 and
+        /// FA. A null index throws from ToCharArray.
         /// </summary>
         public string Get_Encoding_SM100(string index)
         {
@@ -98,6 +95,7 @@ namespace Data_Worker
             string stringres = hexValue.TrimEnd(' ').TrimStart(' ');
  
             string part_ticket = stringres;
+            SM_100Code = "";
 
             // A space is "2000" in this hex form, so splitting on it separates the words.
             string[] sep = { "2000" };
@@ -128,7 +126,7 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 // The first-code table sees only the first two hex digits of the word. After the
@@ -140,7 +138,7 @@ namespace Data_Worker
                 // The last-code table sees the last two hex digits, the code of the word's first
                 // typed letter. Every word is at least two hex digits long, because each character
                 // yields two or four, so this Substring and the Remove calls stay in range.
-                STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E7", "E8").Replace("FA", "FB");
+                STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
                 // These four steps replace the first code with its first-code form and the last
                 // code with its last-code form. Their order decides a one-code word. STR1 is
                 // prepended, then the last two digits are cut, which are STR1 itself, and STR3 is
@@ -171,14 +169,13 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
                     .Replace("AE", "AD").Replace("E3", "E2").Replace("F7", "F6").Replace("EA", "E9").Replace("EC", "EB").Replace("EE", "ED").Replace("F3", "F1").Replace("F5", "F4").Replace("F7", "E6")
                     .Replace("FA", "F9").Replace("FE", "FD").Replace("FA", "F9").Replace("E4", "E2");
-                // For the first of two words, the last-code table maps only 91 and E7.
-                STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E7", "E8");
+                STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
                 STR2 = STR2.Remove(0, 2);
                 STR2 = STR1 + STR2;
                 STR2 = STR2.Remove(STR2.Length - 2, 2);
@@ -192,14 +189,13 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
                     .Replace("AE", "AD").Replace("E3", "E2").Replace("F7", "F6").Replace("EA", "E9").Replace("EC", "EB").Replace("EE", "ED").Replace("F3", "F1").Replace("F5", "F4").Replace("F7", "E6")
                     .Replace("FA", "F9").Replace("FE", "FD").Replace("FA", "F9").Replace("E4", "E2");
-                // For the second of two words, the last-code table maps 91, E3 and E7, but not FA.
-                STR6 = STR4.Substring(STR4.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8");
+                STR6 = STR4.Substring(STR4.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
                 STR4 = STR4.Remove(0, 2);
                 STR4 = STR5 + STR4;
                 STR4 = STR4.Remove(STR4.Length - 2, 2);
@@ -213,8 +209,7 @@ namespace Data_Worker
                 SM_100Code = STR2;
 
             }
-            // Three words. Every word here uses a last-code table that maps 91, E3 and E7, but not
-            // FA.
+            // Three words.
             if (demensionArray == 3)
             {
                 STR2 = strlist[0];
@@ -223,14 +218,13 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
                     .Replace("AE", "AD").Replace("E3", "E2").Replace("F7", "F6").Replace("EA", "E9").Replace("EC", "EB").Replace("EE", "ED").Replace("F3", "F1").Replace("F5", "F4").Replace("F7", "E6")
                     .Replace("FA", "F9").Replace("FE", "FD").Replace("FA", "F9").Replace("E4", "E2");
-                // E3 becomes E4 here, which the one-word branch does not do.
-                STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8");
+                STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
 
 
                 STR2 = STR2.Remove(0, 2);
@@ -245,13 +239,13 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
                     .Replace("AE", "AD").Replace("E3", "E2").Replace("F7", "F6").Replace("EA", "E9").Replace("EC", "EB").Replace("EE", "ED").Replace("F3", "F1").Replace("F5", "F4").Replace("F7", "E6")
                     .Replace("FA", "F9").Replace("FE", "FD").Replace("FA", "F9").Replace("E4", "E2");
-                STR6 = STR4.Substring(STR4.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8");
+                STR6 = STR4.Substring(STR4.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
                 STR4 = STR4.Remove(0, 2);
                 STR4 = STR5 + STR4;
                 STR4 = STR4.Remove(STR4.Length - 2, 2);
@@ -264,13 +258,13 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR8 = STR7.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
                     .Replace("AE", "AD").Replace("E3", "E2").Replace("F7", "F6").Replace("EA", "E9").Replace("EC", "EB").Replace("EE", "ED").Replace("F3", "F1").Replace("F5", "F4").Replace("F7", "E6")
                     .Replace("FA", "F9").Replace("FE", "FD").Replace("FA", "F9").Replace("E4", "E2");
-                STR9 = STR7.Substring(STR7.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8");
+                STR9 = STR7.Substring(STR7.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
                 STR7 = STR7.Remove(0, 2);
                 STR7 = STR8 + STR7;
                 STR7 = STR7.Remove(STR7.Length - 2, 2);
@@ -282,8 +276,7 @@ namespace Data_Worker
                 SM_100Code = STR2;
 
             }
-            // Four words. From this branch on, every word's last-code table maps 91, E3, E7 and
-            // FA.
+            // Four words.
             if (demensionArray == 4)
             {
                 STR2 = strlist[0];
@@ -292,13 +285,12 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
                     .Replace("AE", "AD").Replace("E3", "E2").Replace("F7", "F6").Replace("EA", "E9").Replace("EC", "EB").Replace("EE", "ED").Replace("F3", "F1").Replace("F5", "F4").Replace("F7", "E6")
                     .Replace("FA", "F9").Replace("FE", "FD").Replace("FA", "F9").Replace("E4", "E2");
-                // FA becomes FB here, which the two- and three-word branches do not do.
                 STR3 = STR2.Substring(STR2.Length - 2, 2).Replace("91", "90").Replace("E3", "E4").Replace("E7", "E8").Replace("FA", "FB");
                 STR2 = STR2.Remove(0, 2);
                 STR2 = STR1 + STR2;
@@ -311,7 +303,7 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -329,7 +321,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR8 = STR7.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -350,7 +342,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 // STR8 and STR9 are reused the same way. The third word's codes are already in
@@ -378,7 +370,7 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -396,7 +388,7 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -414,7 +406,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR8 = STR7.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -432,7 +424,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR8 = STR5.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -452,7 +444,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR11 = STR10.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -479,7 +471,7 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -497,7 +489,7 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -515,7 +507,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR8 = STR7.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -533,7 +525,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR8 = STR5.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -551,7 +543,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR11 = STR10.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -570,7 +562,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR14 = STR13.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -598,7 +590,7 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -616,7 +608,7 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -634,7 +626,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR8 = STR7.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -652,7 +644,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR8 = STR5.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -670,7 +662,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("2106", "8F").Replace("4906", "FC")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR11 = STR10.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -688,7 +680,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR14 = STR13.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -707,7 +699,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR17 = STR16.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -733,7 +725,7 @@ namespace Data_Worker
                 .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                 .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                 .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-                .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+                .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                 .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR1 = STR2.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -751,7 +743,7 @@ namespace Data_Worker
                .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
                .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
                .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-               .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+               .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
                .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR5 = STR4.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -769,7 +761,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR8 = STR7.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -787,7 +779,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR8 = STR5.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -805,7 +797,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR11 = STR10.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -823,7 +815,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR14 = STR13.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -841,7 +833,7 @@ namespace Data_Worker
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");;
 
                 STR17 = STR16.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -853,14 +845,14 @@ namespace Data_Worker
                 STR16 = STR16.Remove(STR16.Length - 2, 2);
                 STR16 += STR18;
 
-                // The eighth word is strlist[7]. A ninth word would reach no branch at all.
+                // The eighth word is strlist[7]. A ninth word would reach no branch at all, and "" is returned.
                 STR19 = strlist[7];
                 STR19 = STR19.Replace("2306", "90").Replace("2706", "91").Replace("2806", "93").Replace("2A06", "97").Replace("2B06", "99").Replace("2C06", "9B").Replace("2D06", "9F").Replace("2E06", "A1").Replace("2F06", "A2")
               .Replace("3006", "A3").Replace("3106", "A4").Replace("3206", "A5").Replace("3306", "A8").Replace("3406", "AA").Replace("3506", "AC").Replace("3606", "AE").Replace("3706", "AF")
               .Replace("3806", "E0").Replace("3906", "E4").Replace("3A06", "E8").Replace("4106", "EA").Replace("4206", "EC").Replace("4306", "EE").Replace("4406", "F3").Replace("4506", "F5")
               .Replace("4606", "F7").Replace("4806", "F8").Replace("4706", "FA").Replace("4A06", "FE").Replace("2D00", "8B").Replace("2906", "F9").Replace("4906", "FC").Replace("2106", "8F")
               .Replace("3000", "30").Replace("3100", "31").Replace("3200", "32").Replace("3300", "33").Replace("3400", "34").Replace("3500", "35").Replace("3600", "36").Replace("3700", "37")
-              .Replace("3800", "38").Replace("3900", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
+              .Replace("3800", "38").Replace("3900", "39").Replace("2606", "8E").Replace("2F00", "2F").Replace("5C00", "5C").Replace("2800", "28").Replace("2900", "29")
               .Replace("2E00", "2E").Replace("2C00", "2C");
 
                 STR20 = STR19.Substring(0, 2).Replace("93", "92").Replace("97", "96").Replace("9B", "9A").Replace("9F", "9E").Replace("A1", "A0").Replace("A8", "A7").Replace("AA", "A9").Replace("AC", "AB")
@@ -881,8 +873,7 @@ namespace Data_Worker
 
 
             // Returns the static field. If no branch matched (empty text, only spaces, or more
-            // than eight words), this is the value left by an earlier call, or null if no branch
-            // has ever run.
+            // than eight words), this is the "" set above.
             return SM_100Code;
         }
 

@@ -186,7 +186,7 @@ namespace Data_Worker
         #region Check_For_Null(string Input)
         public string Check_For_Null(string Input)
         {
-            if (Input.ToString() == null)
+            if (Input == null)
             {
                 return "";
             }
@@ -764,9 +764,15 @@ namespace Data_Worker
             // The connection is opened and closed around each query, so it must be closed before
             // this call.
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            DtFName.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                DtFName.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             string FName;
             // The value returned is the second column of the first Import_Setting row. Column
             // order in the table therefore matters, and with no rows the method returns null.
@@ -797,9 +803,15 @@ namespace Data_Worker
             Command.CommandType = CommandType.Text;
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            DT.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                DT.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return DT;
         }
         #endregion QuerySettings()
