@@ -23,8 +23,8 @@ namespace Data_Worker
         }
 
         /// <summary>
-        /// The remote name is appended to the host unescaped, and the whole file is read as text
-        /// and re-encoded with the system default code page before sending. Any failure is
+        /// The remote name is appended to the host unescaped, and the file's bytes are sent as
+        /// they are. Any failure is
         /// rewrapped with the same message, so the real cause is only in the inner exception.
         /// </summary>
         public void Login_And_Upload(string Local_File, string Remote_File)
@@ -34,9 +34,7 @@ namespace Data_Worker
                 FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create("ftp://" + host + "/" + Remote_File);
                 reqFTP.Method = WebRequestMethods.Ftp.UploadFile;
                 reqFTP.Credentials = new NetworkCredential("admin", "admin");
-                StreamReader sourceStream = new StreamReader(Local_File);
-                byte[] fileContents = Encoding.Default.GetBytes(sourceStream.ReadToEnd());
-                sourceStream.Close();
+                byte[] fileContents = File.ReadAllBytes(Local_File);
                 // The content length is set before the request stream is opened, because the
                 // length has to be known before any bytes are written.
                 reqFTP.ContentLength = fileContents.Length;

@@ -219,9 +219,20 @@ public class FtpClient
 
     private string ReadResponse()
     {
-        // Reads only one line, so replies that span several lines are not fully read here.
+        // A reply of several lines begins "NNN-" and ends with a line that begins "NNN ". Its
+        // first line is returned.
         string response = _controlReader.ReadLine();
         Console.WriteLine("<< " + response);
+        if (response != null && response.Length > 3 && response[3] == '-')
+        {
+            string line;
+            do
+            {
+                line = _controlReader.ReadLine();
+                Console.WriteLine("<< " + line);
+            }
+            while (line != null && !line.StartsWith(response.Substring(0, 3) + " "));
+        }
         return response;
     }
 

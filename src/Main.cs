@@ -385,8 +385,8 @@ namespace Data_Worker
                 }
 
                 // The TWS tool runs hidden with its output redirected, and this step blocks until
-                // it exits. Its output is never read, so the "result" file it leaves behind is the
-                // only outcome used.
+                // it exits. Its output is read to the end and dropped, so a full pipe never stops
+                // the tool; the "result" file it leaves behind is the only outcome used.
                 Process TWS_PS = new Process();
                 ProcessStartInfo TWS_PSI = new ProcessStartInfo("Config/TWS", obj.TWS_Command());
                 TWS_PSI.RedirectStandardOutput = true;
@@ -395,6 +395,7 @@ namespace Data_Worker
                 TWS_PSI.CreateNoWindow = true;
                 TWS_PS.StartInfo = TWS_PSI;
                 TWS_PS.Start();
+                TWS_PS.StandardOutput.ReadToEnd();
                 TWS_PS.WaitForExit();
                 TWS_PS.Close();
                 TWS_PS.Dispose();
@@ -559,6 +560,7 @@ namespace Data_Worker
                         Log obj3 = new Log();
                         StreamReader r = new StreamReader("result");
                         string ss = r.ReadToEnd();
+                        r.Close();
                         // This log entry is written under Users.Userid, not the fixed 1 used by
                         // the other entries. Main_Load sets Userid to 1, so the two agree here.
                         int I = obj3.AddLog(Users.Userid, "Scales_Cloud", "Delete PLUs on the Scales", DateTime.Now, "Check Details", ss);
