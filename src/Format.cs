@@ -29,15 +29,21 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
+            try
+            {
 
-            // If this throws, Con is left open and the next Open on the same instance fails. The
-            // reader is never disposed, which leaves that cleanup to Close.
-            SqlDataReader myReader = Command.ExecuteReader();
+                // If this throws, the finally below still closes Con. The reader is never disposed,
+                // which leaves that cleanup to Close.
+                SqlDataReader myReader = Command.ExecuteReader();
 
-            // Load data into DataTable
-            Data_Table.Load(myReader);
+                // Load data into DataTable
+                Data_Table.Load(myReader);
 
-            Con.Close();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return Data_Table;
         }
@@ -57,13 +63,19 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
+            try
+            {
 
-            SqlDataReader myReader = Command.ExecuteReader();
+                SqlDataReader myReader = Command.ExecuteReader();
 
-            // Load data into DataTable
-            Data_Table.Load(myReader);
+                // Load data into DataTable
+                Data_Table.Load(myReader);
 
-            Con.Close();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return Data_Table;
         }
@@ -79,13 +91,19 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
+            try
+            {
 
-            SqlDataReader myReader = Command.ExecuteReader();
+                SqlDataReader myReader = Command.ExecuteReader();
 
-            // Load data into DataTable
-            Data_Table.Load(myReader);
+                // Load data into DataTable
+                Data_Table.Load(myReader);
 
-            Con.Close();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return Data_Table;
         }
@@ -99,13 +117,19 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
+            try
+            {
 
-            SqlDataReader myReader = Command.ExecuteReader();
+                SqlDataReader myReader = Command.ExecuteReader();
 
-            // Load data into DataTable
-            Data_Table.Load(myReader);
+                // Load data into DataTable
+                Data_Table.Load(myReader);
 
-            Con.Close();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return Data_Table;
         }
@@ -119,13 +143,19 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
+            try
+            {
 
-            SqlDataReader myReader = Command.ExecuteReader();
+                SqlDataReader myReader = Command.ExecuteReader();
 
-            // Load data into DataTable
-            Data_Table.Load(myReader);
+                // Load data into DataTable
+                Data_Table.Load(myReader);
 
-            Con.Close();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return Data_Table;
         }
@@ -139,13 +169,19 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
+            try
+            {
 
-            SqlDataReader myReader = Command.ExecuteReader();
+                SqlDataReader myReader = Command.ExecuteReader();
 
-            // Load data into DataTable
-            Data_Table.Load(myReader);
+                // Load data into DataTable
+                Data_Table.Load(myReader);
 
-            Con.Close();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return Data_Table;
         }

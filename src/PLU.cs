@@ -90,9 +90,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@index", index);
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return Dt;
         }
         /// <summary>
@@ -108,9 +114,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@index", index);
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return Dt;
         }
         /// <summary>
@@ -126,9 +138,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@index", index);
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return Dt;
         }
         public DataTable QueryPLU()
@@ -136,11 +154,18 @@ namespace Data_Worker
             DataTable Dt = new DataTable();
             Command.CommandText = "Select * from PLU";
             Command.CommandType = CommandType.Text;
+            Command.Parameters.Clear();
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return Dt;
         }
         /// <summary>
@@ -152,11 +177,18 @@ namespace Data_Worker
             DataTable Dt = new DataTable();
             Command.CommandText = "Select * from PLU";
             Command.CommandType = CommandType.Text;
+            Command.Parameters.Clear();
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return Dt.Rows.Count.ToString();
         }
         /// <summary>
@@ -172,9 +204,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@Main_Group_ID_FK", Main_Group_ID_FK);
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             if (Dt.Rows.Count != 0)
             {
                 // Without ORDER BY, the row returned first is not fixed when several rows match.
@@ -200,11 +238,18 @@ namespace Data_Worker
                 DataTable Dt = new DataTable();
                 Command.CommandText = "select PLU_ID, Store_Name AS Store, Dept_Name AS Department, Main_Group_Name, PLU_Code,PLU_Commodity,SP_Message,Unit_Price,Flag,Item_Code FROM PLU,Store,Department,Main_Group,Label_Format,Font,Barcode_Format WHERE Main_Group_ID_FK=Main_Group_ID And Dept_ID_FK = Dept_ID And Store_ID_FK=Store_ID And Barcode_Format_ID_FK=Barcode_Format_ID And Label_Format_ID_FK=Label_Format_ID And Font_ID_FK=Font_ID";
                 Command.CommandType = CommandType.Text;
+                Command.Parameters.Clear();
                 Command.Connection = Con;
                 Con.Open();
-                SqlDataReader dr = Command.ExecuteReader();
-                Dt.Load(dr);
-                Con.Close();
+                try
+                {
+                    SqlDataReader dr = Command.ExecuteReader();
+                    Dt.Load(dr);
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Dt;
             }
             else { return null; }
@@ -227,9 +272,15 @@ namespace Data_Worker
                 Command.Parameters.AddWithValue("@index", (object)index ?? DBNull.Value);
                 Command.Connection = Con;
                 Con.Open();
-                SqlDataReader dr = Command.ExecuteReader();
-                Dt.Load(dr);
-                Con.Close();
+                try
+                {
+                    SqlDataReader dr = Command.ExecuteReader();
+                    Dt.Load(dr);
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Dt;
             }
             else { return null; }
@@ -252,9 +303,15 @@ namespace Data_Worker
                 Command.Parameters.AddWithValue("@index", (object)index ?? string.Empty);
                 Command.Connection = Con;
                 Con.Open();
-                SqlDataReader dr = Command.ExecuteReader();
-                Dt.Load(dr);
-                Con.Close();
+                try
+                {
+                    SqlDataReader dr = Command.ExecuteReader();
+                    Dt.Load(dr);
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Dt;
             }
             else { return null; }
@@ -280,9 +337,15 @@ namespace Data_Worker
                 Command.Parameters.AddWithValue("@index", (object)index ?? string.Empty);
                 Command.Connection = Con;
                 Con.Open();
-                SqlDataReader dr = Command.ExecuteReader();
-                Dt.Load(dr);
-                Con.Close();
+                try
+                {
+                    SqlDataReader dr = Command.ExecuteReader();
+                    Dt.Load(dr);
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Dt;
             }
             else { return null; }
@@ -301,9 +364,15 @@ namespace Data_Worker
                 Command.Parameters.AddWithValue("@index", index);
                 Command.Connection = Con;
                 Con.Open();
-                SqlDataReader dr = Command.ExecuteReader();
-                Dt.Load(dr);
-                Con.Close();
+                try
+                {
+                    SqlDataReader dr = Command.ExecuteReader();
+                    Dt.Load(dr);
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Dt;
             }
             else { return null; }
@@ -380,9 +449,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@TWS_BIN_DPS", TWS_BIN_DPS);
             Command.Parameters.AddWithValue("@TWS_BIN_SM5500_Merged", TWS_BIN_SM5500_Merged);
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             // Always returns 1. A failed insert surfaces as an exception from ExecuteNonQuery,
             // never as a different return value.
             return 1;
@@ -459,9 +534,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@TWS_BIN_DPS", TWS_BIN_DPS);
             Command.Parameters.AddWithValue("@TWS_BIN_SM5500_Merged", TWS_BIN_SM5500_Merged);
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             // Returns 1 even when no row has this PLU_ID, because the affected-row count is not
             // read.
             return 1;
@@ -506,9 +587,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@TWS_BIN_DPS", TWS_BIN_DPS);
             Command.Parameters.AddWithValue("@TWS_BIN_SM5500_Merged", TWS_BIN_SM5500_Merged);
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -524,9 +611,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@PLU_ID", PLU_ID);
             Command.Parameters.AddWithValue("@SP_Message", SP_Message);
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -540,9 +633,15 @@ namespace Data_Worker
             Command.Parameters.Clear();
             Command.Parameters.AddWithValue("@PLU_ID", PLU_ID);
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -553,10 +652,17 @@ namespace Data_Worker
         {
             Command.CommandText = "delete from PLU";
             Command.CommandType = CommandType.Text;
+            Command.Parameters.Clear();
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -571,11 +677,18 @@ namespace Data_Worker
                 DataTable Dt = new DataTable();
                 Command.CommandText = "select PLU_Code,PLU_Commodity FROM PLU";
                 Command.CommandType = CommandType.Text;
+                Command.Parameters.Clear();
                 Command.Connection = Con;
                 Con.Open();
-                SqlDataReader dr = Command.ExecuteReader();
-                Dt.Load(dr);
-                Con.Close();
+                try
+                {
+                    SqlDataReader dr = Command.ExecuteReader();
+                    Dt.Load(dr);
+                }
+                finally
+                {
+                    Con.Close();
+                }
                 return Dt;
             }
             else { return null; }
@@ -591,11 +704,18 @@ namespace Data_Worker
             // no column name in the result, so read it by position.
             Command.CommandText = "Select Item_Code, PLU_Commodity, ' ', Unit_Price from PLU";
             Command.CommandType = CommandType.Text;
+            Command.Parameters.Clear();
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            Dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                Dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return Dt;
         }
     }

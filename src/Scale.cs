@@ -49,12 +49,18 @@ namespace Data_Worker
           Command.CommandText = "Select * from Scales where Scale_ID='" + index + "'";
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
-          // If ExecuteReader or Load throws, Close is never reached and the connection stays open.
-          // The next Open on this instance then fails.
+          // Close runs even when ExecuteReader or Load throws, so the next Open on this instance
+          // still works.
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           return Table;
       }
       /// <summary>
@@ -72,9 +78,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           return Table;
       }
       /// <summary>
@@ -90,9 +102,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           return Table;
       }
       public DataTable QueryScale_Details(string Scale_Name)
@@ -112,9 +130,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           return Table;
       }
       /// <summary>
@@ -130,9 +154,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
 
           if (Table.Rows.Count != 0)
           {
@@ -152,9 +182,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
 
           if (Table.Rows.Count != 0)
           {
@@ -173,9 +209,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
 
           if (Table.Rows.Count != 0)
           {
@@ -193,9 +235,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
 
           if (Table.Rows.Count != 0)
           {
@@ -217,9 +265,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
 
           if (Table.Rows.Count != 0)
           {
@@ -237,9 +291,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           return Table;
       }
       /// <summary>
@@ -255,9 +315,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           // These columns are added after Load, so they start null for every row.
           Table.Columns.Add("Status");
           Table.Columns.Add("Network Details");       
@@ -274,9 +340,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           return Table;
       }
       /// <summary>
@@ -293,9 +365,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -317,9 +395,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           string Scale;
           if (Table.Rows.Count != 0)
           {
@@ -364,9 +448,15 @@ namespace Data_Worker
           // Open comes before the Connection assignment here. This works because the command only
           // needs the connection at ExecuteNonQuery.
           Con.Open();
-          Command.Connection = Con;
-          Command.ExecuteNonQuery();
-          Con.Close();
+          try
+          {
+              Command.Connection = Con;
+              Command.ExecuteNonQuery();
+          }
+          finally
+          {
+              Con.Close();
+          }
           return 1;
       }
       /// <summary>
@@ -397,9 +487,15 @@ namespace Data_Worker
           Command.Parameters.AddWithValue("@Image_index", Image_index);
           Command.Parameters.AddWithValue("@Preset_Key_FK", Preset_Key_FK);
           Con.Open();
-          Command.Connection = Con;
-          Command.ExecuteNonQuery();
-          Con.Close();
+          try
+          {
+              Command.Connection = Con;
+              Command.ExecuteNonQuery();
+          }
+          finally
+          {
+              Con.Close();
+          }
           return 1;
       }
       /// <summary>
@@ -410,9 +506,15 @@ namespace Data_Worker
           Command.CommandText = "delete from Scales where Scale_ID=" + Scale_ID;
           Command.CommandType = System.Data.CommandType.Text;
           Con.Open();
-          Command.Connection = Con;
-          Command.ExecuteNonQuery();
-          Con.Close();
+          try
+          {
+              Command.Connection = Con;
+              Command.ExecuteNonQuery();
+          }
+          finally
+          {
+              Con.Close();
+          }
           return 1;
       }
       /// <summary>
@@ -424,17 +526,29 @@ namespace Data_Worker
           Command.CommandText = "DELETE FROM [Scales]";
           Command.CommandType = System.Data.CommandType.Text;
           Con.Open();
-          Command.Connection = Con;
-          Command.ExecuteNonQuery();
-          Con.Close();
+          try
+          {
+              Command.Connection = Con;
+              Command.ExecuteNonQuery();
+          }
+          finally
+          {
+              Con.Close();
+          }
           // This runs only after the delete succeeds. If the delete throws, the identity is left
           // unchanged.
           Command.CommandText = "DBCC CHECKIDENT ('[Scales]', RESEED, 0)";
           Command.CommandType = System.Data.CommandType.Text;
           Con.Open();
-          Command.Connection = Con;
-          Command.ExecuteNonQuery();
-          Con.Close();
+          try
+          {
+              Command.Connection = Con;
+              Command.ExecuteNonQuery();
+          }
+          finally
+          {
+              Con.Close();
+          }
           return 1;
       }
 
@@ -452,9 +566,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -472,9 +592,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -492,9 +618,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -512,9 +644,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -532,9 +670,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -552,9 +696,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -572,9 +722,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -592,9 +748,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();
@@ -612,9 +774,15 @@ namespace Data_Worker
           Command.CommandType = System.Data.CommandType.Text;
           Command.Connection = Con;
           Con.Open();
-          SqlDataReader d = Command.ExecuteReader();
-          Table.Load(d);
-          Con.Close();
+          try
+          {
+              SqlDataReader d = Command.ExecuteReader();
+              Table.Load(d);
+          }
+          finally
+          {
+              Con.Close();
+          }
           if (Table.Rows.Count != 0)
           {
               string value = Table.Rows[0][0].ToString();

@@ -29,6 +29,7 @@ namespace Data_Worker
         {
             Command.CommandText = "Edit_Font_Settings";
             Command.CommandType = CommandType.StoredProcedure;
+            Command.Parameters.Clear();
             // 7od l parametres 
             Command.Parameters.AddWithValue("@Settings_ID_FK", Settings_ID_FK);
             Command.Parameters.AddWithValue("@SM100_Commodity", SM100_Commodity);
@@ -58,9 +59,15 @@ namespace Data_Worker
 
 
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -72,9 +79,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return dt;
         }

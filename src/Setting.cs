@@ -45,11 +45,17 @@ namespace Data_Worker
             Command.CommandType = CommandType.Text;
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            // Load reads every row before the connection is closed, so the returned table needs no
-            // open connection.
-            dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                // Load reads every row before the connection is closed, so the returned table needs no
+                // open connection.
+                dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return dt;
         }
 
@@ -60,9 +66,15 @@ namespace Data_Worker
             Command.CommandType = CommandType.Text;
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             // Only the first row of Settings is read. An empty table yields null rather than a
             // string, so callers must check for null.
             if (dt.Rows.Count != 0)
@@ -83,9 +95,15 @@ namespace Data_Worker
             Command.CommandType = CommandType.Text;
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return dt;
         }
     
@@ -97,9 +115,15 @@ namespace Data_Worker
             Command.CommandType = CommandType.Text;
             Command.Connection = Con;
             Con.Open();
-            SqlDataReader dr = Command.ExecuteReader();
-            dt.Load(dr);
-            Con.Close();
+            try
+            {
+                SqlDataReader dr = Command.ExecuteReader();
+                dt.Load(dr);
+            }
+            finally
+            {
+                Con.Close();
+            }
             return dt;  
         }
 
@@ -111,16 +135,23 @@ namespace Data_Worker
         {
             Command.CommandText = "Import";
             Command.CommandType = CommandType.StoredProcedure;
+            Command.Parameters.Clear();
             Command.Parameters.AddWithValue("@Import_Setting_ID", Import_Setting_ID);
             Command.Parameters.AddWithValue("@Import_Path", Import_Path);
             Command.Parameters.AddWithValue("@File_Type", File_Type);
             Command.Parameters.AddWithValue("@Customer_Name", Customer_Name);
             Con.Open();
-            // Setting the connection after Open still works, because Open acts on Con itself and
-            // the command only needs it before it executes.
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                // Setting the connection after Open still works, because Open acts on Con itself and
+                // the command only needs it before it executes.
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -133,6 +164,7 @@ namespace Data_Worker
         {
             Command.CommandText = "Update_Setting";
             Command.CommandType = CommandType.StoredProcedure;
+            Command.Parameters.Clear();
             Command.Parameters.AddWithValue("@Settings_ID", Settings_ID);
             Command.Parameters.AddWithValue("@Type", Type);
             Command.Parameters.AddWithValue("@Barcode_Format", Barcode_Format);
@@ -153,9 +185,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@Image4", Image4);
             Command.Parameters.AddWithValue("@Import_Setting_ID_FK", Import_Setting_ID_FK);
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
 
         }

@@ -28,13 +28,20 @@ namespace Data_Worker
         {
             Command.CommandText = "CheckUsersExisit";
             Command.CommandType = CommandType.StoredProcedure;
+            Command.Parameters.Clear();
             Command.Parameters.AddWithValue("@UserName", UserName);
             Command.Parameters.AddWithValue("@Password", Password);
             Command.Parameters.Add("@X", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
             Command.Connection = Con;
             Con.Open();
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return ((Int32)Command.Parameters["@X"].Value);
         }
@@ -51,9 +58,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             DataRow dr = dt.Rows[0];
             Int32 id = (Int32)dr["User_ID"];
@@ -71,9 +84,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             DataRow dr = dt.Rows[0];
             Int32 id = (Int32)dr["User_ID"];
@@ -90,9 +109,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             DataRow dr = dt.Rows[0];
             string Authority = dr["Authority"].ToString();
@@ -111,9 +136,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
             if (dt.Rows.Count != 0)
             {
                 DataRow dr = dt.Rows[0];
@@ -135,9 +166,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return dt;
         }
@@ -150,9 +187,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return dt;
         }
@@ -161,6 +204,7 @@ namespace Data_Worker
         {
             Command.CommandText = "AddUser";
             Command.CommandType = CommandType.StoredProcedure;
+            Command.Parameters.Clear();
             // 7od l parametres 
             Command.Parameters.AddWithValue("@User_Name", User_Name);
             Command.Parameters.AddWithValue("@Password", Password);
@@ -168,9 +212,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@Notes", Notes);
             // Execute Command 
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 
@@ -178,6 +228,7 @@ namespace Data_Worker
         {
             Command.CommandText = "EditUser";
             Command.CommandType = CommandType.StoredProcedure;
+            Command.Parameters.Clear();
             // 7od l parametres 
             Command.Parameters.AddWithValue("@User_ID", User_ID);
             Command.Parameters.AddWithValue("@User_Name", User_Name);
@@ -186,9 +237,15 @@ namespace Data_Worker
             Command.Parameters.AddWithValue("@Notes", Notes);
             // Execute Command 
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
         
@@ -200,9 +257,15 @@ namespace Data_Worker
             Command.Connection = Con;
 
             Con.Open();
-            SqlDataReader reader = Command.ExecuteReader();
-            dt.Load(reader);
-            Con.Close();
+            try
+            {
+                SqlDataReader reader = Command.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return dt;
         }
@@ -212,9 +275,15 @@ namespace Data_Worker
             Command.CommandText = "delete from Users where User_ID=" + User_ID;
             Command.CommandType = CommandType.Text;
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
 
             return 1;
         }
@@ -224,9 +293,15 @@ namespace Data_Worker
             Command.CommandText = "delete from Users WHERE User_Name !='Admin'";
             Command.CommandType = CommandType.Text;
             Con.Open();
-            Command.Connection = Con;
-            Command.ExecuteNonQuery();
-            Con.Close();
+            try
+            {
+                Command.Connection = Con;
+                Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                Con.Close();
+            }
             return 1;
         }
 

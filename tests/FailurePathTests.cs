@@ -36,6 +36,23 @@ namespace Data_Worker.Tests
         }
 
         [Fact]
+        public void A_query_that_throws_leaves_the_connection_closed_for_the_next_one()
+        {
+            Stages.Prepare("Standard", "unused.csv");
+            Scale scale = new Scale();
+            Stages.Execute("rename table Scales to Scales_Away");
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => scale.QueryScale());
+            }
+            finally
+            {
+                Stages.Execute("rename table Scales_Away to Scales");
+            }
+            Assert.Equal(0, scale.QueryScale().Rows.Count);
+        }
+
+        [Fact]
         public void A_failed_archive_move_shows_its_error_in_the_Message_window()
         {
             string file = Stages.Prepare("Standard", "standard.csv");
