@@ -401,7 +401,11 @@ namespace Data_Worker
                 string Input;
                 while ((Input = Reader.ReadLine()) != null)
                 {
-                    FILE.Rows.Add(Input);
+                    // Blank lines, such as a trailing one, hold no product.
+                    if (Input.Trim() != "")
+                    {
+                        FILE.Rows.Add(Input);
+                    }
                     char[] CH = Input.ToCharArray();                
                 }
             }
@@ -418,9 +422,10 @@ namespace Data_Worker
                 FILE.Rows[i]["PLU"] = FILE.Rows[i]["Input"].ToString().Substring(3, 6);
                 FILE.Rows[i]["FLAG"] = FILE.Rows[i]["Input"].ToString().Substring(1, 2);
                 FILE.Rows[i]["EAN"] = FILE.Rows[i]["Input"].ToString().Substring(3, 6);
-                FILE.Rows[i]["Commodity"]= FILE.Rows[i]["Input"].ToString().Substring(38, 35).Trim();
+                // A line whose trailing spaces were cut is padded back to its 108 characters.
+                FILE.Rows[i]["Commodity"]= FILE.Rows[i]["Input"].ToString().PadRight(108).Substring(38, 35).Trim();
                 FILE.Rows[i]["SP_Message"]= InputArray[1];
-                FILE.Rows[i]["Ingredients"] = FILE.Rows[i]["Input"].ToString().Substring(38, 70);
+                FILE.Rows[i]["Ingredients"] = FILE.Rows[i]["Input"].ToString().PadRight(108).Substring(38, 70);
                 // Price is five characters at offset 33 and holds no decimal point. For example,
                 // "01250" becomes 1250 after parsing, and Bralabex_AddPLU divides it by 100.
                 FILE.Rows[i]["Unit_Price"]= FILE.Rows[i]["Input"].ToString().Substring(33, 5);

@@ -122,10 +122,9 @@ namespace Data_Worker
                     string unique_commodity_code2 = string.Format("{0,8:00000000}", no);
                     string status_1 = bIN_Generator.Status1_Func(type, use_by_date);
                     string status_2 = string.Format("{0,6:000000}", bIN_Generator.Status2_Func(status_1));
-                    // value still contains whatever fractional part survived the ".000" strip.
-                    // int.Parse therefore throws for inputs such as "12.50", and also for an empty
-                    // price.
-                    string tare = string.Format("{0,8:00000000}", int.Parse(value.Trim(' ', '%')));
+                    // The price in hundredths, taken from the parsed price, so "12.50" or an empty
+                    // price do not throw.
+                    string tare = string.Format("{0,8:00000000}", (int)(result2 * 100m));
                     string szzz_script = string.Format("{0,2:00}", label_Format);
                     string barcode_format = string.Format("{0,2:00}", barcode_Format);
                     string department = string.Format("{0,4:0000}", result);
@@ -558,9 +557,11 @@ namespace Data_Worker
             {
                 Str = Input.Rows[i_no]["PLU"].ToString();
 
-                // All dots are removed before the value is scaled by 1/100. "12.50" becomes 1250,
-                // which gives 12.50, but "12.5" gives 1.25.
-                price = Input.Rows[i_no]["Unit_Price"].ToString().Trim().Replace(".000", "").Replace(".", "").Trim();
+                // A price with one decimal digit gets a second one, then all dots are removed
+                // before the value is scaled by 1/100. "12.50" and "12.5" both become 1250, which
+                // gives 12.50.
+                price = Input.Rows[i_no]["Unit_Price"].ToString().Trim().Replace(".000", "");
+                price = (price.Length > 1 && price[price.Length - 2] == '.' ? price + "0" : price).Replace(".", "").Trim();
                 decimal.TryParse(price, out result_);
 
                 result_ /= 100m;
@@ -595,15 +596,14 @@ namespace Data_Worker
                 string symbol = @BIN_Generator.Symbol_Func_Form(type);
                 string text2 = Input.Rows[i_no]["Commodity"].ToString();
                 string text3 = " ";
-                // When the name exceeds 25 characters, text3 gets characters 25 through length-2,
-                // dropping the last one, and text2 keeps the first 26. Character 25 therefore
-                // appears in both. For example, a 30-character name gives text2 of 26 characters
-                // and text3 of 4.
+                // When the name exceeds 25 characters, text2 keeps the first 25 and text3 gets the
+                // rest. For example, a 30-character name gives text2 of 25 characters and text3 of
+                // 5.
                 if (text2.Length > 25)
                 {
 
-                    text3 = text2.Substring(25, text2.Length - 26);
-                    text2 = text2.Substring(0, 26);
+                    text3 = text2.Substring(25, text2.Length - 25);
+                    text2 = text2.Substring(0, 25);
                 }
                 string length = text2.Length.ToString();
                 System.Data.DataTable dataTable_Settings = @Setting.Settings();

@@ -529,6 +529,7 @@ namespace Data_Worker
         /// Splits ingredient text on '-' and always returns 19 slots, in order, with unused slots
         /// "". Empty parts are kept, so "Flour--Salt" fills slots 0 to 2 with "Flour", "" and
         /// "Salt". Text without '-' goes whole into slot 0, and empty text gives 19 empty slots.
+        /// Parts past the nineteenth have no slot.
         /// </summary>
         public string[] Ingredients_Function_Oscar(string Ingrident)
         { 
@@ -552,7 +553,7 @@ namespace Data_Worker
 
             for (int Count = 0; Count < Ingrdrt_Bakup.Length; Count++)
             {
-                if (Ingrdrt_Bakup.Length < 19)
+                if (Count < 19)
                 {
                     Ingrdrts_Col[Count] = Ingrdrt_Bakup[Count];
                 }

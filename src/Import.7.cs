@@ -30,9 +30,9 @@ namespace Data_Worker
             // no pieces, so all nineteen slots come back empty.
             input_item = input_item.Trim();            
             // The array has nineteen slots, each starting as an empty string rather than null, so
-            // every slot can be read without a null check. The largest count handled is 42 items,
-            // which fills Out[0] through Out[13]. The slots after the last filled group always
-            // stay empty.
+            // every slot can be read without a null check. Up to 57 items fill Out[0] through
+            // Out[18]; items past the 57th have no slot. The slots after the last filled group
+            // always stay empty.
             string[] Out ={"","","","","","","","","",
                                "","","","","","","","","",
                                ""};            
@@ -46,13 +46,13 @@ namespace Data_Worker
             // and still takes a place in a group of three.
             string[] sben = input_item.Split(Valid, StringSplitOptions.RemoveEmptyEntries);
             // Co is set from the raw piece count before the switch runs. It holds the real number
-            // even when the count is zero or above 42 and nothing is written to Out.
+            // even when the count is zero and nothing is written to Out.
             Co = sben.Length;
             // Each case n puts items 3k, 3k+1 and 3k+2 into Out[k]. So n items fill the first n/3
             // slots, rounded up, and the last of them holds n mod 3 items when that is not zero.
             // For 8 items, Out[0] gets items 0 to 2, Out[1] gets items 3 to 5, and Out[2] gets
-            // items 6 and 7. A count of zero, or any count above 42, matches no case, so every
-            // slot comes back as an empty string.
+            // items 6 and 7. A count of zero writes nothing, so every slot comes back as an empty
+            // string. Counts above 42 go to the default case, which packs them the same way.
             switch (sben.Length)
             {
                 // The case labels run without gaps from 1 to 42, and each case writes every slot
@@ -534,9 +534,8 @@ namespace Data_Worker
                         Out[13] = sben[39].Trim() + "," + sben[40].Trim();
                         break;
                     }
-                // Forty-two is the largest count handled and gives exactly fourteen full slots,
-                // Out[0] to Out[13]. A forty-third piece leaves the switch with no match, so the
-                // whole list comes back empty rather than cut short.
+                // Forty-two is the largest count with a case of its own and gives exactly fourteen
+                // full slots, Out[0] to Out[13].
                 case 42:
                     {
                         Out[0] = sben[0].Trim() + "," + sben[1].Trim() + "," + sben[2].Trim();
@@ -555,9 +554,17 @@ namespace Data_Worker
                         Out[13] = sben[39].Trim() + "," + sben[40].Trim() + "," + sben[41].Trim();
                         break;
                     }
+                default:
+                    {
+                        for (int k = 0; k < sben.Length && k / 3 < Out.Length; k++)
+                        {
+                            Out[k / 3] += (k % 3 == 0 ? "" : ",") + sben[k].Trim();
+                        }
+                        break;
+                    }
             }
             // The same nineteen-slot array shape is returned for every count. When Co is between 1
-            // and 42, the number of slots written is Co divided by three, rounded up.
+            // and 57, the number of slots written is Co divided by three, rounded up.
             return Out;            
         }
     }    

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Data_Worker.Tests
@@ -64,9 +65,12 @@ namespace Data_Worker.Tests
             ImportText("Oscar", "oscar.csv",
                 "PLU,Section,Name,English,Price,Type,Flag,EAN,Format,Packed,UseBy,Ingredients\n"
                 + "301,12,Kofta,Kofta,2200,WEIGH,21,30100,1,0,3,Beef-Onion-Parsley\n"
-                + "302,77,Kebab,Kebab,950,NON-WEIGH,27,30200,1,0,2,\n",
-                "301:22.00:5 302:9.50:997");
+                + "302,77,Kebab,Kebab,950,NON-WEIGH,27,30200,1,0,2,\n"
+                + "303,77,Mix,Mix,100,WEIGH,21,30300,1,0,2," + string.Join("-", Enumerable.Range(1, 20).Select(n => "Spice" + n)) + "\n",
+                "301:22.00:5 302:9.50:997 303:1.00:997");
             Assert.Equal("Onion", Stages.Query("select Ingrd2 from PLU where PLU_Code = 301").Rows[0][0]);
+            // Twenty parts fill the nineteen slots with the first nineteen.
+            Assert.Equal("Spice19", Stages.Query("select Ingrd19 from PLU where PLU_Code = 303").Rows[0][0]);
         }
 
         [Fact]
@@ -99,8 +103,9 @@ namespace Data_Worker.Tests
         {
             // Fixed width: a "027" line is a 6-digit non-weighed code, any other a 5-digit code.
             string line1 = "021801234".PadRight(33) + "01250" + "Fresh Salmon".PadRight(35) + "Salmon  Atlantic".PadRight(34) + "3";
-            string line2 = "027802345".PadRight(33) + "00500" + "Smoked Mackerel".PadRight(35) + "Mackerel  Salt".PadRight(34) + "7";
-            ImportText("Al-Bralabex", "bralabex.txt", line1 + "\n" + line2 + "\n", "80123:12.50:997 802345:5.00:997");
+            // A line may lose its trailing spaces before the last character, and a blank line may end the file.
+            string line2 = "027802345".PadRight(33) + "00500" + "Smoked Mackerel".PadRight(35) + "Mackerel  Salt  7";
+            ImportText("Al-Bralabex", "bralabex.txt", line1 + "\n" + line2 + "\n\n", "80123:12.50:997 802345:5.00:997");
         }
 
         [Fact]
@@ -111,8 +116,9 @@ namespace Data_Worker.Tests
                 "PLU,Name,Price,EAN,UseBy,Font,Flag,Packed,UsePrint,Type,Qty,Message,Active\n"
                 + "601,Basmati Rice,1250.000,60100,5,1,21,0,1,WEIGH,1,Keep dry,1\n"
                 + "602,Lentils,800.000,60200,,1,21,0,1,NON-WEIGH,1,,1\n"
-                + "603,Paused,100.000,60300,1,1,21,0,1,WEIGH,1,,2\n",
-                "601:12.50:997 602:8.00:997");
+                + "603,Paused,100.000,60300,1,1,21,0,1,WEIGH,1,,2\n"
+                + "604,Water,,60400,1,1,21,0,1,WEIGH,1,,1\n",
+                "601:12.50:997 602:8.00:997 604:0.00:997");
             Assert.Equal("Keep dry", Stages.Query("select SP_Message from PLU where PLU_Code = 601").Rows[0][0]);
         }
 
@@ -132,8 +138,11 @@ namespace Data_Worker.Tests
                 "PLU,Price,EAN,Flag,Type,Qty,Packed,UseBy,Name\n"
                 + "701,9.75,70100,21,WEIGH,1,0,4,Halloumi Cheese\n"
                 + "702,0,70200,21,WEIGH,1,0,4,Zero Priced\n"
-                + "703,3,70300,27,NON-WEIGH,1,0,2,Pita Bread\n",
-                "701:9.75:997 703:0.03:997");
+                + "703,3,70300,27,NON-WEIGH,1,0,2,Pita Bread\n"
+                + "704,12.5,70400,21,WEIGH,1,0,4,Sliced Smoked Turkey Breast\n",
+                "701:9.75:997 703:0.03:997 704:12.50:997");
+            // A name of over 25 characters goes on in the message.
+            Assert.Equal("Sliced Smoked Turkey Brea|st", string.Join("|", Stages.Query("select PLU_Commodity, SP_Message from PLU where PLU_Code = 704").Rows[0].ItemArray));
         }
 
         [Fact]
