@@ -503,11 +503,6 @@ namespace Data_Worker
                 // Duplicates are matched on the code within the resolved group. The old item is
                 // deleted before the new one is added.
                 int n = p.PLU_ID_Return(Y,PLU);
-                if (n!=0)
-                {
-                    p.Delete_PLU(n);
-                    Duplicated_PLU++;
-                }
 
                 // Each row's Type, either "WEIGH" or "NON-WEIGH", sets the stored type. Quantity1
                 // and Symbol_Out1 are still always built from "WEIGH".
@@ -607,6 +602,11 @@ namespace Data_Worker
                 // The merged record uses the SM5500 fonts.
                 string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
 
+                if (n!=0)
+                {
+                    p.Delete_PLU(n);
+                    Duplicated_PLU++;
+                }
                 // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
                 // which differs from the order they are generated in.
                 int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,

@@ -63,12 +63,6 @@ namespace Data_Worker
                     // An existing entry is looked up by department and PLU number together. The
                     // same PLU under a different department is not treated as an existing entry.
                     int num2 = pLU.PLU_ID_Return(num, no);
-                    if (num2 != 0)
-                    {
-                        // The old entry is removed before the new one is added, so a re-import
-                        // replaces the entry rather than duplicating it.
-                        pLU.Delete_PLU(num2);
-                    }
                     string type = bIN_Generator.Type_Func(Input.Rows[i]["Type"].ToString());
                     string text = bIN_Generator.Quantity_Func_Form(type);
                     string symbol = bIN_Generator.Symbol_Func_Form(type);
@@ -201,6 +195,12 @@ namespace Data_Worker
                         packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
                         text3, ingrd3, length, array, ingrd4);
 
+                    if (num2 != 0)
+                    {
+                        // The old entry is removed before the new one is added, so a re-import
+                        // replaces the entry rather than duplicating it.
+                        pLU.Delete_PLU(num2);
+                    }
                     // The binary records are passed in a fixed order: SM100, SM300, SM5500, SM500,
                     // DPS, then merged. This order differs from the order in which they were
                     // built, so any change must keep AddPLU's parameter order.
@@ -586,11 +586,6 @@ namespace Data_Worker
                 }
                 PLU pLU = new PLU();
                 int num3 = pLU.PLU_ID_Return(num2, int.Parse(Str));
-                if (num3 != 0)
-                {
-                    pLU.Delete_PLU(num3);
-                    Duplicated_PLU++;
-                }
                 string type = @BIN_Generator.Type_Func(Input.Rows[i_no]["Type"].ToString());
                 string text = @BIN_Generator.Quantity_Func_Form(type);
                 string symbol = @BIN_Generator.Symbol_Func_Form(type);
@@ -713,6 +708,11 @@ namespace Data_Worker
                 string text9 = @BIN_Generator.TWS_BIN_SM_Merged_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
                     packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
                     text3, ingrd3, length, array, ingrd4);
+                if (num3 != 0)
+                {
+                    pLU.Delete_PLU(num3);
+                    Duplicated_PLU++;
+                }
                 int value = pLU.AddPLU(int.Parse(Str), result_, num2, type, text, symbol, text2, text3,
                     length, font, array[0].ToString(), array[1].ToString(), array[2].ToString(), array[3].ToString(), array[4].ToString(),
                     array[5].ToString(), array[6].ToString(), array[7].ToString(), array[8].ToString(), array[9].ToString(), array[10].ToString(),

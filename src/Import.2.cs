@@ -128,8 +128,6 @@ namespace Data_Worker
                 // file replaces its products rather than duplicating them. A return of 0 means
                 // there is nothing to delete.
                 int Old_PLU_ID = Delete_Handler.PLU_ID_Return(Input_Main_Group, Input_PLU);
-                if (Old_PLU_ID != 0)
-                    Delete_Handler.Delete_PLU(Old_PLU_ID);
 
                 string Input_Type = BinGen.Type_Func(Input.Rows[i]["Type"].ToString());
 
@@ -532,6 +530,8 @@ namespace Data_Worker
                     "0C0C00";
 
                 Ext_Pos_Merged = Ext_Pos_Merged.Replace(" ", "");
+                if (Old_PLU_ID != 0)
+                    Delete_Handler.Delete_PLU(Old_PLU_ID);
                 // The argument order must match AddPLU's parameters. Positional strings, such as
                 // the run of empty strings and the six records at the end, are easy to misplace.
                 int Result = Delete_Handler.AddPLU(Input_PLU, Input_Unit_Price, Input_Main_Group, Input_Type, Input_Quantity, Input_Symbol, InputCharEncoding, InputMetaData, Char_Size, Input_Font, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", Input_BarcodeFormat, Input_Flag, Input_ItemCode, Input_RS_Data, Input_Label_Format,

@@ -64,10 +64,6 @@ namespace Data_Worker
                 // PLU_ID of 0 means no entry was found, so nothing is deleted.
                 int PLU_ID = plu.PLU_ID_Return(group, PLU);
 
-                if (PLU_ID != 0)
-                {
-                    plu.Delete_PLU(PLU_ID);
-                }
                 
 
 
@@ -443,6 +439,10 @@ namespace Data_Worker
                               + Commodity_Merged_Sections
                               + "0C00").Replace(" ", "");
 
+                if (PLU_ID != 0)
+                {
+                    plu.Delete_PLU(PLU_ID);
+                }
                 // AddPLU takes its arguments by position, so the order here must follow its
                 // parameter list exactly. The four zeros and the 19 ingredient lines fill fixed
                 // slots.
@@ -572,10 +572,6 @@ namespace Data_Worker
                 PLU plu = new PLU();
                 int PLU_ID = plu.PLU_ID_Return(group, PLU);
                 
-                if (PLU_ID != 0)
-                {
-                   plu.Delete_PLU(PLU_ID);
-                }
 
 
                 string Type_Str = Bin_Generator.Type_Func(Input["Type"].ToString());
@@ -949,6 +945,10 @@ namespace Data_Worker
 
                 #endregion
 
+                if (PLU_ID != 0)
+                {
+                   plu.Delete_PLU(PLU_ID);
+                }
                 int Added = plu.AddPLU(PLU,
                                      Price,
                                      group,

@@ -67,10 +67,6 @@ namespace Data_Worker
                 // before AddPLU keeps one item per group and number when the same table is
                 // imported twice.
                 int PLU_ID = PLUObj.PLU_ID_Return(Main_Group, PLU);
-                if (PLU_ID != 0)
-                {
-                    PLUObj.Delete_PLU(PLU_ID);
-                }
                 string Type = BIN_GeneratorObj.Type_Func(Input.Rows[Count]["Type"].ToString());
                 string Quantity = BIN_GeneratorObj.Quantity_Func_Form(Type);
                 string SymbolWeight = BIN_GeneratorObj.Symbol_Func_Form(Type);
@@ -517,6 +513,10 @@ namespace Data_Worker
                 // The merged record takes the SM5500 fonts.
                 string BIN_SM_Merged = BIN_GeneratorObj.TWS_BIN_SM_Merged_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
 
+                if (PLU_ID != 0)
+                {
+                    PLUObj.Delete_PLU(PLU_ID);
+                }
                 // The stored price is the divided Price_Per_Unit, while the records carry GPB. The
                 // nineteen ingredient slots are passed one by one in slot order.
                 int PLUID = PLUObj.AddPLU(PLU, Price_Per_Unit, Main_Group, Type, Quantity, SymbolWeight, Commodity_Name, English_Commodity, Commodity_SP, Font, Ingrd_Oscar[0].ToString(), Ingrd_Oscar[1].ToString(), Ingrd_Oscar[2].ToString(), Ingrd_Oscar[3].ToString(), Ingrd_Oscar[4].ToString(), Ingrd_Oscar[5].ToString(), Ingrd_Oscar[6].ToString(), Ingrd_Oscar[7].ToString(), Ingrd_Oscar[8].ToString(), Ingrd_Oscar[9].ToString(), Ingrd_Oscar[10].ToString(), Ingrd_Oscar[11].ToString(), Ingrd_Oscar[12].ToString(), Ingrd_Oscar[13].ToString(), Ingrd_Oscar[14].ToString(), Ingrd_Oscar[15].ToString(), Ingrd_Oscar[16].ToString(), Ingrd_Oscar[17].ToString(), Ingrd_Oscar[18].ToString(), Barcode_Format, FLAG, EAN, SymbolUnit, PreFormat, PkdByDate, Tare_Pct, Tare_Weight, Price_Per_Pkg, UseByDays, UseBy_Print, HoldDays, MarkedDown, LabelCount, UseBy, 0, 0, 0, 0, User, PluType, Commodity, Barcode, BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
