@@ -226,7 +226,7 @@ namespace Data_Worker
                     Forumla_Metadata.Length +
                     Forumla_Unit_Price.Length +
                     Forumla_Barcode_Format.Length +
-                    Input_Flag.Length +
+                    Forumla_Label_Format.Length +
                     Input_EAN_Data.Length +
                     Forumla_Main_Group.Length +
                     Forumla_Tare.Length +
@@ -281,7 +281,7 @@ namespace Data_Worker
                     Forumla_Metadata.Length +
                     Forumla_Unit_Price.Length +
                     Forumla_Barcode_Format.Length +
-                    Input_Flag.Length +
+                    Forumla_Label_Format.Length +
                     Input_EAN_Data.Length +
                     Forumla_Main_Group.Length +
                     Forumla_Tare.Length +
@@ -332,7 +332,7 @@ namespace Data_Worker
                     Forumla_Metadata.Length +
                     Forumla_Unit_Price.Length +
                     Forumla_Barcode_Format.Length +
-                    Input_Flag.Length +
+                    Forumla_Label_Format.Length +
                     Input_EAN_Data.Length +
                     Forumla_Main_Group.Length +
                     Forumla_Tare.Length +
@@ -383,7 +383,7 @@ namespace Data_Worker
                     Forumla_Metadata.Length +
                     Forumla_Unit_Price.Length +
                     Forumla_Barcode_Format.Length +
-                    Input_Flag.Length +
+                    Forumla_Label_Format.Length +
                     Input_EAN_Data.Length +
                     Forumla_Main_Group.Length +
                     Forumla_Tare.Length +
@@ -434,7 +434,7 @@ namespace Data_Worker
                     Forumla_Metadata.Length +
                     Forumla_Unit_Price.Length +
                     Forumla_Barcode_Format.Length +
-                    Input_Flag.Length +
+                    Forumla_Label_Format.Length +
                     Input_EAN_Data.Length +
                     Forumla_Main_Group.Length +
                     Forumla_Tare.Length +
@@ -487,7 +487,7 @@ namespace Data_Worker
                     Forumla_Metadata.Length +
                     Forumla_Unit_Price.Length +
                     Forumla_Barcode_Format.Length +
-                    Input_Flag.Length +
+                    Forumla_Label_Format.Length +
                     Input_EAN_Data.Length +
                     Forumla_Main_Group.Length +
                     Forumla_Tare.Length +
@@ -647,9 +647,10 @@ namespace Data_Worker
             {
                 // Index 0
                 String PLU_Code = String.Format("{0,8:00000000}", int.Parse(Temp_table_2.Rows[row]["A"].ToString()));
-                // Column G must be numeric, so the "WEIGH" test below can never match after this
-                // format.
-                String Main_Group = String.Format("{0,4:0000}", int.Parse(Temp_table_2.Rows[row]["G"].ToString()));
+                // A number in column G is written as four digits; text such as "WEIGH" is kept for
+                // the test below.
+                int Main_Group_Number;
+                String Main_Group = int.TryParse(Temp_table_2.Rows[row]["G"].ToString(), out Main_Group_Number) ? String.Format("{0,4:0000}", Main_Group_Number) : Temp_table_2.Rows[row]["G"].ToString();
                 //Flag
                 String Flag = Temp_table_2.Rows[row]["H"].ToString();
             
@@ -834,6 +835,7 @@ namespace Data_Worker
                                         TWS_Final_BIN_SM500    
                     });
             }
+            fileStream.Close();
             return Temp_table_1;
         }
 

@@ -777,7 +777,7 @@ namespace Data_Worker
                
                 string commodity_count_SM300_tmp = string.Format(
                    "{0,2:X2}", char_encoding.Get_Encoding_SM300(Input["Commodity"].ToString()).Length / 2);
-                string commodity_SM300_tmp = char_encoding.Get_Encoding_SM300(char_encoding.Get_Encoding_SM300(Input["Commodity"].ToString()));
+                string commodity_SM300_tmp = char_encoding.Get_Encoding_SM300(Input["Commodity"].ToString());
 
                 string main_length_SM300_tmp = string.Format(
                     "{0,4:X2}",

@@ -247,7 +247,7 @@ namespace Data_Worker
                         // of the bare PLU.
                         Message_Code_SM_Merged = BIN.Message_Code_Generator_SM_Merged(Name_Mes, Scales_Font.Font_MS_SP);
 
-                        string Label_Format_SM_Merged_Input1 = String.Format("{0,2:X2}", Ch.Get_Encoding_SM5500(Data_Array_Name).Length / 2);
+                        string Label_Format_SM_Merged_Input1 = String.Format("{0,2:X2}", Ch.Get_Encoding_SM_Merged(Data_Array_Name).Length / 2);
                         string Label_Format_SM_Merged_Input2 = Ch.Get_Encoding_SM_Merged(Data_Array_Name);
                         string Length_SM_Merged = String.Format("{0,4:X2}", ((Data_Array_PLU.Length +
                             4 + Status1.Length + Status2.Length + Data_Array_Price.Length + Data_Array_Barcode_Format.Length +
@@ -256,7 +256,7 @@ namespace Data_Worker
                             Data_Array_Nutr1.Length + Data_Array_Nutr2.Length + 20 + Scales_Font.Font_MS_Commodity.Length + 2 + Label_Format_SM_Merged_Input2.Length + Message_Code_SM_Merged.Length +
                             6) / 2)).Replace(" ", "0");
 
-                        string Data_Array_SM_Merged = String.Concat(new string[] { BIN.Merged_Sections(Data_Array_PLU, Data_Array_Main_Group), Length_SM5500, Status1, Status2, Data_Array_Price, Data_Array_LFormat, Data_Array_Barcode_Format,
+                        string Data_Array_SM_Merged = String.Concat(new string[] { BIN.Merged_Sections(Data_Array_PLU, Data_Array_Main_Group), Length_SM_Merged, Status1, Status2, Data_Array_Price, Data_Array_LFormat, Data_Array_Barcode_Format,
                                     Data_Array_EAN, Data_Array_Main_Group, Data_Array_Sell_by_Date,Sell_By_Symbol,Data_Array_Use_by_Date ,Data_Array_Pack_by_Date, Data_Array_Quantity,
                                     Data_Array_Symbol, Data_Array_Nutr1,Data_Array_Nutr2,Data_Array_Nutr3,Data_Array_Nutr4,Data_Array_Nutr5,Data_Array_Nutr6,Data_Array_Nutr7,Data_Array_Nutr8,Data_Array_Nutr9,Data_Array_Nutr10,
                                     Data_Array_Nutr11,Data_Array_Nutr12,Scales_Font.Font_MS_Commodity,Label_Format_SM_Merged_Input1,Label_Format_SM_Merged_Input2,"0C",Message_Code_SM_Merged,
@@ -269,7 +269,7 @@ namespace Data_Worker
                         Message_Code_SM300 = BIN.Message_Code_Generator_SM300(Name_Mes, Scales_Font.Font_SM300_SP);
 
                         string Label_Format_SM300_Input1 = String.Format("{0,2:X2}", Ch.Get_Encoding_SM300(Data_Array_Name).Length / 2);
-                        string Label_Format_SM300_Input2 = Ch.Get_Encoding_SM300(Ch.Get_Encoding_SM300(Data_Array_Name));
+                        string Label_Format_SM300_Input2 = Ch.Get_Encoding_SM300(Data_Array_Name);
                         string Length_SM300 = String.Format("{0,4:X2}", ((Data_Array_PLU.Length +
                             4 + Status1.Length + Status2.Length + Data_Array_Price.Length + Data_Array_Barcode_Format.Length +
                             Bar_Format.Length + Data_Array_EAN.Length + Data_Array_Main_Group.Length + Data_Array_Sell_by_Date.Length +

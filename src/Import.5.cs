@@ -130,17 +130,19 @@ namespace Data_Worker
                         string Font_Code_Generate_SM5500_SP = "";
                         string Font_Code_Generate_DPS_SP = "";
                         string Font_Code_Generate_SM_Merged_SP = "";
-                        // The loop advances the outer index i itself, so each ingredient row is
-                        // consumed here and the for loop's i++ then skips the row that ended the
-                        // block; at most 13 rows (indices 0..12) are read per product even though
-                        // the array holds 19 slots.
-                        while (Data.Rows[i]["Process_Code"].ToString() == "8" & (j) < 13)
+                        // The loop advances the outer index i itself, so every ingredient row of
+                        // the block is consumed here and the for loop's i++ then skips the row that
+                        // ended the block; the first 19 rows fill the array's 19 slots.
+                        while (Data.Rows[i]["Process_Code"].ToString() == "8")
                         {
                             //This part is for determining ingredients
                             //1. Reading ingrdeints data row by row in Switch_in file
-                            //2. Making for loop for reading all commodities before reaching the definition of process code. It is possible to read 13 ingredeints in each part
+                            //2. Making for loop for reading all commodities before reaching the definition of process code. It is possible to read 19 ingredeints in each part
                             string C1 = Data.Rows[i]["Commodity"].ToString().Trim();
-                            Ingredients[j] = C1.Trim();
+                            if (j < Ingredients.Length)
+                            {
+                                Ingredients[j] = C1.Trim();
+                            }
                             j++;
                             i++;
                             // Stops at the last row of the table so Data.Rows[i] is never read
@@ -220,10 +222,7 @@ namespace Data_Worker
                             "0C", Font_Code_Generate_DPS_Ingrd, "0C", Font_Code_Generate_DPS_SP, "00").Replace(" ", "");
                         ////Generate Ingrdient (SM_Merged Font)
                         Font_Code_Generate_SM_Merged_Ingrd = Generator.Ingrident_Code_Generator_SM_Merged(Ingredients_Text, Scales_Font.Font_MS_Ingrd);
-                        // The font count here is taken from the SM5500 encoding while the text
-                        // uses the SM_Merged encoding, so this count matches the text only when
-                        // both encodings have the same length.
-                        string Font_Count_SM_Merged = string.Format("{0,2:X2}", Char_Encoding.Get_Encoding_SM5500(Commodity).Length / 2);
+                        string Font_Count_SM_Merged = string.Format("{0,2:X2}", Char_Encoding.Get_Encoding_SM_Merged(Commodity).Length / 2);
                         string Commodity_Encoding_SM_Merged = Char_Encoding.Get_Encoding_SM_Merged(Commodity);
                         string L_SM_Merged = string.Format("{0,4:X2}", ((PLU_Code.Length + 4 + Status_1.Length + Status_2.Length + Unit_Price.Length + Barcode_Format.Length + Flag.Length + EAN_Data.Length + Unit_Weight.Length + Sell_By_Date.Length + Tare.Length + Use_By_Date.Length + Packed_By_Date.Length + Quantity.Length + Symbol.Length + Haccp_No.Length + Line2_No.Length + 20 + (Scales_Font.Font_MS_Commodity.Length + 2) + Commodity_Encoding_SM_Merged.Length + Font_Code_Generate_SM_Merged_Ingrd.Length + Font_Code_Generate_SM_Merged_SP.Length + 6) / 2)).Replace(" ", "0");
                         // The merged record starts with the output of Merged_Sections instead of

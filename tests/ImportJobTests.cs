@@ -56,7 +56,15 @@ namespace Data_Worker.Tests
             string file = Stages.Prepare("Brarito", "brarito.xls");
             File.Copy(Path.Combine(Stages.Data, "brarito.xls"), file);
             Stages.Execute("insert into PLU (PLU_Code, Unit_Price, Main_Group_ID_FK) values (1003, 1, 997)");
-            Import("Brarito", file, "1001:18.50:997 1002:9.00:5");
+            Import("Brarito", file, "1001:18.50:997 1002:9.00:5 1004:12.00:997");
+            // Fifteen ingredient rows (code 8) of three items each are packed three to a slot; code 3 puts a message
+            // on a stored product. The SM300 records carry each name encoded once.
+            Assert.Equal("Item15a,Item15b,Item15c", Stages.Query("select Ingrd15 from PLU where PLU_Code = 1001").Rows[0][0]);
+            Assert.Equal("Fresh Daily", Stages.Query("select SP_Message from PLU where PLU_Code = 1002").Rows[0][0]);
+            foreach (string name in new[] { "Chicken Breast", "Beef Burger", "Lamb Shank" })
+            {
+                Assert.Contains(new CharEncoding().Get_Encoding_SM300(name), (string)Stages.Query("select TWS_BIN_SM300 from PLU where PLU_Commodity = '" + name + "'").Rows[0][0]);
+            }
         }
 
         [Fact]
