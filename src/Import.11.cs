@@ -376,8 +376,8 @@ namespace Data_Worker
         /// <summary>
         /// Reads a fixed-width price file, one item per line, into a table whose columns match
         /// those the add methods read. The file is decoded with the system's default ANSI code
-        /// page. Every line must be at least 108 characters long, because Ingredients takes
-        /// characters 38 to 107; a shorter line makes Substring throw and stops the whole import.
+        /// page. Blank lines are skipped, and a line shorter than 108 characters is padded with
+        /// spaces for the name and Ingredients (characters 38 to 107).
         /// The Main_Group column is added last, so every row gets the Import_Section_id that is
         /// current when this runs.
         /// </summary>
