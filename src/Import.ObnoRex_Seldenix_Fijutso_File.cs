@@ -11,7 +11,7 @@ namespace Data_Worker
         /// any other value there are skipped. Always returns 1, so a caller cannot learn from the
         /// result whether any row was stored.
         /// </summary>
-        public int ObnoRex_AddPLU(System.Data.DataTable Input)
+        public int ObnoRex_AddPLU(DataTable Input)
         {
             for (int i = 0; i < Input.Rows.Count; i++)
             {
@@ -20,60 +20,60 @@ namespace Data_Worker
                 if (Input.Rows[i][12].ToString() == "1")
                 {
                     Setting setting;
-                    int result;
-                    decimal result2;
-                    int no;
-                    // TryParse leaves no at 0 when the PLU cell is blank or not numeric, and
+                    int department_code;
+                    decimal unit_price;
+                    int plu_number;
+                    // TryParse leaves plu_number at 0 when the PLU cell is blank or not numeric, and
                     // processing continues with PLU 0.
-                    int.TryParse(Input.Rows[i]["PLU"].ToString(), out no);
+                    int.TryParse(Input.Rows[i]["PLU"].ToString(), out plu_number);
                     // Only a literal ".000" suffix is stripped. "1250.000" becomes "1250", which
                     // is then divided by 100 to give 12.50. Any other fractional form is left in
                     // place and scaled the same way.
-                    string value = Input.Rows[i]["Unit_Price"].ToString().Trim().Replace(".000", "");
-                    decimal.TryParse(value, out result2);
+                    string price_text = Input.Rows[i]["Unit_Price"].ToString().Trim().Replace(".000", "");
+                    decimal.TryParse(price_text, out unit_price);
                     // The file is taken to hold the price in hundredths, so 1250 is stored as
                     // 12.50.
-                    result2 /= 100m;
+                    unit_price /= 100m;
                     setting = new Setting();
-                    BIN_Generator bIN_Generator = new BIN_Generator();
-                    CharEncoding charEncoding = new CharEncoding();
+                    BIN_Generator bin_generator = new BIN_Generator();
+                    CharEncoding char_encoding = new CharEncoding();
                     MainGroup mainGroup = new MainGroup();
 
-                    // An unparsable Main_Group leaves result at 0, and that value is what gets
+                    // An unparsable Main_Group leaves department_code at 0, and that value is what gets
                     // looked up.
-                    int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out result);
-                    System.Data.DataTable dataTable = mainGroup.QueryMainGroup_ID(result);
-                    int num;
+                    int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out department_code);
+                    DataTable main_group_table = mainGroup.QueryMainGroup_ID(department_code);
+                    int main_group_id;
 
                     // The first column of the first matching row is taken as the department id.
                     // When the lookup finds nothing, the item falls back to department 997.
-                    if (dataTable.Rows.Count != 0)
+                    if (main_group_table.Rows.Count != 0)
                     {
-                        num = int.Parse(dataTable.Rows[0][0].ToString());
-                        // result is overwritten with the resolved department so that the
+                        main_group_id = int.Parse(main_group_table.Rows[0][0].ToString());
+                        // department_code is overwritten with the resolved department so that the
                         // four-digit department field below matches the value stored with the PLU.
-                        result = int.Parse(dataTable.Rows[0][0].ToString());
+                        department_code = int.Parse(main_group_table.Rows[0][0].ToString());
                     }
                     else
                     {
-                        num = 997;
-                        result = 997;
+                        main_group_id = 997;
+                        department_code = 997;
                     }
-                    PLU pLU = new PLU();
+                    PLU plu_handler = new PLU();
                     // An existing entry is looked up by department and PLU number together. The
                     // same PLU under a different department is not treated as an existing entry.
-                    int num2 = pLU.PLU_ID_Return(num, no);
-                    string type = bIN_Generator.Type_Func(Input.Rows[i]["Type"].ToString());
-                    string text = bIN_Generator.Quantity_Func_Form(type);
-                    string symbol = bIN_Generator.Symbol_Func_Form(type);
-                    string text2 = Input.Rows[i]["Commodity"].ToString();
-                    string text3 = Input.Rows[i]["Special_Message"].ToString();
-                    string length = text2.Length.ToString();
+                    int old_plu_id = plu_handler.PLU_ID_Return(main_group_id, plu_number);
+                    string type = bin_generator.Type_Func(Input.Rows[i]["Type"].ToString());
+                    string quantity_form = bin_generator.Quantity_Func_Form(type);
+                    string symbol = bin_generator.Symbol_Func_Form(type);
+                    string commodity = Input.Rows[i]["Commodity"].ToString();
+                    string special_message = Input.Rows[i]["Special_Message"].ToString();
+                    string length = commodity.Length.ToString();
 
                     // The settings table must have at least one row. Font, Font_DP, Barcode_Format
                     // and Label_Format are parsed with int.Parse, so a blank or non-numeric value
                     // throws and aborts the whole import.
-                    System.Data.DataTable dataTable_Settings = setting.Settings();
+                    DataTable dataTable_Settings = setting.Settings();
                     int font = int.Parse(dataTable_Settings.Rows[0]["Font"].ToString());
                     int font_DP = int.Parse(dataTable_Settings.Rows[0]["Font_DP"].ToString());
 
@@ -85,10 +85,10 @@ namespace Data_Worker
                     string ean = Input.Rows[i]["EAN"].ToString().PadLeft(barcode_Format, ' ').Replace(" ", "0");
                     string type_info = type;
                     int label_Format = int.Parse(dataTable_Settings.Rows[0]["Label_Format"].ToString());
-                    int notes = 0;
-                    int notes2 = 0;
-                    int notes_other = 0;
-                    int notes4 = 0;
+                    int packed_by_date = 0;
+                    int packed_by_date_print = 0;
+                    int packed_by_time = 0;
+                    int packed_by_time_print = 0;
                     // ToString never returns null here, so in practice only the empty-string test
                     // matters. A DBNull cell gives "" and is replaced by 0 so that the parses
                     // below do not throw.
@@ -96,59 +96,59 @@ namespace Data_Worker
                     {
                         Input.Rows[i]["Use_By_Date"] = 0;
                     }
-                    // A non-numeric Use_By_Date still throws. The same value feeds the packed-by
+                    // A non-numeric Use_By_Date still throws. The same value feeds the sell-by
                     // date, the use-by date and both print flags.
-                    int packed_by_date = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
-                    int packed_by_date_print = bIN_Generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
-                    int sell_by_date = 0;
-                    int sell_by_date_print = 1;
+                    int sell_by_date = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
+                    int sell_by_date_print = bin_generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
+                    int sell_by_time = 0;
+                    int sell_by_time_print = 1;
                     int use_by_date = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
-                    int packed_by_date_print2 = bIN_Generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
+                    int use_by_date_print = bin_generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
                     int userId = Users.Userid;
-                    int operator2 = 1;
-                    string unique_ID = Input.Rows[i]["Commodity"].ToString();
-                    string unique_commodity_code = ean;
+                    int settings_id = 1;
+                    string commodity_encoding = Input.Rows[i]["Commodity"].ToString();
+                    string ean_data = ean;
                     // The code field is the EAN cut or space-padded to exactly 11 characters, with
                     // spaces turned into '0', then prefixed with the flag and suffixed with '0'.
-                    unique_commodity_code = ean.ToString().PadRight(11, ' ').Substring(0, 11);
-                    unique_commodity_code = flag + unique_commodity_code.Replace(" ", "0") + 0.ToString();
+                    ean_data = ean.PadRight(11, ' ').Substring(0, 11);
+                    ean_data = flag + ean_data.Replace(" ", "0") + "0";
                     // Zero-pads the numeric PLU to eight digits, so 42 becomes "00000042".
-                    string unique_commodity_code2 = string.Format("{0,8:00000000}", no);
-                    string status_1 = bIN_Generator.Status1_Func(type, use_by_date);
-                    string status_2 = string.Format("{0,6:000000}", bIN_Generator.Status2_Func(status_1));
+                    string plu_code = string.Format("{0,8:00000000}", plu_number);
+                    string status_1 = bin_generator.Status1_Func(type, use_by_date);
+                    string status_2 = string.Format("{0,6:000000}", bin_generator.Status2_Func(status_1));
                     // The price in hundredths, taken from the parsed price, so "12.50" or an empty
                     // price do not throw.
-                    string tare = string.Format("{0,8:00000000}", (int)(result2 * 100m));
-                    string szzz_script = string.Format("{0,2:00}", label_Format);
+                    string unit_price_code = string.Format("{0,8:00000000}", (int)(unit_price * 100m));
+                    string label_format = string.Format("{0,2:00}", label_Format);
                     string barcode_format = string.Format("{0,2:00}", barcode_Format);
-                    string department = string.Format("{0,4:0000}", result);
-                    string packed_by_date2 = string.Format("{0,4:0000}", packed_by_date);
-                    string sell_by_date2 = string.Format("{0,4:0000}", 0);
+                    string department = string.Format("{0,4:0000}", department_code);
+                    string sell_by_date2 = string.Format("{0,4:0000}", sell_by_date);
+                    string sell_by_time2 = string.Format("{0,4:0000}", 0);
                     string use_by_date2 = string.Format("{0,4:0000}", use_by_date);
-                    string notes3 = string.Format("{0,4:0000}", notes);
-                    string quantity = bIN_Generator.Quantity_Func(Input.Rows[i]["Type"].ToString());
-                    string symbol2 = bIN_Generator.Symbol_Func(Input.Rows[i]["Type"].ToString());
+                    string packed_date = string.Format("{0,4:0000}", packed_by_date);
+                    string quantity = bin_generator.Quantity_Func(Input.Rows[i]["Type"].ToString());
+                    string symbol2 = bin_generator.Symbol_Func(Input.Rows[i]["Type"].ToString());
                     string ingrd1 = string.Format("{0,2:00}", 1);
                     string ingrd2 = string.Format("{0,2:00}", 0);
                     Scales_Font scales_Font = new Scales_Font();
                     scales_Font.Get_Fonts();
 
-                    string ingrd3 = "";
-                    string ingrd4 = "";
-                    // ingrd3 marks whether a special message is present, with "1" when text3 is
-                    // non-empty.
-                    if (text3 == "")
+                    string message_ok = "";
+                    string ingrd_ok = "";
+                    // message_ok marks whether a special message is present, with "1" when
+                    // special_message is non-empty.
+                    if (special_message == "")
                     {
-                        ingrd3 = "0";
+                        message_ok = "0";
                     }
-                    if (text3 != "")
+                    if (special_message != "")
                     {
-                        ingrd3 = "1";
+                        message_ok = "1";
                     }
 
                     // Nineteen empty ingredient lines. Every generator and AddPLU expect exactly
                     // 19 entries, indexed 0 to 18.
-                    string[] array = new string[]
+                    string[] ingredients = new string[]
                     {
                         "",
                         "",
@@ -170,76 +170,76 @@ namespace Data_Worker
                         "",
                         ""
                     };
-                    ingrd4 = "0";
+                    ingrd_ok = "0";
 
                     // One binary label record is built per scale model. The merged record reuses
                     // the SM5500 font settings.
-                    string text4 = bIN_Generator.TWS_BIN_SM500_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                        packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, text2,
-                        text3, ingrd3, length, array, ingrd4);
-                    string text5 = bIN_Generator.TWS_BIN_SM100_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                        packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, text2,
-                        text3, ingrd3, length, array, ingrd4);
+                    string bin_sm500 = bin_generator.TWS_BIN_SM500_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                        sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, commodity,
+                        special_message, message_ok, length, ingredients, ingrd_ok);
+                    string bin_sm100 = bin_generator.TWS_BIN_SM100_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                        sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, commodity,
+                        special_message, message_ok, length, ingredients, ingrd_ok);
 
-                    string text6 = bIN_Generator.TWS_BIN_SM300_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                        packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, text2,
-                        text3, ingrd3, length, array, ingrd4);
-                    string text7 = bIN_Generator.TWS_BIN_SM5500_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                        packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
-                        text3, ingrd3, length, array, ingrd4);
+                    string bin_sm300 = bin_generator.TWS_BIN_SM300_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                        sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, commodity,
+                        special_message, message_ok, length, ingredients, ingrd_ok);
+                    string bin_sm5500 = bin_generator.TWS_BIN_SM5500_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                        sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, commodity,
+                        special_message, message_ok, length, ingredients, ingrd_ok);
 
-                    string text8 = bIN_Generator.TWS_BIN_DPS_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                        packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, text2,
-                        text3, ingrd3, length, array, ingrd4);
-                    string text9 = bIN_Generator.TWS_BIN_SM_Merged_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                        packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
-                        text3, ingrd3, length, array, ingrd4);
+                    string bin_dps = bin_generator.TWS_BIN_DPS_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                        sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, commodity,
+                        special_message, message_ok, length, ingredients, ingrd_ok);
+                    string bin_merged = bin_generator.TWS_BIN_SM_Merged_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                        sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, commodity,
+                        special_message, message_ok, length, ingredients, ingrd_ok);
 
-                    if (num2 != 0)
+                    if (old_plu_id != 0)
                     {
                         // The old entry is removed before the new one is added, so a re-import
                         // replaces the entry rather than duplicating it.
-                        pLU.Delete_PLU(num2);
+                        plu_handler.Delete_PLU(old_plu_id);
                     }
                     // The binary records are passed in a fixed order: SM100, SM300, SM5500, SM500,
                     // DPS, then merged. This order differs from the order in which they were
                     // built, so any change must keep AddPLU's parameter order.
-                    int value2 = pLU.AddPLU(no, result2, num, type, text, symbol, text2, text3,
-                        length, font, array[0].ToString(), array[1].ToString(), array[2].ToString(), array[3].ToString(), array[4].ToString(),
-                        array[5].ToString(), array[6].ToString(), array[7].ToString(), array[8].ToString(), array[9].ToString(), array[10].ToString(),
-                        array[11].ToString(), array[12].ToString(), array[13].ToString(), array[14].ToString(), array[15].ToString(), array[16].ToString(),
-                        array[17].ToString(), array[18].ToString(), barcode_Format, flag, ean, type_info, label_Format, notes, notes2,
-                        notes_other, notes4, packed_by_date, packed_by_date_print, sell_by_date, sell_by_date_print, use_by_date, packed_by_date_print2,
-                        0, 0, 0, 0, userId, operator2,
-                        unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
+                    plu_handler.AddPLU(plu_number, unit_price, main_group_id, type, quantity_form, symbol, commodity, special_message,
+                        length, font, ingredients[0], ingredients[1], ingredients[2], ingredients[3], ingredients[4],
+                        ingredients[5], ingredients[6], ingredients[7], ingredients[8], ingredients[9], ingredients[10],
+                        ingredients[11], ingredients[12], ingredients[13], ingredients[14], ingredients[15], ingredients[16],
+                        ingredients[17], ingredients[18], barcode_Format, flag, ean, type_info, label_Format, packed_by_date, packed_by_date_print,
+                        packed_by_time, packed_by_time_print, sell_by_date, sell_by_date_print, sell_by_time, sell_by_time_print, use_by_date, use_by_date_print,
+                        0, 0, 0, 0, userId, settings_id,
+                        commodity_encoding, ean_data, bin_sm100, bin_sm300, bin_sm5500, bin_sm500, bin_dps, bin_merged);
                     Imported_Count++;
                 }
 
                 if (Input.Rows[i][12].ToString() == "0")
                 {
-                    int result;
-                    int no;
-                    int.TryParse(Input.Rows[i]["PLU"].ToString(), out no);
+                    int department_code;
+                    int plu_number;
+                    int.TryParse(Input.Rows[i]["PLU"].ToString(), out plu_number);
                     MainGroup mainGroup = new MainGroup();
-                    int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out result);
-                    System.Data.DataTable dataTable = mainGroup.QueryMainGroup_ID(result);
-                    int num2;
+                    int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out department_code);
+                    DataTable main_group_table = mainGroup.QueryMainGroup_ID(department_code);
+                    int main_group_id;
 
-                    if (dataTable.Rows.Count != 0)
+                    if (main_group_table.Rows.Count != 0)
                     {
-                        num2 = int.Parse(dataTable.Rows[0][0].ToString());
-                        result = int.Parse(dataTable.Rows[0][0].ToString());
+                        main_group_id = int.Parse(main_group_table.Rows[0][0].ToString());
+                        department_code = int.Parse(main_group_table.Rows[0][0].ToString());
                     }
                     else
                     {
-                        num2 = 997;
-                        result = 997;
+                        main_group_id = 997;
+                        department_code = 997;
                     }
-                    PLU pLU = new PLU();
-                    int num3 = pLU.PLU_ID_Return(num2, no);
-                    if (num3 != 0)
+                    PLU plu_handler = new PLU();
+                    int old_plu_id = plu_handler.PLU_ID_Return(main_group_id, plu_number);
+                    if (old_plu_id != 0)
                     {
-                        pLU.Delete_PLU(num3);
+                        plu_handler.Delete_PLU(old_plu_id);
                     }
                     // Delete_PLUs receives the whole input table and is called once for every
                     // deletion row, not just for the current row.
@@ -259,29 +259,29 @@ namespace Data_Worker
         /// the EAN is built from the PLU code. Duplicated_PLU counts the entries that were
         /// replaced. Always returns 1.
         /// </summary>
-        public int Seldenix_AddPLU(System.Data.DataTable Input)
+        public int Seldenix_AddPLU(DataTable Input)
         {
-            int result;
+            int department_code;
             Duplicated_PLU = 0;
             int i_no = 0;
-            string Str;
+            string plu_text;
             string price;
-            decimal result_;
+            decimal unit_price;
             for (i_no = Input.Rows.Count - 1; i_no >= 0; i_no--)
             {
-                Str = Input.Rows[i_no]["PLU"].ToString();
+                plu_text = Input.Rows[i_no]["PLU"].ToString();
                 // The rows are new, so Delete takes a row out of the table at once: the loop runs
                 // from the end, and a deleted row is not read again.
-                if (Str == " " | Str.ToString() == "0")
+                if (plu_text == " " | plu_text == "0")
                 {
                     Input.Rows[i_no].Delete();
                     continue;
                 }
                 price = Input.Rows[i_no]["Unit_Price"].ToString();
-                decimal.TryParse(price, out result_);
-                // result_.ToString() is never " ", so only a zero or unparsable price triggers
+                decimal.TryParse(price, out unit_price);
+                // unit_price.ToString() is never " ", so only a zero or unparsable price triggers
                 // deletion.
-                if (result_ == 0m | result_.ToString() == " ")
+                if (unit_price == 0m | unit_price.ToString() == " ")
                 {
                     Input.Rows[i_no].Delete();
                 }
@@ -292,114 +292,112 @@ namespace Data_Worker
                 // The first two characters of the PLU cell are dropped. A PLU shorter than two
                 // characters throws, and the remainder must be numeric for the int.Parse calls
                 // below.
-                Str = Input.Rows[i_no]["PLU"].ToString().Remove(0, 2);
+                plu_text = Input.Rows[i_no]["PLU"].ToString().Remove(0, 2);
 
-                decimal.TryParse(Input.Rows[i_no]["Unit_Price"].ToString(), out result_);
+                decimal.TryParse(Input.Rows[i_no]["Unit_Price"].ToString(), out unit_price);
 
-                Setting @Setting = new Setting();
-                BIN_Generator @BIN_Generator = new BIN_Generator();
-                CharEncoding @CharEncoding = new CharEncoding();
-
-                decimal num = result_;
+                Setting setting = new Setting();
+                BIN_Generator bin_generator = new BIN_Generator();
+                CharEncoding char_encoding = new CharEncoding();
 
                 MainGroup mainGroup = new MainGroup();
-                int.TryParse(Input.Rows[i_no]["Main_Group"].ToString(), out result);
-                System.Data.DataTable dataTable = mainGroup.QueryMainGroup_ID(result);
-                int num2;
-                if (dataTable.Rows.Count != 0)
+                int.TryParse(Input.Rows[i_no]["Main_Group"].ToString(), out department_code);
+                DataTable main_group_table = mainGroup.QueryMainGroup_ID(department_code);
+                int main_group_id;
+                if (main_group_table.Rows.Count != 0)
                 {
-                    num2 = int.Parse(dataTable.Rows[0][0].ToString());
-                    result = int.Parse(dataTable.Rows[0][0].ToString());
+                    main_group_id = int.Parse(main_group_table.Rows[0][0].ToString());
+                    department_code = int.Parse(main_group_table.Rows[0][0].ToString());
                 }
                 else
                 {
-                    num2 = 997;
-                    result = 997;
+                    main_group_id = 997;
+                    department_code = 997;
                 }
-                PLU pLU = new PLU();
-                int num3 = pLU.PLU_ID_Return(num2, int.Parse(Str));
-                if (num3 != 0)
+                PLU plu_handler = new PLU();
+                int old_plu_id = plu_handler.PLU_ID_Return(main_group_id, int.Parse(plu_text));
+                if (old_plu_id != 0)
                 {
-                    pLU.Delete_PLU(num3);
+                    plu_handler.Delete_PLU(old_plu_id);
                     Duplicated_PLU++;
                 }
-                string type = @BIN_Generator.Type_Func(Input.Rows[i_no]["Quantity"].ToString());
-                string text = @BIN_Generator.Quantity_Func_Form(type);
-                string symbol = @BIN_Generator.Symbol_Func_Form(type);
-                string text2 = Input.Rows[i_no]["Commodity"].ToString();
-                string text3 = " ";
-                string length = text2.Length.ToString();
-                System.Data.DataTable dataTable_Settings = @Setting.Settings();
+                string type = bin_generator.Type_Func(Input.Rows[i_no]["Quantity"].ToString());
+                string quantity_form = bin_generator.Quantity_Func_Form(type);
+                string symbol = bin_generator.Symbol_Func_Form(type);
+                string commodity = Input.Rows[i_no]["Commodity"].ToString();
+                string special_message = " ";
+                string length = commodity.Length.ToString();
+                DataTable dataTable_Settings = setting.Settings();
                 int font = int.Parse(dataTable_Settings.Rows[0]["Font"].ToString());
                 int font_DP = int.Parse(dataTable_Settings.Rows[0]["Font_DP"].ToString());
                 int barcode_Format = int.Parse(dataTable_Settings.Rows[0]["Barcode_Format"].ToString());
                 // Flag, dates and message come from settings rather than from the file. The
-                // message is fixed at a single space, so ingrd3 is always "1".
+                // message is fixed at a single space, so message_ok is always "1".
                 string flag = dataTable_Settings.Rows[0]["Flag"].ToString();
-                string ean = Str.ToString();
-                ean = Str.ToString().PadLeft(barcode_Format, ' ').Replace(" ", "0");
+                string ean = plu_text.ToString();
+                ean = plu_text.PadLeft(barcode_Format, ' ').Replace(" ", "0");
 
                 string type_info = type;
                 int label_Format = int.Parse(dataTable_Settings.Rows[0]["Label_Format"].ToString());
-                int notes = 0;
-                int notes2 = 0;
-                int notes_other = 0;
-                int notes4 = 0;
-                int packed_by_date = int.Parse(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
-                int packed_by_date_print = @BIN_Generator.Use_By_Print_Form(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
-                int sell_by_date = 0;
-                int sell_by_date_print = 1;
+                int packed_by_date = 0;
+                int packed_by_date_print = 0;
+                int packed_by_time = 0;
+                int packed_by_time_print = 0;
+                int sell_by_date = int.Parse(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
+                int sell_by_date_print = bin_generator.Use_By_Print_Form(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
+                int sell_by_time = 0;
+                int sell_by_time_print = 1;
                 int use_by_date = int.Parse(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
-                int packed_by_date_print2 = @BIN_Generator.Use_By_Print_Form(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
+                int use_by_date_print = bin_generator.Use_By_Print_Form(dataTable_Settings.Rows[0]["Sell_By_Date"].ToString());
                 int userId = Users.Userid;
-                int operator2 = 1;
-                string unique_ID = Input.Rows[i_no]["Commodity"].ToString();
+                int settings_id = 1;
+                string commodity_encoding = Input.Rows[i_no]["Commodity"].ToString();
 
-                string unique_commodity_code = ean;
-                unique_commodity_code = Str.PadRight(11, ' ').Substring(0, 11);
-                unique_commodity_code = flag + unique_commodity_code.Replace(" ", "0") + 0.ToString();
-                // Str is a string, so the numeric format has no effect and the code is not
+                string ean_data = ean;
+                ean_data = plu_text.PadRight(11, ' ').Substring(0, 11);
+                ean_data = flag + ean_data.Replace(" ", "0") + "0";
+                // plu_text is a string, so the numeric format has no effect and the code is not
                 // zero-padded. It differs from the int formatting used in ObnoRex_AddPLU.
-                string unique_commodity_code2 = string.Format("{0,8:00000000}", Str);
-                string status_1 = @BIN_Generator.Status1_Func(type, use_by_date);
-                string status_2 = string.Format("{0,6:000000}", @BIN_Generator.Status2_Func(status_1));
+                string plu_code = string.Format("{0,8:00000000}", plu_text);
+                string status_1 = bin_generator.Status1_Func(type, use_by_date);
+                string status_2 = string.Format("{0,6:000000}", bin_generator.Status2_Func(status_1));
                 // Scales the price into hundredths according to its current-culture text form. "5"
                 // becomes 500 and "5.5" becomes 55, while "5.25" is kept as "5.25". Under a
                 // culture whose decimal separator is a comma, none of the "." tests match.
-                string tare = num.ToString();
-                if (!num.ToString().Contains("."))
+                string unit_price_code = unit_price.ToString();
+                if (!unit_price.ToString().Contains("."))
                 {
-                    tare = (num * 100m).ToString();
+                    unit_price_code = (unit_price * 100m).ToString();
                 }
-                if (num.ToString().EndsWith(".1") | num.ToString().EndsWith(".2") | num.ToString().EndsWith(".3") | num.ToString().EndsWith(".4") | num.ToString().EndsWith(".5")
-                    | num.ToString().EndsWith(".6") | num.ToString().EndsWith(".7") | num.ToString().EndsWith(".8") | num.ToString().EndsWith(".9") | num.ToString().EndsWith(".0"))
+                if (unit_price.ToString().EndsWith(".1") | unit_price.ToString().EndsWith(".2") | unit_price.ToString().EndsWith(".3") | unit_price.ToString().EndsWith(".4") | unit_price.ToString().EndsWith(".5")
+                    | unit_price.ToString().EndsWith(".6") | unit_price.ToString().EndsWith(".7") | unit_price.ToString().EndsWith(".8") | unit_price.ToString().EndsWith(".9") | unit_price.ToString().EndsWith(".0"))
                 {
-                    tare = (num * 10m).ToString();
+                    unit_price_code = (unit_price * 10m).ToString();
                 }
-                string szzz_script = string.Format("{0,2:00}", label_Format);
+                string label_format = string.Format("{0,2:00}", label_Format);
                 string barcode_format = string.Format("{0,2:00}", barcode_Format);
-                string department = string.Format("{0,4:0000}", result);
-                string packed_by_date2 = string.Format("{0,4:0000}", packed_by_date);
-                string sell_by_date2 = string.Format("{0,4:0000}", 0);
+                string department = string.Format("{0,4:0000}", department_code);
+                string sell_by_date2 = string.Format("{0,4:0000}", sell_by_date);
+                string sell_by_time2 = string.Format("{0,4:0000}", 0);
                 string use_by_date2 = string.Format("{0,4:0000}", use_by_date);
-                string notes3 = string.Format("{0,4:0000}", notes);
+                string packed_date = string.Format("{0,4:0000}", packed_by_date);
                 // Quantity and symbol are always those of a weighed item, whatever the row's type.
-                string quantity = @BIN_Generator.Quantity_Func("WEIGH");
-                string symbol2 = @BIN_Generator.Symbol_Func("WEIGH");
-                string ingrd3 = "";
-                string ingrd4 = "";
-                if (text3 == "")
+                string quantity = bin_generator.Quantity_Func("WEIGH");
+                string symbol2 = bin_generator.Symbol_Func("WEIGH");
+                string message_ok = "";
+                string ingrd_ok = "";
+                if (special_message == "")
                 {
-                    ingrd3 = "0";
+                    message_ok = "0";
                 }
-                if (text3 != "")
+                if (special_message != "")
                 {
-                    ingrd3 = "1";
+                    message_ok = "1";
                 }
                 string ingrd1 = string.Format("{0,2:00}", 0);
                 Scales_Font scales_Font = new Scales_Font();
                 scales_Font.Get_Fonts();
-                string[] array = new string[]
+                string[] ingredients = new string[]
                 {
                     "",
                     "",
@@ -421,42 +419,42 @@ namespace Data_Worker
                     "",
                     ""
                 };
-                // Always true here, because the array is all empty, so ingrd4 is "0".
-                if (array[0] == "" & array[1] == "" & array[2] == "" & array[3] == "" & array[4] == "" & array[5] == "" & array[6] == "" & array[7] == "" & array[8] == "" & array[9] == "" & array[10] == "" & array[11] == "" & array[12] == "" & array[13] == "" & array[14] == "" & array[15] == "" & array[16] == "" & array[17] == "" & array[18] == "")
+                // Always true here, because the array is all empty, so ingrd_ok is "0".
+                if (ingredients[0] == "" & ingredients[1] == "" & ingredients[2] == "" & ingredients[3] == "" & ingredients[4] == "" & ingredients[5] == "" & ingredients[6] == "" & ingredients[7] == "" & ingredients[8] == "" & ingredients[9] == "" & ingredients[10] == "" & ingredients[11] == "" & ingredients[12] == "" & ingredients[13] == "" & ingredients[14] == "" & ingredients[15] == "" & ingredients[16] == "" & ingredients[17] == "" & ingredients[18] == "")
                 {
-                    ingrd4 = "0";
+                    ingrd_ok = "0";
                 }
                 else
                 {
-                    ingrd4 = "1";
+                    ingrd_ok = "1";
                 }
 
-                string text4 = @BIN_Generator.TWS_BIN_SM500_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text5 = @BIN_Generator.TWS_BIN_SM100_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text6 = @BIN_Generator.TWS_BIN_SM300_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text7 = @BIN_Generator.TWS_BIN_SM5500_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text8 = @BIN_Generator.TWS_BIN_DPS_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text9 = @BIN_Generator.TWS_BIN_SM_Merged_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                int value = pLU.AddPLU(int.Parse(Str), num, num2, type, text, symbol, text2, text3,
-                    length, font, array[0].ToString(), array[1].ToString(), array[2].ToString(), array[3].ToString(), array[4].ToString(),
-                    array[5].ToString(), array[6].ToString(), array[7].ToString(), array[8].ToString(), array[9].ToString(), array[10].ToString(),
-                    array[11].ToString(), array[12].ToString(), array[13].ToString(), array[14].ToString(), array[15].ToString(), array[16].ToString(),
-                    array[17].ToString(), array[18].ToString(), barcode_Format, flag, ean, type_info, label_Format, notes, notes2,
-                    notes_other, notes4, packed_by_date, packed_by_date_print, sell_by_date, sell_by_date_print, use_by_date, packed_by_date_print2,
-                    0, 0, 0, 0, userId, operator2,
-                    unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
+                string bin_sm500 = bin_generator.TWS_BIN_SM500_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_sm100 = bin_generator.TWS_BIN_SM100_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_sm300 = bin_generator.TWS_BIN_SM300_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_sm5500 = bin_generator.TWS_BIN_SM5500_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_dps = bin_generator.TWS_BIN_DPS_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_merged = bin_generator.TWS_BIN_SM_Merged_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                plu_handler.AddPLU(int.Parse(plu_text), unit_price, main_group_id, type, quantity_form, symbol, commodity, special_message,
+                    length, font, ingredients[0], ingredients[1], ingredients[2], ingredients[3], ingredients[4],
+                    ingredients[5], ingredients[6], ingredients[7], ingredients[8], ingredients[9], ingredients[10],
+                    ingredients[11], ingredients[12], ingredients[13], ingredients[14], ingredients[15], ingredients[16],
+                    ingredients[17], ingredients[18], barcode_Format, flag, ean, type_info, label_Format, packed_by_date, packed_by_date_print,
+                    packed_by_time, packed_by_time_print, sell_by_date, sell_by_date_print, sell_by_time, sell_by_time_print, use_by_date, use_by_date_print,
+                    0, 0, 0, 0, userId, settings_id,
+                    commodity_encoding, ean_data, bin_sm100, bin_sm300, bin_sm5500, bin_sm500, bin_dps, bin_merged);
                 Imported_Count++;
             }
 
@@ -468,86 +466,85 @@ namespace Data_Worker
         /// and the file is decoded with the system default ANSI code page. The first nine columns
         /// are renamed by position, and a Main_Group column is added.
         /// </summary>
-        public static System.Data.DataTable Fijutso_File_View(string csv_file_path)
+        public static DataTable Fijutso_File_View(string csv_file_path)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
-            using (TextFieldParser textFieldParser = new TextFieldParser(csv_file_path, System.Text.Encoding.Default))
+            DataTable csvData = new DataTable();
+            using (TextFieldParser csvReader = new TextFieldParser(csv_file_path, System.Text.Encoding.Default))
             {
-                textFieldParser.SetDelimiters(new string[]
+                csvReader.SetDelimiters(new string[]
                 {
                     ","
                 });
-                textFieldParser.HasFieldsEnclosedInQuotes = true;
+                csvReader.HasFieldsEnclosedInQuotes = true;
                 // ReadFields returns null on an empty file, and the loop then throws.
-                string[] array = textFieldParser.ReadFields();
-                string[] array2 = array;
-                for (int i = 0; i < array2.Length; i++)
+                string[] colFields = csvReader.ReadFields();
+                for (int i = 0; i < colFields.Length; i++)
                 {
-                    string columnName = array2[i];
+                    string columnName = colFields[i];
                     DataColumn column = new DataColumn(columnName);
                     column.AllowDBNull = true;
-                    dataTable.Columns.Add(column);
+                    csvData.Columns.Add(column);
                 }
-                while (!textFieldParser.EndOfData)
+                while (!csvReader.EndOfData)
                 {
-                    string[] array3 = textFieldParser.ReadFields();
-                    for (int j = 0; j < array3.Length; j++)
+                    string[] fieldData = csvReader.ReadFields();
+                    for (int j = 0; j < fieldData.Length; j++)
                     {
                         // Empty fields become DBNull, so ToString later yields "", which the
                         // importers treat as blank.
-                        if (array3[j] == "")
+                        if (fieldData[j] == "")
                         {
-                            array3[j] = null;
+                            fieldData[j] = null;
                         }
                     }
                     // A row with more fields than the header has throws. A row with fewer fields
                     // leaves the remaining columns null.
-                    dataTable.Rows.Add(array3);
+                    csvData.Rows.Add(fieldData);
                 }
             }
             // Renaming needs at least nine columns, or it throws.
-            dataTable.Columns[0].ColumnName = "PLU";
-            dataTable.Columns[1].ColumnName = "Unit_Price";
-            dataTable.Columns[2].ColumnName = "EAN";
-            dataTable.Columns[3].ColumnName = "FLAG";
-            dataTable.Columns[4].ColumnName = "Type";
-            dataTable.Columns[5].ColumnName = "Quantity";
-            dataTable.Columns[6].ColumnName = "Packed_By_Date";
-            dataTable.Columns[7].ColumnName = "Use_By_Date";
-            dataTable.Columns[8].ColumnName = "Commodity";
+            csvData.Columns[0].ColumnName = "PLU";
+            csvData.Columns[1].ColumnName = "Unit_Price";
+            csvData.Columns[2].ColumnName = "EAN";
+            csvData.Columns[3].ColumnName = "FLAG";
+            csvData.Columns[4].ColumnName = "Type";
+            csvData.Columns[5].ColumnName = "Quantity";
+            csvData.Columns[6].ColumnName = "Packed_By_Date";
+            csvData.Columns[7].ColumnName = "Use_By_Date";
+            csvData.Columns[8].ColumnName = "Commodity";
             DataColumn dataColumn = new DataColumn("Main_Group");
             dataColumn.AllowDBNull = true;
             // Rows already added take the default value only if the column's default applies on
             // Add, and Import_Section_id is read once at this point. Every row gets the same
             // department.
             dataColumn.DefaultValue = Import.Import_Section_id;
-            dataTable.Columns.Add(dataColumn);
-            return dataTable;
+            csvData.Columns.Add(dataColumn);
+            return csvData;
         }
         /// <summary>
         /// Like Seldenix_AddPLU, but it reads the EAN, flag and dates from the file, splits long
         /// names into a second line, and builds ingredients from the name.
         /// </summary>
-        public int Fijutso_File_AddPLU(System.Data.DataTable Input)
+        public int Fijutso_File_AddPLU(DataTable Input)
         {
-            int result;
+            int department_code;
             Duplicated_PLU = 0;
             int i_no = 0;
-            string Str;
+            string plu_text;
             string price;
 
-            decimal result_;
+            decimal unit_price;
             for (i_no = Input.Rows.Count - 1; i_no >= 0; i_no--)
             {
-                Str = Input.Rows[i_no]["PLU"].ToString();
-                if (Str == " " | Str.ToString() == "0")
+                plu_text = Input.Rows[i_no]["PLU"].ToString();
+                if (plu_text == " " | plu_text == "0")
                 {
                     Input.Rows[i_no].Delete();
                     continue;
                 }
                 price = Input.Rows[i_no]["Unit_Price"].ToString();
-                decimal.TryParse(price, out result_);
-                if (result_ == 0m | result_.ToString() == " ")
+                decimal.TryParse(price, out unit_price);
+                if (unit_price == 0m | unit_price.ToString() == " ")
                 {
                     Input.Rows[i_no].Delete();
                 }
@@ -555,53 +552,53 @@ namespace Data_Worker
             i_no = 0;
             for (; i_no < Input.Rows.Count; i_no++)
             {
-                Str = Input.Rows[i_no]["PLU"].ToString();
+                plu_text = Input.Rows[i_no]["PLU"].ToString();
 
                 // A price with one decimal digit gets a second one, then all dots are removed
                 // before the value is scaled by 1/100. "12.50" and "12.5" both become 1250, which
                 // gives 12.50.
                 price = Input.Rows[i_no]["Unit_Price"].ToString().Trim().Replace(".000", "");
                 price = (price.Length > 1 && price[price.Length - 2] == '.' ? price + "0" : price).Replace(".", "").Trim();
-                decimal.TryParse(price, out result_);
+                decimal.TryParse(price, out unit_price);
 
-                result_ /= 100m;
+                unit_price /= 100m;
 
-                Setting @Setting = new Setting();
-                BIN_Generator @BIN_Generator = new BIN_Generator();
-                CharEncoding @CharEncoding = new CharEncoding();
+                Setting setting = new Setting();
+                BIN_Generator bin_generator = new BIN_Generator();
+                CharEncoding char_encoding = new CharEncoding();
 
                 MainGroup mainGroup = new MainGroup();
-                int.TryParse(Input.Rows[i_no]["Main_Group"].ToString(), out result);
-                System.Data.DataTable dataTable = mainGroup.QueryMainGroup_ID(result);
-                int num2;
-                if (dataTable.Rows.Count != 0)
+                int.TryParse(Input.Rows[i_no]["Main_Group"].ToString(), out department_code);
+                DataTable main_group_table = mainGroup.QueryMainGroup_ID(department_code);
+                int main_group_id;
+                if (main_group_table.Rows.Count != 0)
                 {
-                    num2 = int.Parse(dataTable.Rows[0][0].ToString());
-                    result = int.Parse(dataTable.Rows[0][0].ToString());
+                    main_group_id = int.Parse(main_group_table.Rows[0][0].ToString());
+                    department_code = int.Parse(main_group_table.Rows[0][0].ToString());
                 }
                 else
                 {
-                    num2 = 997;
-                    result = 997;
+                    main_group_id = 997;
+                    department_code = 997;
                 }
-                PLU pLU = new PLU();
-                int num3 = pLU.PLU_ID_Return(num2, int.Parse(Str));
-                string type = @BIN_Generator.Type_Func(Input.Rows[i_no]["Type"].ToString());
-                string text = @BIN_Generator.Quantity_Func_Form(type);
-                string symbol = @BIN_Generator.Symbol_Func_Form(type);
-                string text2 = Input.Rows[i_no]["Commodity"].ToString();
-                string text3 = " ";
-                // When the name exceeds 25 characters, text2 keeps the first 25 and text3 gets the
-                // rest. For example, a 30-character name gives text2 of 25 characters and text3 of
-                // 5.
-                if (text2.Length > 25)
+                PLU plu_handler = new PLU();
+                int old_plu_id = plu_handler.PLU_ID_Return(main_group_id, int.Parse(plu_text));
+                string type = bin_generator.Type_Func(Input.Rows[i_no]["Type"].ToString());
+                string quantity_form = bin_generator.Quantity_Func_Form(type);
+                string symbol = bin_generator.Symbol_Func_Form(type);
+                string commodity = Input.Rows[i_no]["Commodity"].ToString();
+                string special_message = " ";
+                // When the name exceeds 25 characters, commodity keeps the first 25 and
+                // special_message gets the rest. For example, a 30-character name gives commodity of
+                // 25 characters and special_message of 5.
+                if (commodity.Length > 25)
                 {
 
-                    text3 = text2.Substring(25, text2.Length - 25);
-                    text2 = text2.Substring(0, 25);
+                    special_message = commodity.Substring(25, commodity.Length - 25);
+                    commodity = commodity.Substring(0, 25);
                 }
-                string length = text2.Length.ToString();
-                System.Data.DataTable dataTable_Settings = @Setting.Settings();
+                string length = commodity.Length.ToString();
+                DataTable dataTable_Settings = setting.Settings();
                 int font = int.Parse(dataTable_Settings.Rows[0]["Font"].ToString());
                 int font_DP = int.Parse(dataTable_Settings.Rows[0]["Font_DP"].ToString());
                 int barcode_Format = int.Parse(dataTable_Settings.Rows[0]["Barcode_Format"].ToString());
@@ -612,51 +609,51 @@ namespace Data_Worker
                 int label_Format = int.Parse(dataTable_Settings.Rows[0]["Label_Format"].ToString());
                 // A blank Packed_By_Date or Use_By_Date here throws. Unlike ObnoRex_AddPLU, no
                 // default is applied.
-                int notes = int.Parse(Input.Rows[i_no]["Packed_By_Date"].ToString());
-                int notes2 = 0;
-                int notes_other = 0;
-                int notes4 = 0;
-                int packed_by_date = int.Parse(Input.Rows[i_no]["Use_By_Date"].ToString());
-                int packed_by_date_print = @BIN_Generator.Use_By_Print_Form(Input.Rows[i_no]["Use_By_Date"].ToString());
-                int sell_by_date = 0;
-                int sell_by_date_print = 1;
+                int packed_by_date = int.Parse(Input.Rows[i_no]["Packed_By_Date"].ToString());
+                int packed_by_date_print = 0;
+                int packed_by_time = 0;
+                int packed_by_time_print = 0;
+                int sell_by_date = int.Parse(Input.Rows[i_no]["Use_By_Date"].ToString());
+                int sell_by_date_print = bin_generator.Use_By_Print_Form(Input.Rows[i_no]["Use_By_Date"].ToString());
+                int sell_by_time = 0;
+                int sell_by_time_print = 1;
                 int use_by_date = int.Parse(Input.Rows[i_no]["Use_By_Date"].ToString());
-                int packed_by_date_print2 = @BIN_Generator.Use_By_Print_Form(Input.Rows[i_no]["Use_By_Date"].ToString());
+                int use_by_date_print = bin_generator.Use_By_Print_Form(Input.Rows[i_no]["Use_By_Date"].ToString());
                 int userId = Users.Userid;
-                int operator2 = 1;
-                string unique_ID = Input.Rows[i_no]["Commodity"].ToString();
-                string unique_commodity_code = ean;
-                unique_commodity_code = Str.ToString().PadRight(11, ' ').Substring(0, 11);
-                unique_commodity_code = flag + unique_commodity_code.Replace(" ", "0") + 0.ToString();
-                string unique_commodity_code2 = string.Format("{0,8:00000000}", Str);
-                string status_1 = @BIN_Generator.Status1_Func(type, use_by_date);
-                string status_2 = string.Format("{0,6:000000}", @BIN_Generator.Status2_Func(status_1));
-                // price already has its dots removed, so the tare matches the raw hundredths
+                int settings_id = 1;
+                string commodity_encoding = Input.Rows[i_no]["Commodity"].ToString();
+                string ean_data = ean;
+                ean_data = plu_text.PadRight(11, ' ').Substring(0, 11);
+                ean_data = flag + ean_data.Replace(" ", "0") + "0";
+                string plu_code = string.Format("{0,8:00000000}", plu_text);
+                string status_1 = bin_generator.Status1_Func(type, use_by_date);
+                string status_2 = string.Format("{0,6:000000}", bin_generator.Status2_Func(status_1));
+                // price already has its dots removed, so the record price is the raw hundredths
                 // figure, such as 00001250.
-                string tare = string.Format("{0,8:00000000}", int.Parse(price.Trim(' ', '%')));
-                string szzz_script = string.Format("{0,2:00}", label_Format);
+                string unit_price_code = string.Format("{0,8:00000000}", int.Parse(price.Trim(' ', '%')));
+                string label_format = string.Format("{0,2:00}", label_Format);
                 string barcode_format = string.Format("{0,2:00}", barcode_Format);
-                string department = string.Format("{0,4:0000}", result);
-                string packed_by_date2 = string.Format("{0,4:0000}", packed_by_date);
-                string sell_by_date2 = string.Format("{0,4:0000}", 0);
+                string department = string.Format("{0,4:0000}", department_code);
+                string sell_by_date2 = string.Format("{0,4:0000}", sell_by_date);
+                string sell_by_time2 = string.Format("{0,4:0000}", 0);
                 string use_by_date2 = string.Format("{0,4:0000}", use_by_date);
-                string notes3 = string.Format("{0,4:0000}", notes);
-                string quantity = @BIN_Generator.Quantity_Func(Input.Rows[i_no]["Type"].ToString());
-                string symbol2 = @BIN_Generator.Symbol_Func(Input.Rows[i_no]["Type"].ToString());
-                string ingrd3 = "";
-                string ingrd4 = "";
-                if (text3 == "")
+                string packed_date = string.Format("{0,4:0000}", packed_by_date);
+                string quantity = bin_generator.Quantity_Func(Input.Rows[i_no]["Type"].ToString());
+                string symbol2 = bin_generator.Symbol_Func(Input.Rows[i_no]["Type"].ToString());
+                string message_ok = "";
+                string ingrd_ok = "";
+                if (special_message == "")
                 {
-                    ingrd3 = "0";
+                    message_ok = "0";
                 }
-                if (text3 != "")
+                if (special_message != "")
                 {
-                    ingrd3 = "1";
+                    message_ok = "1";
                 }
                 string ingrd1 = string.Format("{0,2:00}", 0);
                 Scales_Font scales_Font = new Scales_Font();
                 scales_Font.Get_Fonts();
-                string[] array = new string[]
+                string[] ingredients = new string[]
                 {
                     "",
                     "",
@@ -680,47 +677,47 @@ namespace Data_Worker
                 };
                 // This replaces the empty array. Standard_Ingrd must return at least 19 entries,
                 // or the checks and AddPLU throw.
-                array = Standard_Ingrd(Input.Rows[i_no]["Commodity"].ToString());
-                if (array[0] == "" & array[1] == "" & array[2] == "" & array[3] == "" & array[4] == "" & array[5] == "" & array[6] == "" & array[7] == "" & array[8] == "" & array[9] == "" & array[10] == "" & array[11] == "" & array[12] == "" & array[13] == "" & array[14] == "" & array[15] == "" & array[16] == "" & array[17] == "" & array[18] == "")
+                ingredients = Standard_Ingrd(Input.Rows[i_no]["Commodity"].ToString());
+                if (ingredients[0] == "" & ingredients[1] == "" & ingredients[2] == "" & ingredients[3] == "" & ingredients[4] == "" & ingredients[5] == "" & ingredients[6] == "" & ingredients[7] == "" & ingredients[8] == "" & ingredients[9] == "" & ingredients[10] == "" & ingredients[11] == "" & ingredients[12] == "" & ingredients[13] == "" & ingredients[14] == "" & ingredients[15] == "" & ingredients[16] == "" & ingredients[17] == "" & ingredients[18] == "")
                 {
-                    ingrd4 = "0";
+                    ingrd_ok = "0";
                 }
                 else
                 {
-                    ingrd4 = "1";
+                    ingrd_ok = "1";
                 }
 
-                string text4 = @BIN_Generator.TWS_BIN_SM500_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text5 = @BIN_Generator.TWS_BIN_SM100_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text6 = @BIN_Generator.TWS_BIN_SM300_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text7 = @BIN_Generator.TWS_BIN_SM5500_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text8 = @BIN_Generator.TWS_BIN_DPS_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                string text9 = @BIN_Generator.TWS_BIN_SM_Merged_Generator(unique_commodity_code2, type, quantity, tare, szzz_script, barcode_format, flag, ean, department,
-                    packed_by_date2, use_by_date2, packed_by_date_print2.ToString(), notes3, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, text2,
-                    text3, ingrd3, length, array, ingrd4);
-                if (num3 != 0)
+                string bin_sm500 = bin_generator.TWS_BIN_SM500_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_sm100 = bin_generator.TWS_BIN_SM100_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_sm300 = bin_generator.TWS_BIN_SM300_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_sm5500 = bin_generator.TWS_BIN_SM5500_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_dps = bin_generator.TWS_BIN_DPS_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                string bin_merged = bin_generator.TWS_BIN_SM_Merged_Generator(plu_code, type, quantity, unit_price_code, label_format, barcode_format, flag, ean, department,
+                    sell_by_date2, use_by_date2, use_by_date_print.ToString(), packed_date, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, commodity,
+                    special_message, message_ok, length, ingredients, ingrd_ok);
+                if (old_plu_id != 0)
                 {
-                    pLU.Delete_PLU(num3);
+                    plu_handler.Delete_PLU(old_plu_id);
                     Duplicated_PLU++;
                 }
-                int value = pLU.AddPLU(int.Parse(Str), result_, num2, type, text, symbol, text2, text3,
-                    length, font, array[0].ToString(), array[1].ToString(), array[2].ToString(), array[3].ToString(), array[4].ToString(),
-                    array[5].ToString(), array[6].ToString(), array[7].ToString(), array[8].ToString(), array[9].ToString(), array[10].ToString(),
-                    array[11].ToString(), array[12].ToString(), array[13].ToString(), array[14].ToString(), array[15].ToString(), array[16].ToString(),
-                    array[17].ToString(), array[18].ToString(), barcode_Format, flag, ean, type_info, label_Format, notes, notes2,
-                    notes_other, notes4, packed_by_date, packed_by_date_print, sell_by_date, sell_by_date_print, use_by_date, packed_by_date_print2,
-                    0, 0, 0, 0, userId, operator2,
-                    unique_ID, unique_commodity_code, text5, text6, text7, text4, text8, text9);
+                plu_handler.AddPLU(int.Parse(plu_text), unit_price, main_group_id, type, quantity_form, symbol, commodity, special_message,
+                    length, font, ingredients[0], ingredients[1], ingredients[2], ingredients[3], ingredients[4],
+                    ingredients[5], ingredients[6], ingredients[7], ingredients[8], ingredients[9], ingredients[10],
+                    ingredients[11], ingredients[12], ingredients[13], ingredients[14], ingredients[15], ingredients[16],
+                    ingredients[17], ingredients[18], barcode_Format, flag, ean, type_info, label_Format, packed_by_date, packed_by_date_print,
+                    packed_by_time, packed_by_time_print, sell_by_date, sell_by_date_print, sell_by_time, sell_by_time_print, use_by_date, use_by_date_print,
+                    0, 0, 0, 0, userId, settings_id,
+                    commodity_encoding, ean_data, bin_sm100, bin_sm300, bin_sm5500, bin_sm500, bin_dps, bin_merged);
                 Imported_Count++;
             }
             return 1;
