@@ -693,10 +693,9 @@ namespace Data_Worker
                 // model's encoding can differ in length.
                 String Char_Size_SM100 = String.Format("{0:X2}", 66 + (Get_BIN.Get_Encoding_SM100(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2);
 
-                int DIM_DEFI = (Get_BIN.Get_Encoding_SM100(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
-                string Commodity_Erase_SM5500 = String.Format("{0,2:X2}", DIM_DEFI);
-                int DA_Ting = (DIM_DEFI + 66);
-                Char_Size_SM100 = String.Format("{0:X2}", DA_Ting);
+                int Commodity_Bytes_SM100 = (Get_BIN.Get_Encoding_SM100(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
+                string Commodity_Erase_SM5500 = String.Format("{0,2:X2}", Commodity_Bytes_SM100);
+                Char_Size_SM100 = String.Format("{0:X2}", 66 + Commodity_Bytes_SM100);
 
                 //SM1000
                 TWS_Final_BIN_SM1000 = PLU_Code + 
@@ -719,9 +718,9 @@ namespace Data_Worker
                     Get_BIN.Get_Encoding_SM100(Temp_table_2.Rows[row]["N"].ToString()) + 
                     "0C060557454947480C00";
 
-                int W_LENG_Temp = (Get_BIN.Get_Encoding_SM300(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
-                string Commodity_Erase_SM300 = String.Format("{0,2:X2}", W_LENG_Temp);
-                Char_Size_SM100 = String.Format("{0:X2}", (66 + W_LENG_Temp));
+                int Commodity_Bytes_SM300 = (Get_BIN.Get_Encoding_SM300(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
+                string Commodity_Erase_SM300 = String.Format("{0,2:X2}", Commodity_Bytes_SM300);
+                Char_Size_SM100 = String.Format("{0:X2}", (66 + Commodity_Bytes_SM300));
                 TWS_Final_BIN_SM300 = PLU_Code +
                    "00" +
                    Char_Size_SM100 +
@@ -742,9 +741,9 @@ namespace Data_Worker
                    Get_BIN.Get_Encoding_SM300(Temp_table_2.Rows[row]["N"].ToString()) +
                    "0C060557454947480C00";
 
-                int EE_Usa_Trfort = (Get_BIN.Get_Encoding_SM5500(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
-                string Commodity_Erase_SM5500_Char = String.Format("{0,2:X2}", EE_Usa_Trfort);
-                Char_Size_SM100 = String.Format("{0:X2}", 66 + EE_Usa_Trfort);
+                int Commodity_Bytes_SM5500 = (Get_BIN.Get_Encoding_SM5500(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
+                string Commodity_Erase_SM5500_Char = String.Format("{0,2:X2}", Commodity_Bytes_SM5500);
+                Char_Size_SM100 = String.Format("{0:X2}", 66 + Commodity_Bytes_SM5500);
 
                
 
@@ -770,9 +769,9 @@ namespace Data_Worker
 
 
 
-                int VW_Jetter = (Get_BIN.Get_Encoding_SM500(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
-                string Commodity_Erase = String.Format("{0,2:X2}", VW_Jetter);
-                Char_Size_SM100 = String.Format("{0:X2}", 66 + VW_Jetter);
+                int Commodity_Bytes_SM500 = (Get_BIN.Get_Encoding_SM500(Temp_table_2.Rows[row]["N"].ToString()).Length) / 2;
+                string Commodity_Erase = String.Format("{0,2:X2}", Commodity_Bytes_SM500);
+                Char_Size_SM100 = String.Format("{0:X2}", 66 + Commodity_Bytes_SM500);
 
                 TWS_Final_BIN_SM500 = PLU_Code +
                      "00" +
