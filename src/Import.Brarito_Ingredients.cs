@@ -22,13 +22,13 @@ namespace Data_Worker
                 int j = 0;
                 if (Data.Rows[i]["Process_Code"].ToString() == "8")                                 //If processcode==8, it is related to Ingredient Section
                 {
-                    //Step 1: Declare Needed Classes
+                    //Declare Needed Classes
                     Ingredeint_Count++;
                     BIN_Generator Generator = new BIN_Generator();                                  //To Create Yamato Command words
                     MainGroup GP = new MainGroup();                                                 //To find main group NO.
                     CharEncoding Char_Encoding = new CharEncoding();                                //To encode the commodity names and SP message and Ingredients
                     PLU Plu = new PLU();                                                            //To handle PLU Id.
-                                                                                                    //Step 2: Finding the PLU_ID
+                                                                                                    //Finding the PLU_ID
                     int PLU = Int32.Parse(Data.Rows[i]["PLU"].ToString());                          //PLU NO. of imported data in CMD File
                     DataTable Main_Group_Data = GP.QueryMainGroup_ID(Int32.Parse(Data.Rows[i]["Main_Group"].ToString()));
                     // Only the first row of the main group query is used; an empty result throws
@@ -36,9 +36,9 @@ namespace Data_Worker
                     int Main_Group_ID = Int32.Parse(Main_Group_Data.Rows[0][0].ToString());         //Main Group ID in Main_Group Table
                     int Main_Group_Code = Int32.Parse(GP.QueryMainGroup_Code(Main_Group_ID));       //Main Group code in Main_Group Table
                     int PLU_ID = Plu.PLU_ID_Return(Main_Group_ID, PLU);                             //To get the PLU ID from business layer
-                                                                                                    //Step 3: Call Needed DataTables
+                                                                                                    //Call Needed DataTables
                     DataTable PLUs = Plu.QueryPLU_Record(PLU_ID);
-                    //Step 7.1: Preparing except ingredeints part
+                    //Preparing except ingredeints part
                     Setting h = new Setting();
                     DataTable Settings = h.Settings();
                     int Consumer_Label_Format = Int32.Parse(Settings.Rows[0]["Label_Format"].ToString());
@@ -59,11 +59,11 @@ namespace Data_Worker
                         // A price with one decimal digit ("12.5") gives 125 and so a different
                         // scale.
                         string Unit_Price = string.Format("{0,8:00000000}", int.Parse(PLUs.Rows[0]["Unit_Price"].ToString().Trim(new Char[] { ' ', '%' }).Replace(".","")));       //Unit Price
-                        //Step 5.6: Label Format
+                        //Label Format
                         string Label_Format = string.Format("{0,2:X2}", Consumer_Label_Format);
                         //Barcode Format of the PLU
                         string Barcode_Format = string.Format("{0,2:00}", Int32.Parse(PLUs.Rows[0]["Barcode_Format_ID_FK"].ToString()));
-                        //Step 5.7: EAN Data
+                        //EAN Data
                         string Flag = string.Format("{0:2:00}", PLUs.Rows[0]["Flag"].ToString());
                         ////Determine Barcode Format when PLU flag is it 's 20
                         if (Flag == "20")
@@ -82,28 +82,28 @@ namespace Data_Worker
                         {
                             EAN_Data = EAN_Data.Remove((EAN_Data.Length - 1), 1) + "1";
                         }
-                        //Step 5.10: Unit Weight
+                        //Unit Weight
                         string Unit_Weight = string.Format("{0,4:0000}", Main_Group_Code);                                                                                      //Unit Weight, should find the main group code to be self dependent to main group numbers
-                        //Step 5.11: Sell By Date
+                        //Sell By Date
                         string Sell_By_Date = string.Format("{0,4:0000}", Int32.Parse(PLUs.Rows[0]["Sell_By_Date"].ToString()));                                               //Sell By Date, the way we use to have sell by date
-                        //Step 5.12: Tare, it will be defined later on read-sections, and it is defualt, here willl be 0000
+                        //Tare, it will be defined later on read-sections, and it is defualt, here willl be 0000
                         string Tare = string.Format("{0,4:0000}", 0);
-                        //Step 5.13: Cooking By Date, this should read from Use_by_date, when user set it, default value will be 000000
+                        //Cooking By Date, this should read from Use_by_date, when user set it, default value will be 000000
                         string Use_By_Date = string.Format("{0,4:0000}", Int32.Parse(PLUs.Rows[0]["Use_By_Date"].ToString()));
-                        //Step 5.14: Packed By Date
+                        //Packed By Date
                         string Packed_By_Date = string.Format("{0,4:0000}", Int32.Parse(PLUs.Rows[0]["Packed_By_Date"].ToString()));
-                        //Step 5.15: Determine Quantity, SelfDependent
+                        //Determine Quantity, SelfDependent
                         string Quantity = Generator.Quantity_Func(PLUs.Rows[0]["PLU_Type"].ToString());
                         string Symbol = Generator.Symbol_Func(PLUs.Rows[0]["PLU_Type"].ToString());
-                        //Step 5.17: HACCP, it will be defined later on read-sections, and defualt value will be 00
+                        //HACCP, it will be defined later on read-sections, and defualt value will be 00
                         string Haccp_No = string.Format("{0,2:00}", 0);
-                        //Segment 5.18: Line2No, every sentence matches with line2No, initial it with 1
+                        //Line2No, every sentence matches with line2No, initial it with 1
                         string Line2_No = string.Format("{0,2:00}", 1);
-                        //Step 5.28: Read Only
+                        //Read Only
                         string Read_Only = string.Format("{0,2:00}",0);
-                        //Step 5.37-1: Count
+                        //Count
                         string Count1 = string.Format("{0,2:00}",0);
-                        //Step 5.37: Flag2
+                        //Flag2
                         string Ingrdeint_Message = string.Format("{0,2:00}",0);
                         string Flag2 = string.Format("{0,2:00}", 0);
                         string Flag3 = string.Format("{0,2:00}", 0);
@@ -116,7 +116,7 @@ namespace Data_Worker
                         {
                             EAN_Data = EAN_Data.Remove((EAN_Data.Length - 1), 1) + "2";
                         }
-                        //Step 7.2: Ingrdient 
+                        //Ingrdient 
                         //For improving Program speed and decreasing the row length of counter in Main_Frm.cs, this part
                         //is required so much. This part is defined to determine ingredients and their numbers 
                         Scales_Font Set_Font = new Scales_Font();
