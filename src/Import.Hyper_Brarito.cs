@@ -40,9 +40,9 @@ namespace Data_Worker
                 MainGroup PLU_Groups = new MainGroup();
                 
 
-                int Mian_group;
-                bool int_status1 = int.TryParse(Input.Rows[i]["Section"].ToString(), out Mian_group);
-                DataTable main_group = PLU_Groups.QueryMainGroup_ID(Mian_group);
+                int section;
+                bool int_status1 = int.TryParse(Input.Rows[i]["Section"].ToString(), out section);
+                DataTable main_group = PLU_Groups.QueryMainGroup_ID(section);
 
                 int group;
                 if (main_group.Rows.Count != 0)
@@ -55,7 +55,7 @@ namespace Data_Worker
                     // When the section is not found, both the stored group and the department
                     // number written into the records fall back to 997.
                     group = 997;
-                    Mian_group = 997;
+                    section = 997;
                 }
 
                 PLU plu = new PLU();
@@ -158,7 +158,7 @@ namespace Data_Worker
                 // goes in font_num_tmp.
                 string comm_font_tmp = string.Format("{0,2:00}", barcode_format);
 
-                string department_tmp = string.Format("{0,4:0000}", Mian_group);
+                string department_tmp = string.Format("{0,4:0000}", section);
                 string Fresh_Days_Tmp = string.Format("{0,4:0000}", fn_Prepacked_Print_Days);
                 string print_days_tmp = string.Format("{0,4:0000}", 0);
                 string halt_shop_tmp = string.Format("{0,4:0000}", fn_Unpacked_Print_Days);
@@ -553,9 +553,9 @@ namespace Data_Worker
                 MainGroup PLU_Groups = new MainGroup();
 
 
-                int Mian_group;
-                bool int_status1 = int.TryParse(Input["Main_Group"].ToString(), out Mian_group);
-                DataTable main_group = PLU_Groups.QueryMainGroup_ID(Mian_group);
+                int section;
+                bool int_status1 = int.TryParse(Input["Main_Group"].ToString(), out section);
+                DataTable main_group = PLU_Groups.QueryMainGroup_ID(section);
 
                 int group;
                 if (main_group.Rows.Count != 0)
@@ -566,7 +566,7 @@ namespace Data_Worker
                 else
                 {
                     group = 997;
-                    Mian_group = 997;
+                    section = 997;
                 }
 
                 PLU plu = new PLU();
@@ -659,7 +659,7 @@ namespace Data_Worker
 
                 string comm_font_tmp = string.Format("{0,2:00}", barcode_format);
 
-                string department_tmp = string.Format("{0,4:0000}", Mian_group);
+                string department_tmp = string.Format("{0,4:0000}", section);
                 string Fresh_Days_Tmp = string.Format("{0,4:0000}", fn_Prepacked_Print_Days);
                 string print_days_tmp = string.Format("{0,4:0000}", 0);
                 string halt_shop_tmp = string.Format("{0,4:0000}", fn_Unpacked_Print_Days);
