@@ -29,15 +29,15 @@ namespace Data_Worker
             for (int r = Input.Rows.Count - 1; r >= 0; r--)
             {
                 int PLU;
-                bool cia = int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
+                int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
                 if (PLU == 0 || PLU.ToString() == " ")
                 {
                     Input.Rows[r].Delete();
                     continue;
                 }
-                string su = Input.Rows[r]["Unit_Price"].ToString();
+                string Price_Text = Input.Rows[r]["Unit_Price"].ToString();
                 decimal Price;
-                bool bo = decimal.TryParse(su, out Price);
+                decimal.TryParse(Price_Text, out Price);
                 if (Price==0||Price.ToString()==" ")
                 {
                     Input.Rows[r].Delete();
@@ -48,41 +48,41 @@ namespace Data_Worker
             for (int i = 0; i < Input.Rows.Count; i++)
             {
                 int PLU;
-                bool cia = int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
-                string su = Input.Rows[i]["Unit_Price"].ToString();
+                int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
+                string Price_Text = Input.Rows[i]["Unit_Price"].ToString();
                 decimal Price;
-                bool bo = decimal.TryParse(su, out Price);
+                decimal.TryParse(Price_Text, out Price);
 
                 Setting settv = new Setting (); //Default Settings
                 BIN_Generator bing = new BIN_Generator(); // For CRC & Status1,2 etc. of Scales
                 CharEncoding charen = new CharEncoding(); // For ARABIC to Unicode Converstion
                 MainGroup m = new MainGroup(); // For MainGroups
-                int X,Y;
-                // If Main_Group is not a number, X becomes 0 and the lookup runs with group id 0.
-                bool BoolX= int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out X);
-                DataTable dt = m.QueryMainGroup_ID(X);
-                // The id returned by the lookup is used both as the item's group (Y) and as its
-                // graphics id (X). If no group matches, both fall back to 997.
+                int Department,Main_Group_ID;
+                // If Main_Group is not a number, Department becomes 0 and the lookup runs with group id 0.
+                int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out Department);
+                DataTable dt = m.QueryMainGroup_ID(Department);
+                // The id returned by the lookup is used both as the item's group (Main_Group_ID)
+                // and as its department (Department). If no group matches, both fall back to 997.
                 if (dt.Rows.Count != 0)
                 {
-                    Y = int.Parse(dt.Rows[0][0].ToString());
-                    X = int.Parse(dt.Rows[0][0].ToString());
+                    Main_Group_ID = int.Parse(dt.Rows[0][0].ToString());
+                    Department = int.Parse(dt.Rows[0][0].ToString());
                 }
                 else
                 {
-                    Y = 997;
-                    X = 997;
+                    Main_Group_ID = 997;
+                    Department = 997;
                 }
 
                 PLU p = new PLU();
                 // Duplicates are matched on the code within the resolved group only. The same code
                 // in a different group is added as a separate item.
-                int n = p.PLU_ID_Return(Y,PLU);
+                int Old_PLU_ID = p.PLU_ID_Return(Main_Group_ID,PLU);
                 // The old item is deleted before the new one is added, so the new row does not
                 // collide with the existing one.
-                if (n!=0)
+                if (Old_PLU_ID!=0)
                 {
-                    p.Delete_PLU(n);
+                    p.Delete_PLU(Old_PLU_ID);
                     Duplicated_PLU++;
                 }
 
@@ -90,7 +90,7 @@ namespace Data_Worker
                 string Quantity = bing.Quantity_Func_Form(Type_Out);
                 string Symbol_Out = bing.Symbol_Func_Form(Type_Out);
                 string Commodity = Input.Rows[i]["Commodity"].ToString();
-                // SP_Message is a single space here, not empty, so SPE_MSG below always comes out
+                // SP_Message is a single space here, not empty, so Message_OK below always comes out
                 // as "1".
                 string SP_Message = " ";
                 string Commodity_Length = Commodity.Length.ToString();
@@ -99,105 +99,105 @@ namespace Data_Worker
                 int Font_DP = int.Parse(dti.Rows[0]["Font_DP"].ToString());
                 int Barcode_Format = int.Parse(dti.Rows[0]["Barcode_Format"].ToString());
                 string Flag = dti.Rows[0]["Flag"].ToString();
-                string PLU_ID = Input.Rows[i]["PLU"].ToString();
-                string Quantity_ID = Type_Out;
+                string Item_Code = Input.Rows[i]["PLU"].ToString();
+                string RS_Data = Type_Out;
                 int Label_Format = int.Parse(dti.Rows[0]["Label_Format"].ToString());
-                int Graphics_ID = 0;
-                int Tare1 = 0;
-                int Tare2 = 0;
-                int Bonus = 0;
-                int Filler = 0;
-                // The configured Sell_By_Date is used for the packed-on days as well as the
-                // sell-by days. Use-by stays 0.
-                int Packed_On_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Packed_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Use_By_Days = 0;
-                int Use_By_On_Print_On = 1;
-                int Sell_By_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Sell_By_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Packed_By_Date = 0;
+                int Packed_By_Date_Print = 0;
+                int Packed_By_Time = 0;
+                int Packed_By_Time_Print = 0;
+                int Image = 0;
+                // The configured Sell_By_Date is used for the sell-by days as well as the
+                // use-by days. The sell-by time stays 0.
+                int Sell_By_Date = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_Date_Print = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_Time = 0;
+                int Sell_By_Time_Print = 1;
+                int Use_By_Date = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Use_By_Date_Print = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
                 int UserID = Users.Userid;
-                int Unit_Of_Measure = 1;
-                string Auxiliary1 = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
+                int Settings_ID = 1;
+                string Commodity_Encoding = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
                 // The code is padded or cut to exactly 11 characters, then the spaces are turned
                 // into zeros. For example, Flag "20" with PLU "123" gives "20" + "12300000000" +
                 // "0" = "20123000000000". A code longer than 11 characters is cut short.
-                string Auxiliary2 = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
-                Auxiliary2= Flag+Auxiliary2.Replace(" ", "0")+"0";//"Auxiliary2" For Generated CRC
+                string EAN_Data = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
+                EAN_Data= Flag+EAN_Data.Replace(" ", "0")+"0";//"EAN_Data" For Generated CRC
 
                 //String Concatenations
-                string PLUS = string.Format("{0,8:00000000}",PLU);
-                string Status1 = bing.Status1_Func(Type_Out, Sell_By_Days);
+                string PLU_Code = string.Format("{0,8:00000000}",PLU);
+                string Status1 = bing.Status1_Func(Type_Out, Use_By_Date);
                 string Status2 = string.Format("{0,6:000000}",bing.Status2_Func(Status1));
                 // The price string depends on how the decimal prints in the current culture. For
                 // example, "12" (no point) becomes "1200", "12.5" (one decimal) becomes "125", and
                 // "12.50" stays "12.50". Where the decimal separator is a comma, neither rule
                 // matches.
-                string Price1 = Price.ToString();
+                string Price_Code = Price.ToString();
                 if (Price.ToString().Contains(".") == false)
                 {
-                    Price1 = (Price * 100).ToString();
+                    Price_Code = (Price * 100).ToString();
                 }
                 // This test runs after the whole-number test. Both cannot match at once, because a
                 // string ending in ".d" contains a point.
                 if (Price.ToString().EndsWith(".1") || Price.ToString().EndsWith(".2") || Price.ToString().EndsWith(".3") || Price.ToString().EndsWith(".4") || Price.ToString().EndsWith(".5") || Price.ToString().EndsWith(".6") || Price.ToString().EndsWith(".7") || Price.ToString().EndsWith(".8") || Price.ToString().EndsWith(".9") || Price.ToString().EndsWith(".0"))
                 {
-                    Price1 = (Price * 10).ToString();
+                    Price_Code = (Price * 10).ToString();
                 }
-                string Label_Format1 = string.Format("{0,2:00}", Label_Format);
-                string Barcode_Format1 = string.Format("{0,2:00}", Barcode_Format);
-                // The graphics id is the resolved group id padded to four digits. For example, the
+                string Label_Format_Code = string.Format("{0,2:00}", Label_Format);
+                string Barcode_Format_Code = string.Format("{0,2:00}", Barcode_Format);
+                // The department is the resolved group id padded to four digits. For example, the
                 // fallback 997 becomes "0997".
-                string Graph_ID = string.Format("{0,4:0000}", X);
-                string PSO = string.Format("{0,4:0000}", Packed_On_Days);
-                string TAPCO = string.Format("{0,4:0000}", 0);
-                string SBO = string.Format("{0,4:0000}", Sell_By_Days);
-                string UBO = string.Format("{0,4:0000}", Use_By_Days);
-                string Quantity1= bing.Quantity_Func("WEIGH");
-                string Symbol_Out1= bing.Symbol_Func("WEIGH");
-                string SPE_MSG = "";
-                string FON_Type = "";
+                string Department_Code = string.Format("{0,4:0000}", Department);
+                string Sell_By_Date_Code = string.Format("{0,4:0000}", Sell_By_Date);
+                string Pack_Time_Code = string.Format("{0,4:0000}", 0);
+                string Use_By_Date_Code = string.Format("{0,4:0000}", Use_By_Date);
+                string Packed_Date_Code = string.Format("{0,4:0000}", Sell_By_Time);
+                string Quantity_Code= bing.Quantity_Func("WEIGH");
+                string Symbol_Code= bing.Symbol_Func("WEIGH");
+                string Message_OK = "";
+                string Ingrd_OK = "";
                 if (SP_Message == "")
                 {
-                    SPE_MSG = "0";
+                    Message_OK = "0";
                 }
                 if (SP_Message != "")
                 {
-                    SPE_MSG = "1";
+                    Message_OK = "1";
                 }
                 string Graph_YN = string.Format("{0,2:00}", 0);
                 Scales_Font sv = new Scales_Font();
                 sv.Get_Fonts();
-                // All 19 entries are empty, so FON_Type is always "0" for these imports, and empty
+                // All 19 entries are empty, so Ingrd_OK is always "0" for these imports, and empty
                 // strings are passed as the 19 extra text fields.
-                string[] X_f = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
-                if (X_f[0] == "" && X_f[1] == "" && X_f[2] == "" && X_f[3] == "" && X_f[4] == "" && X_f[5] == "" && X_f[6] == "" && X_f[7] == "" && X_f[8] == "" && X_f[9] == "" && X_f[10] == "" && X_f[11] == "" && X_f[12] == "" && X_f[13] == "" && X_f[14] == "" && X_f[15] == "" && X_f[16] == "" && X_f[17] == "" && X_f[18] == "")
+                string[] Ingredients = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+                if (Ingredients[0] == "" && Ingredients[1] == "" && Ingredients[2] == "" && Ingredients[3] == "" && Ingredients[4] == "" && Ingredients[5] == "" && Ingredients[6] == "" && Ingredients[7] == "" && Ingredients[8] == "" && Ingredients[9] == "" && Ingredients[10] == "" && Ingredients[11] == "" && Ingredients[12] == "" && Ingredients[13] == "" && Ingredients[14] == "" && Ingredients[15] == "" && Ingredients[16] == "" && Ingredients[17] == "" && Ingredients[18] == "")
                 {
-                    FON_Type = "0";
+                    Ingrd_OK = "0";
                 }
                 else
                 {
-                    FON_Type = "1";
+                    Ingrd_OK = "1";
                 }
                 // Each scale model gets its own record built from the same fields, plus that
                 // model's fonts from Scales_Font. Get_Fonts runs first so that these static font
                 // values are loaded.
-                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
                 // The merged record uses the SM5500 font settings.
-                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
 
                 // AddPLU takes the records in the order SM100, SM300, SM5500, SM500, DPS, Merged.
                 // This is not the order they are generated in above, so keep the argument order
                 // when editing.
-                int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
-                        X_f[0].ToString(), X_f[1].ToString(), X_f[2].ToString(), X_f[3].ToString(), X_f[4].ToString(), X_f[5].ToString(), X_f[6].ToString(),
-                        X_f[7].ToString(), X_f[8].ToString(), X_f[9].ToString(), X_f[10].ToString(), X_f[11].ToString(), X_f[12].ToString(), X_f[13].ToString(),
-                        X_f[14].ToString(), X_f[15].ToString(), X_f[16].ToString(), X_f[17].ToString(), X_f[18].ToString(),
-                        Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
-                        Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
+                p.AddPLU(PLU, Price, Main_Group_ID, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
+                        Ingredients[0], Ingredients[1], Ingredients[2], Ingredients[3], Ingredients[4], Ingredients[5], Ingredients[6],
+                        Ingredients[7], Ingredients[8], Ingredients[9], Ingredients[10], Ingredients[11], Ingredients[12], Ingredients[13],
+                        Ingredients[14], Ingredients[15], Ingredients[16], Ingredients[17], Ingredients[18],
+                        Barcode_Format, Flag, Item_Code, RS_Data, Label_Format, Packed_By_Date, Packed_By_Date_Print, Packed_By_Time, Packed_By_Time_Print, Sell_By_Date, Sell_By_Date_Print,
+                        Sell_By_Time, Sell_By_Time_Print, Use_By_Date, Use_By_Date_Print, Image, Image, Image, Image, UserID, Settings_ID, Commodity_Encoding, EAN_Data,
                         BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
                 Imported_Count++;
             }
@@ -217,15 +217,15 @@ namespace Data_Worker
             for (int r = Input.Rows.Count - 1; r >= 0; r--)
             {
                 int PLU;
-                bool cia = int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
+                int.TryParse(Input.Rows[r]["PLU"].ToString(), out PLU);
                 if (PLU == 0 || PLU.ToString() == " ")
                 {
                     Input.Rows[r].Delete();
                     continue;
                 }
-                string su = Input.Rows[r]["Unit_Price"].ToString();
+                string Price_Text = Input.Rows[r]["Unit_Price"].ToString();
                 decimal Price;
-                bool bo = decimal.TryParse(su, out Price);
+                decimal.TryParse(Price_Text, out Price);
                 if (Price==0||Price.ToString()==" ")
                 {
                     Input.Rows[r].Delete();
@@ -234,38 +234,38 @@ namespace Data_Worker
             for (int i = 0; i < Input.Rows.Count; i++)
             {
                 int PLU;
-                bool cia = int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
-                string su = Input.Rows[i]["Unit_Price"].ToString();
+                int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
+                string Price_Text = Input.Rows[i]["Unit_Price"].ToString();
                 decimal Price;
-                bool bo = decimal.TryParse(su, out Price);
+                decimal.TryParse(Price_Text, out Price);
 
                 Setting settv = new Setting (); //Default Settings
                 BIN_Generator bing = new BIN_Generator(); // For CRC & Status1,2 etc. of Scales
                 CharEncoding charen = new CharEncoding(); // For ARABIC to Unicode Converstion
                 MainGroup m = new MainGroup(); // For MainGroups
-                int X,Y;
+                int Department,Main_Group_ID;
                 // If Main_Group is not numeric, the lookup runs with 0. If no group is found, both
-                // the group and the graphics id become 997.
-                bool BoolX= int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out X);
-                DataTable dt = m.QueryMainGroup_ID(X);
+                // the group and the department become 997.
+                int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out Department);
+                DataTable dt = m.QueryMainGroup_ID(Department);
                 if (dt.Rows.Count != 0)
                 {
-                    Y = int.Parse(dt.Rows[0][0].ToString());
-                    X = int.Parse(dt.Rows[0][0].ToString());
+                    Main_Group_ID = int.Parse(dt.Rows[0][0].ToString());
+                    Department = int.Parse(dt.Rows[0][0].ToString());
                 }
                 else
                 {
-                    Y = 997;
-                    X = 997;
+                    Main_Group_ID = 997;
+                    Department = 997;
                 }
 
                 PLU p = new PLU();
                 // Duplicates are matched on the code within the resolved group. The old item is
                 // removed before the new one is added.
-                int n = p.PLU_ID_Return(Y,PLU);
-                if (n!=0)
+                int Old_PLU_ID = p.PLU_ID_Return(Main_Group_ID,PLU);
+                if (Old_PLU_ID!=0)
                 {
-                    p.Delete_PLU(n);
+                    p.Delete_PLU(Old_PLU_ID);
                     Duplicated_PLU++;
                 }
 
@@ -273,7 +273,7 @@ namespace Data_Worker
                 string Quantity = bing.Quantity_Func_Form(Type_Out);
                 string Symbol_Out = bing.Symbol_Func_Form(Type_Out);
                 string Commodity = Input.Rows[i]["Commodity"].ToString();
-                // A single space, not empty, so SPE_MSG ends up "1".
+                // A single space, not empty, so Message_OK ends up "1".
                 string SP_Message = " ";
                 string Commodity_Length = Commodity.Length.ToString();
                 DataTable dti = settv.Settings();
@@ -281,92 +281,92 @@ namespace Data_Worker
                 int Font_DP = int.Parse(dti.Rows[0]["Font_DP"].ToString());
                 int Barcode_Format = int.Parse(dti.Rows[0]["Barcode_Format"].ToString());
                 string Flag = dti.Rows[0]["Flag"].ToString();
-                string PLU_ID = Input.Rows[i]["PLU"].ToString();
-                string Quantity_ID = Type_Out;
+                string Item_Code = Input.Rows[i]["PLU"].ToString();
+                string RS_Data = Type_Out;
                 int Label_Format = int.Parse(dti.Rows[0]["Label_Format"].ToString());
-                int Graphics_ID = 0;
-                int Tare1 = 0;
-                int Tare2 = 0;
-                int Bonus = 0;
-                int Filler = 0;
-                int Packed_On_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Packed_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Use_By_Days = 0;
-                int Use_By_On_Print_On = 1;
-                int Sell_By_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Sell_By_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Packed_By_Date = 0;
+                int Packed_By_Date_Print = 0;
+                int Packed_By_Time = 0;
+                int Packed_By_Time_Print = 0;
+                int Image = 0;
+                int Sell_By_Date = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_Date_Print = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_Time = 0;
+                int Sell_By_Time_Print = 1;
+                int Use_By_Date = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Use_By_Date_Print = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
                 int UserID = Users.Userid;
-                int Unit_Of_Measure = 1;
-                string Auxiliary1 = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
+                int Settings_ID = 1;
+                string Commodity_Encoding = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
                 // Flag + code padded with zeros to 11 characters + "0". For example, "20" and
                 // "123" give "20123000000000".
-                string Auxiliary2 = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
-                Auxiliary2= Flag+Auxiliary2.Replace(" ", "0")+"0";//"Auxiliary2" For Generated CRC
+                string EAN_Data = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
+                EAN_Data= Flag+EAN_Data.Replace(" ", "0")+"0";//"EAN_Data" For Generated CRC
 
                 //String Concatenations
-                string PLUS = string.Format("{0,8:00000000}",PLU);
-                string Status1 = bing.Status1_Func(Type_Out, Sell_By_Days);
+                string PLU_Code = string.Format("{0,8:00000000}",PLU);
+                string Status1 = bing.Status1_Func(Type_Out, Use_By_Date);
                 string Status2 = string.Format("{0,6:000000}",bing.Status2_Func(Status1));
                 // Whole prices are multiplied by 100 and one-decimal prices by 10. For example,
                 // "7" becomes "700", "7.5" becomes "75", and "7.25" stays "7.25".
-                string Price1 = Price.ToString();
+                string Price_Code = Price.ToString();
                 if (Price.ToString().Contains(".") == false)
                 {
-                    Price1 = (Price * 100).ToString();
+                    Price_Code = (Price * 100).ToString();
                 }
                 if (Price.ToString().EndsWith(".1") || Price.ToString().EndsWith(".2") || Price.ToString().EndsWith(".3") || Price.ToString().EndsWith(".4") || Price.ToString().EndsWith(".5") || Price.ToString().EndsWith(".6") || Price.ToString().EndsWith(".7") || Price.ToString().EndsWith(".8") || Price.ToString().EndsWith(".9") || Price.ToString().EndsWith(".0"))
                 {
-                    Price1 = (Price * 10).ToString();
+                    Price_Code = (Price * 10).ToString();
                 }
-                string Label_Format1 = string.Format("{0,2:00}", Label_Format);
-                string Barcode_Format1 = string.Format("{0,2:00}", Barcode_Format);
+                string Label_Format_Code = string.Format("{0,2:00}", Label_Format);
+                string Barcode_Format_Code = string.Format("{0,2:00}", Barcode_Format);
                 // The resolved group id is padded to four digits, for example 997 becomes "0997".
-                string Graph_ID = string.Format("{0,4:0000}", X);
-                string PSO = string.Format("{0,4:0000}", Packed_On_Days);
-                string TAPCO = string.Format("{0,4:0000}", 0);
-                string SBO = string.Format("{0,4:0000}", Sell_By_Days);
-                string UBO = string.Format("{0,4:0000}", Use_By_Days);
-                string Quantity1= bing.Quantity_Func("WEIGH");
-                string Symbol_Out1= bing.Symbol_Func("WEIGH");
-                string SPE_MSG = "";
-                string FON_Type = "";
+                string Department_Code = string.Format("{0,4:0000}", Department);
+                string Sell_By_Date_Code = string.Format("{0,4:0000}", Sell_By_Date);
+                string Pack_Time_Code = string.Format("{0,4:0000}", 0);
+                string Use_By_Date_Code = string.Format("{0,4:0000}", Use_By_Date);
+                string Packed_Date_Code = string.Format("{0,4:0000}", Sell_By_Time);
+                string Quantity_Code= bing.Quantity_Func("WEIGH");
+                string Symbol_Code= bing.Symbol_Func("WEIGH");
+                string Message_OK = "";
+                string Ingrd_OK = "";
                 if (SP_Message == "")
                 {
-                    SPE_MSG = "0";
+                    Message_OK = "0";
                 }
                 if (SP_Message != "")
                 {
-                    SPE_MSG = "1";
+                    Message_OK = "1";
                 }
                 string Graph_YN = string.Format("{0,2:00}", 0);
                 Scales_Font sv = new Scales_Font();
                 sv.Get_Fonts();
-                // All entries are empty, so FON_Type is always "0".
-                string[] X_f = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
-                if (X_f[0] == "" && X_f[1] == "" && X_f[2] == "" && X_f[3] == "" && X_f[4] == "" && X_f[5] == "" && X_f[6] == "" && X_f[7] == "" && X_f[8] == "" && X_f[9] == "" && X_f[10] == "" && X_f[11] == "" && X_f[12] == "" && X_f[13] == "" && X_f[14] == "" && X_f[15] == "" && X_f[16] == "" && X_f[17] == "" && X_f[18] == "")
+                // All entries are empty, so Ingrd_OK is always "0".
+                string[] Ingredients = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+                if (Ingredients[0] == "" && Ingredients[1] == "" && Ingredients[2] == "" && Ingredients[3] == "" && Ingredients[4] == "" && Ingredients[5] == "" && Ingredients[6] == "" && Ingredients[7] == "" && Ingredients[8] == "" && Ingredients[9] == "" && Ingredients[10] == "" && Ingredients[11] == "" && Ingredients[12] == "" && Ingredients[13] == "" && Ingredients[14] == "" && Ingredients[15] == "" && Ingredients[16] == "" && Ingredients[17] == "" && Ingredients[18] == "")
                 {
-                    FON_Type = "0";
+                    Ingrd_OK = "0";
                 }
                 else
                 {
-                    FON_Type = "1";
+                    Ingrd_OK = "1";
                 }
-                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
                 // The merged record uses the SM5500 fonts.
-                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
 
                 // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
                 // which differs from the order they are generated in.
-                int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
-                        X_f[0].ToString(), X_f[1].ToString(), X_f[2].ToString(), X_f[3].ToString(), X_f[4].ToString(), X_f[5].ToString(), X_f[6].ToString(),
-                        X_f[7].ToString(), X_f[8].ToString(), X_f[9].ToString(), X_f[10].ToString(), X_f[11].ToString(), X_f[12].ToString(), X_f[13].ToString(),
-                        X_f[14].ToString(), X_f[15].ToString(), X_f[16].ToString(), X_f[17].ToString(), X_f[18].ToString(),
-                        Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
-                        Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
+                p.AddPLU(PLU, Price, Main_Group_ID, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
+                        Ingredients[0], Ingredients[1], Ingredients[2], Ingredients[3], Ingredients[4], Ingredients[5], Ingredients[6],
+                        Ingredients[7], Ingredients[8], Ingredients[9], Ingredients[10], Ingredients[11], Ingredients[12], Ingredients[13],
+                        Ingredients[14], Ingredients[15], Ingredients[16], Ingredients[17], Ingredients[18],
+                        Barcode_Format, Flag, Item_Code, RS_Data, Label_Format, Packed_By_Date, Packed_By_Date_Print, Packed_By_Time, Packed_By_Time_Print, Sell_By_Date, Sell_By_Date_Print,
+                        Sell_By_Time, Sell_By_Time_Print, Use_By_Date, Use_By_Date_Print, Image, Image, Image, Image, UserID, Settings_ID, Commodity_Encoding, EAN_Data,
                         BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
                 Imported_Count++;
             }
@@ -429,7 +429,7 @@ namespace Data_Worker
                 // Price is five characters at offset 33 and holds no decimal point. For example,
                 // "01250" becomes 1250 after parsing, and Bralabex_AddPLU divides it by 100.
                 FILE.Rows[i]["Unit_Price"]= FILE.Rows[i]["Input"].ToString().Substring(33, 5);
-                // The last character of the line is the sell-by day count. Bralabex_AddPLU parses
+                // The last character of the line is the use-by day count. Bralabex_AddPLU parses
                 // it as an int, so it has to be a digit.
                 FILE.Rows[i]["Use_By_Date"]= FILE.Rows[i]["Input"].ToString().Substring(FILE.Rows[i]["Input"].ToString().Length-1, 1);
                 // Lines starting with "027" keep a 6-digit code and barcode format 4. All other
@@ -462,7 +462,7 @@ namespace Data_Worker
         /// <summary>
         /// Imports rows produced by Bralabex_Input. Unlike the other add methods, there is no
         /// filtering pass: every row is stored, including ones whose code or price parses to 0.
-        /// Type, barcode format, flag, special message and sell-by days come from each row instead
+        /// Type, barcode format, flag, special message and use-by days come from each row instead
         /// of the settings. Existing items in the same group are replaced and counted in
         /// Duplicated_PLU. The method always returns 1.
         /// </summary>
@@ -472,10 +472,10 @@ namespace Data_Worker
             for (int i = 0; i < Input.Rows.Count; i++)
             {
                 int PLU;
-                bool cia=int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
-                string su = Input.Rows[i]["Unit_Price"].ToString();
+                int.TryParse(Input.Rows[i]["PLU"].ToString(), out PLU);
+                string Price_Text = Input.Rows[i]["Unit_Price"].ToString();
                 decimal Price;
-                bool bo = decimal.TryParse(su, out Price);
+                decimal.TryParse(Price_Text, out Price);
                 // The file stores the price in hundredths, so "01250" becomes 12.50 before it is
                 // formatted for the scales.
                 Price=Price/100;
@@ -483,29 +483,29 @@ namespace Data_Worker
                 BIN_Generator bing = new BIN_Generator(); // For CRC & Status1,2 etc. of Scales
                 CharEncoding charen = new CharEncoding(); // For ARABIC to Unicode Converstion
                 MainGroup m = new MainGroup(); // For MainGroups
-                int X,Y;
+                int Department,Main_Group_ID;
                 // Main_Group holds the Import_Section_id default from Bralabex_Input. If no group
                 // matches, both ids become 997.
-                bool BoolX= int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out X);
-                DataTable dt = m.QueryMainGroup_ID(X);
+                int.TryParse(Input.Rows[i]["Main_Group"].ToString(), out Department);
+                DataTable dt = m.QueryMainGroup_ID(Department);
                 if (dt.Rows.Count != 0)
                 {
-                    Y = int.Parse(dt.Rows[0][0].ToString());
-                    X = int.Parse(dt.Rows[0][0].ToString());
+                    Main_Group_ID = int.Parse(dt.Rows[0][0].ToString());
+                    Department = int.Parse(dt.Rows[0][0].ToString());
                 }
                 else
                 {
-                    Y = 997;
-                    X = 997;
+                    Main_Group_ID = 997;
+                    Department = 997;
                 }
 
                 PLU p = new PLU();
                 // Duplicates are matched on the code within the resolved group. The old item is
                 // deleted before the new one is added.
-                int n = p.PLU_ID_Return(Y,PLU);
+                int Old_PLU_ID = p.PLU_ID_Return(Main_Group_ID,PLU);
 
-                // Each row's Type, either "WEIGH" or "NON-WEIGH", sets the stored type. Quantity1
-                // and Symbol_Out1 are still always built from "WEIGH".
+                // Each row's Type, either "WEIGH" or "NON-WEIGH", sets the stored type. Quantity_Code
+                // and Symbol_Code are still always built from "WEIGH".
                 string Type_Out = bing.Type_Func(Input.Rows[i]["Type"].ToString());
                 string Quantity = bing.Quantity_Func_Form(Type_Out);
                 string Symbol_Out = bing.Symbol_Func_Form(Type_Out);
@@ -519,102 +519,102 @@ namespace Data_Worker
                 // as set by Bralabex_Input.
                 int Barcode_Format = int.Parse(Input.Rows[i]["Barcode_Format"].ToString());
                 string Flag = Input.Rows[i]["Flag"].ToString();
-                string PLU_ID = Input.Rows[i]["PLU"].ToString();
-                string Quantity_ID = Type_Out;
+                string Item_Code = Input.Rows[i]["PLU"].ToString();
+                string RS_Data = Type_Out;
                 int Label_Format = int.Parse(dti.Rows[0]["Label_Format"].ToString());
-                int Graphics_ID = 0;
-                int Tare1 = 0;
-                int Tare2 = 0;
-                int Bonus = 0;
-                int Filler = 0;
-                // Packed-on days still come from the settings. Only sell-by comes from the file.
-                int Packed_On_Days = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Packed_On_Print_On = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
-                int Use_By_Days = 0;
-                int Use_By_On_Print_On = 1;
+                int Packed_By_Date = 0;
+                int Packed_By_Date_Print = 0;
+                int Packed_By_Time = 0;
+                int Packed_By_Time_Print = 0;
+                int Image = 0;
+                // Sell-by days still come from the settings. Only use-by comes from the file.
+                int Sell_By_Date = int.Parse(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_Date_Print = bing.Use_By_Print_Form(dti.Rows[0]["Sell_By_Date"].ToString());
+                int Sell_By_Time = 0;
+                int Sell_By_Time_Print = 1;
                 // The last character of the line must be a digit, or int.Parse throws and the
                 // import stops.
-                int Sell_By_Days = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
-                int Sell_By_On_Print_On = bing.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
+                int Use_By_Date = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
+                int Use_By_Date_Print = bing.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
                 int UserID = Users.Userid;
-                int Unit_Of_Measure = 1;
-                string Auxiliary1 = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
+                int Settings_ID = 1;
+                string Commodity_Encoding = Input.Rows[i]["Commodity"].ToString(); //"Commodity" For Generated CRC 
                 // Flag from the line + code padded with zeros to 11 characters + "0". For example,
                 // "21" and "12345" give "21123450000000".
-                string Auxiliary2 = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
-                Auxiliary2= Flag+Auxiliary2.Replace(" ", "0")+"0"; //"Auxiliary2" For Generated CRC 
+                string EAN_Data = Input.Rows[i]["PLU"].ToString().PadRight(11, ' ').Substring(0, 11);
+                EAN_Data= Flag+EAN_Data.Replace(" ", "0")+"0"; //"EAN_Data" For Generated CRC 
 
                 //String Concatenations
-                string PLUS = string.Format("{0,8:00000000}",PLU);
-                string Status1 = bing.Status1_Func(Type_Out, Sell_By_Days);
+                string PLU_Code = string.Format("{0,8:00000000}",PLU);
+                string Status1 = bing.Status1_Func(Type_Out, Use_By_Date);
                 string Status2 = string.Format("{0,6:000000}",bing.Status2_Func(Status1));
                 // After dividing by 100, the same reformatting applies: a whole result is
                 // multiplied by 100, and one with one decimal digit is multiplied by 10. For
                 // example, "01200" gives 12, which becomes "1200".
-                string Price1 = Price.ToString();
+                string Price_Code = Price.ToString();
                 if (Price.ToString().Contains(".") == false)
                 {
-                    Price1 = (Price * 100).ToString();
+                    Price_Code = (Price * 100).ToString();
                 }
                 if (Price.ToString().EndsWith(".1") || Price.ToString().EndsWith(".2") || Price.ToString().EndsWith(".3") || Price.ToString().EndsWith(".4") || Price.ToString().EndsWith(".5") || Price.ToString().EndsWith(".6") || Price.ToString().EndsWith(".7") || Price.ToString().EndsWith(".8") || Price.ToString().EndsWith(".9") || Price.ToString().EndsWith(".0"))
                 {
-                    Price1 = (Price * 10).ToString();
+                    Price_Code = (Price * 10).ToString();
                 }
-                string Label_Format1 = string.Format("{0,2:00}", Label_Format);
-                string Barcode_Format1 = string.Format("{0,2:00}", Barcode_Format);
-                string Graph_ID = string.Format("{0,4:0000}", X);
-                string PSO = string.Format("{0,4:0000}", Packed_On_Days);
-                string TAPCO = string.Format("{0,4:0000}", 0);
-                string SBO = string.Format("{0,4:0000}", Sell_By_Days);
-                string UBO = string.Format("{0,4:0000}", Use_By_Days);
-                string Quantity1= bing.Quantity_Func("WEIGH");
-                string Symbol_Out1= bing.Symbol_Func("WEIGH");
-                string SPE_MSG = "";
-                string FON_Type = "";
-                // SP_Message comes from the file and is never null, so SPE_MSG is "0" only for an
+                string Label_Format_Code = string.Format("{0,2:00}", Label_Format);
+                string Barcode_Format_Code = string.Format("{0,2:00}", Barcode_Format);
+                string Department_Code = string.Format("{0,4:0000}", Department);
+                string Sell_By_Date_Code = string.Format("{0,4:0000}", Sell_By_Date);
+                string Pack_Time_Code = string.Format("{0,4:0000}", 0);
+                string Use_By_Date_Code = string.Format("{0,4:0000}", Use_By_Date);
+                string Packed_Date_Code = string.Format("{0,4:0000}", Sell_By_Time);
+                string Quantity_Code= bing.Quantity_Func("WEIGH");
+                string Symbol_Code= bing.Symbol_Func("WEIGH");
+                string Message_OK = "";
+                string Ingrd_OK = "";
+                // SP_Message comes from the file and is never null, so Message_OK is "0" only for an
                 // empty string.
                 if (SP_Message == "")
                 {
-                    SPE_MSG = "0";
+                    Message_OK = "0";
                 }
                 if (SP_Message != "")
                 {
-                    SPE_MSG = "1";
+                    Message_OK = "1";
                 }
                 string Graph_YN = string.Format("{0,2:00}", 0);
                 Scales_Font sv = new Scales_Font();
                 sv.Get_Fonts();
-                // All entries are empty, so FON_Type is always "0".
-                string[] X_f = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
-                if (X_f[0] == "" && X_f[1] == "" && X_f[2] == "" && X_f[3] == "" && X_f[4] == "" && X_f[5] == "" && X_f[6] == "" && X_f[7] == "" && X_f[8] == "" && X_f[9] == "" && X_f[10] == "" && X_f[11] == "" && X_f[12] == "" && X_f[13] == "" && X_f[14] == "" && X_f[15] == "" && X_f[16] == "" && X_f[17] == "" && X_f[18] == "")
+                // All entries are empty, so Ingrd_OK is always "0".
+                string[] Ingredients = { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+                if (Ingredients[0] == "" && Ingredients[1] == "" && Ingredients[2] == "" && Ingredients[3] == "" && Ingredients[4] == "" && Ingredients[5] == "" && Ingredients[6] == "" && Ingredients[7] == "" && Ingredients[8] == "" && Ingredients[9] == "" && Ingredients[10] == "" && Ingredients[11] == "" && Ingredients[12] == "" && Ingredients[13] == "" && Ingredients[14] == "" && Ingredients[15] == "" && Ingredients[16] == "" && Ingredients[17] == "" && Ingredients[18] == "")
                 {
-                    FON_Type = "0";
+                    Ingrd_OK = "0";
                 }
                 else
                 {
-                    FON_Type = "1";
+                    Ingrd_OK = "1";
                 }
-                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
-                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM500 = bing.TWS_BIN_SM500_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM100 = bing.TWS_BIN_SM100_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM300 = bing.TWS_BIN_SM300_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_SM5500 = bing.TWS_BIN_SM5500_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
+                string BIN_DPS = bing.TWS_BIN_DPS_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
                 // The merged record uses the SM5500 fonts.
-                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLUS, Type_Out, Quantity1, Price1, Label_Format1, Barcode_Format1, Flag, PLU_ID, Graph_ID, PSO, SBO, Sell_By_On_Print_On.ToString(), UBO, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, SPE_MSG, Commodity_Length, X_f, FON_Type);
+                string BIN_SM_Merged = bing.TWS_BIN_SM_Merged_Generator(PLU_Code, Type_Out, Quantity_Code, Price_Code, Label_Format_Code, Barcode_Format_Code, Flag, Item_Code, Department_Code, Sell_By_Date_Code, Use_By_Date_Code, Use_By_Date_Print.ToString(), Packed_Date_Code, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity, SP_Message, Message_OK, Commodity_Length, Ingredients, Ingrd_OK);
 
-                if (n!=0)
+                if (Old_PLU_ID!=0)
                 {
-                    p.Delete_PLU(n);
+                    p.Delete_PLU(Old_PLU_ID);
                     Duplicated_PLU++;
                 }
                 // The records are passed in the order SM100, SM300, SM5500, SM500, DPS, Merged,
                 // which differs from the order they are generated in.
-                int ID = p.AddPLU(PLU, Price, Y, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
-                        X_f[0].ToString(), X_f[1].ToString(), X_f[2].ToString(), X_f[3].ToString(), X_f[4].ToString(), X_f[5].ToString(), X_f[6].ToString(),
-                        X_f[7].ToString(), X_f[8].ToString(), X_f[9].ToString(), X_f[10].ToString(), X_f[11].ToString(), X_f[12].ToString(), X_f[13].ToString(),
-                        X_f[14].ToString(), X_f[15].ToString(), X_f[16].ToString(), X_f[17].ToString(), X_f[18].ToString(),
-                        Barcode_Format, Flag, PLU_ID, Quantity_ID, Label_Format, Graphics_ID, Tare1, Tare2, Bonus, Packed_On_Days, Packed_On_Print_On,
-                        Use_By_Days, Use_By_On_Print_On, Sell_By_Days, Sell_By_On_Print_On, Filler, Filler, Filler, Filler, UserID, Unit_Of_Measure, Auxiliary1, Auxiliary2,
+                p.AddPLU(PLU, Price, Main_Group_ID, Type_Out, Quantity, Symbol_Out, Commodity, SP_Message, Commodity_Length, Font,
+                        Ingredients[0], Ingredients[1], Ingredients[2], Ingredients[3], Ingredients[4], Ingredients[5], Ingredients[6],
+                        Ingredients[7], Ingredients[8], Ingredients[9], Ingredients[10], Ingredients[11], Ingredients[12], Ingredients[13],
+                        Ingredients[14], Ingredients[15], Ingredients[16], Ingredients[17], Ingredients[18],
+                        Barcode_Format, Flag, Item_Code, RS_Data, Label_Format, Packed_By_Date, Packed_By_Date_Print, Packed_By_Time, Packed_By_Time_Print, Sell_By_Date, Sell_By_Date_Print,
+                        Sell_By_Time, Sell_By_Time_Print, Use_By_Date, Use_By_Date_Print, Image, Image, Image, Image, UserID, Settings_ID, Commodity_Encoding, EAN_Data,
                         BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
                 Imported_Count++;
             }
