@@ -28,9 +28,9 @@ namespace Data_Worker
                 int PLU;
                 // A PLU that does not parse becomes 0 and is still looked up, deleted and saved
                 // under 0.
-                bool PLU_Result = Int32.TryParse(Input.Rows[Count]["PLU"].ToString(), out PLU);
+                Int32.TryParse(Input.Rows[Count]["PLU"].ToString(), out PLU);
                 decimal Price_Per_Unit;
-                bool Return_Price_Per_Unit = decimal.TryParse(Input.Rows[Count]["Unit_Price"].ToString(), out Price_Per_Unit);
+                decimal.TryParse(Input.Rows[Count]["Unit_Price"].ToString(), out Price_Per_Unit);
                 // Unit_Price is read in hundredths: 1250 becomes 12.50. An unparsable price
                 // becomes 0.
                 Price_Per_Unit = Price_Per_Unit / 100;
@@ -47,7 +47,7 @@ namespace Data_Worker
                 // replaces both the main group and the group. Without a match both fall back to
                 // 997, so every unmatched section lands in group 997. A Section that does not
                 // parse is looked up as 0.
-                bool MG_Result = Int32.TryParse(Input.Rows[Count]["Section"].ToString(), out Group);
+                Int32.TryParse(Input.Rows[Count]["Section"].ToString(), out Group);
                 System.Data.DataTable dt = mgobj.QueryMainGroup_ID(Group);
                 if (dt.Rows.Count != 0)
                 {
@@ -74,7 +74,7 @@ namespace Data_Worker
                 string English_Commodity = Input.Rows[Count]["English_Name"].ToString();
                 // Holds the character count of the commodity name as text, e.g. "Lamb Chops" gives
                 // "10".
-                string Commodity_SP = Commodity_Name.Length.ToString();
+                string Char_Size = Commodity_Name.Length.ToString();
                 // Settings are read again for each row and only their first row is used. An empty
                 // settings table throws here.
                 DataTable SettingsTable = SettingObj.Settings();
@@ -83,20 +83,20 @@ namespace Data_Worker
                 int Barcode_Format = Int32.Parse(SettingsTable.Rows[0]["Barcode_Format"].ToString());
                 string FLAG = Input.Rows[Count]["FLAG"].ToString();
                 string EAN = Input.Rows[Count]["EAN"].ToString();
-                string SymbolUnit = Type;
+                string RS_Data = Type;
                 int PreFormat = Int32.Parse(Input.Rows[Count]["Format"].ToString());
                 int PkdByDate = Int32.Parse(Input.Rows[Count]["Packed_By_Date"].ToString());
-                int Tare_Pct = 0;
-                int Tare_Weight = 0;
-                int Price_Per_Pkg = 0;
-                int UseByDays = Int32.Parse(Input.Rows[Count]["Use_By_Date"].ToString());
-                int UseBy_Print = BIN_GeneratorObj.Use_By_Print_Form(Input.Rows[Count]["Use_By_Date"].ToString());
-                int HoldDays = 0;
-                int MarkedDown = 1;
-                int LabelCount = Int32.Parse(Input.Rows[Count]["Use_By_Date"].ToString());
-                int UseBy = BIN_GeneratorObj.Use_By_Print_Form(Input.Rows[Count]["Use_By_Date"].ToString());
+                int Packed_By_Date_Print = 0;
+                int Packed_By_Time = 0;
+                int Packed_By_Time_Print = 0;
+                int Sell_By_Date = Int32.Parse(Input.Rows[Count]["Use_By_Date"].ToString());
+                int Sell_By_Date_Print = BIN_GeneratorObj.Use_By_Print_Form(Input.Rows[Count]["Use_By_Date"].ToString());
+                int Sell_By_Time = 0;
+                int Sell_By_Time_Print = 1;
+                int Use_By_Date = Int32.Parse(Input.Rows[Count]["Use_By_Date"].ToString());
+                int Use_By_Date_Print = BIN_GeneratorObj.Use_By_Print_Form(Input.Rows[Count]["Use_By_Date"].ToString());
                 int User = Users.Userid;
-                int PluType = 1;
+                int Settings_ID = 1;
                 string Commodity = Input.Rows[Count]["Commodity"].ToString();
                 // EAN is cut or padded to exactly 11 characters. Every space, whether padding or
                 // inside the code, becomes '0'. FLAG goes in front and a '0' at the end. FLAG "21"
@@ -456,32 +456,32 @@ namespace Data_Worker
                         break;
                 }
                 // The PLU padded to eight digits: 42 gives "00000042".
-                string Department = String.Format("{0,8:00000000}", PLU);
-                string UnitOfSale = BIN_GeneratorObj.Status1_Func(Type, LabelCount);
-                string UsedByDate = String.Format("{0,6:000000}", BIN_GeneratorObj.Status2_Ingrd_Func(UnitOfSale));
+                string PLU_Code = String.Format("{0,8:00000000}", PLU);
+                string Status_1 = BIN_GeneratorObj.Status1_Func(Type, Use_By_Date);
+                string Status_2 = String.Format("{0,6:000000}", BIN_GeneratorObj.Status2_Ingrd_Func(Status_1));
                 // The record price is the raw Unit_Price in hundredths, not the divided value
                 // above. Spaces and '%' are stripped from the ends only: "1250 " gives "00001250".
                 // A decimal point here makes Int32.Parse throw.
-                string GPB = String.Format("{0,8:00000000}", Int32.Parse(Input.Rows[Count]["Unit_Price"].ToString().Trim(new Char[] { ' ', '%' })));
+                string Price_Code = String.Format("{0,8:00000000}", Int32.Parse(Input.Rows[Count]["Unit_Price"].ToString().Trim(new Char[] { ' ', '%' })));
                 string Barcode_Format_St = String.Format("{0,2:00}", Barcode_Format);
                 // The resolved group as four digits: 997 gives "0997".
-                string Group_ID = String.Format("{0,4:0000}", Group);
-                string UseByDays_St = String.Format("{0,4:0000}", UseByDays);
-                // Hold days always go to the records as zero, matching HoldDays.
-                string HoldDays_St = String.Format("{0,4:0000}", 0);
-                string UseBy_St = String.Format("{0,4:0000}", LabelCount);
+                string Department_Code = String.Format("{0,4:0000}", Group);
+                string Sell_By_Date_St = String.Format("{0,4:0000}", Sell_By_Date);
+                // The sell-by time always goes to the records as zero, matching Sell_By_Time.
+                string Sell_By_Time_St = String.Format("{0,4:0000}", 0);
+                string Use_By_Date_St = String.Format("{0,4:0000}", Use_By_Date);
                 string PkdByDate_St = String.Format("{0,4:0000}", PkdByDate);
                 // These two take the raw Type column, while Quantity and SymbolWeight above take
                 // the value mapped by Type_Func.
                 string Quantity_St = BIN_GeneratorObj.Quantity_Func(Input.Rows[Count]["Type"].ToString());
                 string Symbol_St = BIN_GeneratorObj.Symbol_Func(Input.Rows[Count]["Type"].ToString());
                 string Status1_Ver = String.Format("{0,2:00}", 1);
-                string PluType_St = String.Format("{0,2:00}", 1);
+                string Settings_ID_St = String.Format("{0,2:00}", 1);
                 string Commodity_Name_Font_St = String.Format("{0,2:00}", Font);
                 string Commodity_Name_SP_St = String.Format("{0,2:00}", Font_Sp);
                 string Ingrdrt_Font_Sp_St = String.Format("{0,2:00}", Ingrd_Font_Sp);
                 string English_Active = "";
-                string English_Name_Active = "";             
+                string Ingrd_OK = "";             
 
                 // "1" when the row has an English name, otherwise "0".
                 if(English_Commodity == "")
@@ -496,30 +496,30 @@ namespace Data_Worker
                 // parts counts as none, e.g. "-" splits into two empty slots and gives "0".
                 if (Ingrd_Oscar[0] == "" & Ingrd_Oscar[1] == "" & Ingrd_Oscar[2] == "" & Ingrd_Oscar[3] == "" & Ingrd_Oscar[4] == "" & Ingrd_Oscar[5] == "" & Ingrd_Oscar[6] == "" & Ingrd_Oscar[7] == "" & Ingrd_Oscar[8] == "" & Ingrd_Oscar[9] == "" & Ingrd_Oscar[10] == "" & Ingrd_Oscar[11] == "" & Ingrd_Oscar[12] == "" & Ingrd_Oscar[13] == "" & Ingrd_Oscar[14] == "" & Ingrd_Oscar[15] == "" & Ingrd_Oscar[16] == "" & Ingrd_Oscar[17] == "" & Ingrd_Oscar[18] == "")
                 {
-                    English_Name_Active = "0";
+                    Ingrd_OK = "0";
                 }
                 else
                 {
-                    English_Name_Active = "1";
+                    Ingrd_OK = "1";
                 }
 
                 // All six records get the same field values. Only the font triple changes per
                 // scale model.
-                string BIN_SM500 = BIN_GeneratorObj.TWS_BIN_SM500_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
-                string BIN_SM100 = BIN_GeneratorObj.TWS_BIN_SM100_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
-                string BIN_SM300 = BIN_GeneratorObj.TWS_BIN_SM300_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
-                string BIN_SM5500 = BIN_GeneratorObj.TWS_BIN_SM5500_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
-                string BIN_DPS = BIN_GeneratorObj.TWS_BIN_DPS_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
+                string BIN_SM500 = BIN_GeneratorObj.TWS_BIN_SM500_Generator(PLU_Code, Type, Quantity_St, Price_Code, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Department_Code, Sell_By_Date_St, Use_By_Date_St, Use_By_Date_Print.ToString(), PkdByDate_St, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Commodity_Name, English_Commodity, English_Active, Char_Size, Ingrd_Oscar, Ingrd_OK);
+                string BIN_SM100 = BIN_GeneratorObj.TWS_BIN_SM100_Generator(PLU_Code, Type, Quantity_St, Price_Code, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Department_Code, Sell_By_Date_St, Use_By_Date_St, Use_By_Date_Print.ToString(), PkdByDate_St, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Commodity_Name, English_Commodity, English_Active, Char_Size, Ingrd_Oscar, Ingrd_OK);
+                string BIN_SM300 = BIN_GeneratorObj.TWS_BIN_SM300_Generator(PLU_Code, Type, Quantity_St, Price_Code, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Department_Code, Sell_By_Date_St, Use_By_Date_St, Use_By_Date_Print.ToString(), PkdByDate_St, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Commodity_Name, English_Commodity, English_Active, Char_Size, Ingrd_Oscar, Ingrd_OK);
+                string BIN_SM5500 = BIN_GeneratorObj.TWS_BIN_SM5500_Generator(PLU_Code, Type, Quantity_St, Price_Code, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Department_Code, Sell_By_Date_St, Use_By_Date_St, Use_By_Date_Print.ToString(), PkdByDate_St, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity_Name, English_Commodity, English_Active, Char_Size, Ingrd_Oscar, Ingrd_OK);
+                string BIN_DPS = BIN_GeneratorObj.TWS_BIN_DPS_Generator(PLU_Code, Type, Quantity_St, Price_Code, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Department_Code, Sell_By_Date_St, Use_By_Date_St, Use_By_Date_Print.ToString(), PkdByDate_St, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Commodity_Name, English_Commodity, English_Active, Char_Size, Ingrd_Oscar, Ingrd_OK);
                 // The merged record takes the SM5500 fonts.
-                string BIN_SM_Merged = BIN_GeneratorObj.TWS_BIN_SM_Merged_Generator(Department, Type, Quantity_St, GPB, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Group_ID, UseByDays_St, UseBy_St, UseBy.ToString(), PkdByDate_St, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity_Name, English_Commodity, English_Active, Commodity_SP, Ingrd_Oscar, English_Name_Active);
+                string BIN_SM_Merged = BIN_GeneratorObj.TWS_BIN_SM_Merged_Generator(PLU_Code, Type, Quantity_St, Price_Code, Pre_Outport_Format, Barcode_Format_St, FLAG, EAN, Department_Code, Sell_By_Date_St, Use_By_Date_St, Use_By_Date_Print.ToString(), PkdByDate_St, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Commodity_Name, English_Commodity, English_Active, Char_Size, Ingrd_Oscar, Ingrd_OK);
 
                 if (PLU_ID != 0)
                 {
                     PLUObj.Delete_PLU(PLU_ID);
                 }
-                // The stored price is the divided Price_Per_Unit, while the records carry GPB. The
-                // nineteen ingredient slots are passed one by one in slot order.
-                int PLUID = PLUObj.AddPLU(PLU, Price_Per_Unit, Main_Group, Type, Quantity, SymbolWeight, Commodity_Name, English_Commodity, Commodity_SP, Font, Ingrd_Oscar[0].ToString(), Ingrd_Oscar[1].ToString(), Ingrd_Oscar[2].ToString(), Ingrd_Oscar[3].ToString(), Ingrd_Oscar[4].ToString(), Ingrd_Oscar[5].ToString(), Ingrd_Oscar[6].ToString(), Ingrd_Oscar[7].ToString(), Ingrd_Oscar[8].ToString(), Ingrd_Oscar[9].ToString(), Ingrd_Oscar[10].ToString(), Ingrd_Oscar[11].ToString(), Ingrd_Oscar[12].ToString(), Ingrd_Oscar[13].ToString(), Ingrd_Oscar[14].ToString(), Ingrd_Oscar[15].ToString(), Ingrd_Oscar[16].ToString(), Ingrd_Oscar[17].ToString(), Ingrd_Oscar[18].ToString(), Barcode_Format, FLAG, EAN, SymbolUnit, PreFormat, PkdByDate, Tare_Pct, Tare_Weight, Price_Per_Pkg, UseByDays, UseBy_Print, HoldDays, MarkedDown, LabelCount, UseBy, 0, 0, 0, 0, User, PluType, Commodity, Barcode, BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
+                // The stored price is the divided Price_Per_Unit, while the records carry
+                // Price_Code. The nineteen ingredient slots are passed one by one in slot order.
+                PLUObj.AddPLU(PLU, Price_Per_Unit, Main_Group, Type, Quantity, SymbolWeight, Commodity_Name, English_Commodity, Char_Size, Font, Ingrd_Oscar[0], Ingrd_Oscar[1], Ingrd_Oscar[2], Ingrd_Oscar[3], Ingrd_Oscar[4], Ingrd_Oscar[5], Ingrd_Oscar[6], Ingrd_Oscar[7], Ingrd_Oscar[8], Ingrd_Oscar[9], Ingrd_Oscar[10], Ingrd_Oscar[11], Ingrd_Oscar[12], Ingrd_Oscar[13], Ingrd_Oscar[14], Ingrd_Oscar[15], Ingrd_Oscar[16], Ingrd_Oscar[17], Ingrd_Oscar[18], Barcode_Format, FLAG, EAN, RS_Data, PreFormat, PkdByDate, Packed_By_Date_Print, Packed_By_Time, Packed_By_Time_Print, Sell_By_Date, Sell_By_Date_Print, Sell_By_Time, Sell_By_Time_Print, Use_By_Date, Use_By_Date_Print, 0, 0, 0, 0, User, Settings_ID, Commodity, Barcode, BIN_SM100, BIN_SM300, BIN_SM5500, BIN_SM500, BIN_DPS, BIN_SM_Merged);
                 Imported_Count++;
 
             }
