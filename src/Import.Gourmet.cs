@@ -121,7 +121,7 @@ namespace Data_Worker
                 int Temp_PLU;
                 // A PLU cell that is not an integer leaves Temp_PLU at 0, and the row is still
                 // processed under that number.
-                bool Result = int.TryParse(Input.Rows[n]["PLU_Name"].ToString(), out Temp_PLU);
+                int.TryParse(Input.Rows[n]["PLU_Name"].ToString(), out Temp_PLU);
 
                 // The replacements run longest first, so "1250.000" loses ".000" whole and becomes
                 // "1250". Running ".00" first would leave "12500". Each Replace acts on every
@@ -131,7 +131,7 @@ namespace Data_Worker
                 // at 0.
                 string Price_String = Input.Rows[n]["Unit_Price"].ToString().Replace(".000", "").Replace(".00", "").Replace(".0", "").Replace(".", "").Trim();
                 decimal Price;
-                bool Decimal_Result = decimal.TryParse(Price_String, out Price);
+                decimal.TryParse(Price_String, out Price);
                 Price /= 100;
 
                 //Gets Data from Settings
@@ -143,7 +143,7 @@ namespace Data_Worker
                 MainGroup MainGroup_Job = new MainGroup();
 
                 int Main_Group;
-                bool Test_Result = int.TryParse(Input.Rows[n]["Main_Group"].ToString(), out Main_Group);
+                int.TryParse(Input.Rows[n]["Main_Group"].ToString(), out Main_Group);
 
                 // The lookup uses the parsed group number, which is 0 when the cell is not an
                 // integer.
@@ -173,7 +173,7 @@ namespace Data_Worker
 
                 //Temp_Commodity
                 string Temp_Commodity = Input.Rows[n]["Commodity"].ToString();
-                // Temp_SP stays a single space, so the tests that follow set Barcode_Temp to "1".
+                // Temp_SP stays a single space, so the tests that follow set Message_OK to "1".
                 // The generators and AddPLU receive a one-space SP text.
                 string Temp_SP = " ";
 
@@ -200,7 +200,7 @@ namespace Data_Worker
                 string Temp_LFlag_Type = Temp_Type;
 
                 // This override must come after Barcode_Format and Flag are read from settings,
-                // and before Production_Key and the generators use them. NON-WEIGH items get
+                // and before EAN_Data and the generators use them. NON-WEIGH items get
                 // barcode format 8 and flag "60" whatever the settings hold.
                 if (Temp_Type == "NON-WEIGH")
                 {
@@ -210,43 +210,43 @@ namespace Data_Worker
 
                 int Label_Format = int.Parse(Setting_Table.Rows[0]["Label_Format"].ToString());
                 int Pack_By_Date = int.Parse(Input.Rows[n]["Packed_By_Date"].ToString());
-                int Tare = 0;
-                int Scl_Auto_Tare = 0;
-                int Scl_Ave_Wt = 0;
-                // Use_By_Date and Tag_Use_By_Date are parsed from the same cell and are always
-                // equal. Use_By_Time and Tag_Use_By_Time are likewise equal.
+                int Packed_By_Date_Print = 0;
+                int Packed_By_Time = 0;
+                int Packed_By_Time_Print = 0;
+                // Sell_By_Date and Use_By_Date are parsed from the same cell and are always
+                // equal. Sell_By_Date_Print and Use_By_Date_Print are likewise equal.
+                int Sell_By_Date = int.Parse(Input.Rows[n]["Use_By_Date"].ToString());
+                int Sell_By_Date_Print = BIN_Job.Use_By_Print_Form(Input.Rows[n]["Use_By_Date"].ToString());
+                int Sell_By_Time = 0;
+                int Sell_By_Time_Print = 1;
                 int Use_By_Date = int.Parse(Input.Rows[n]["Use_By_Date"].ToString());
-                int Use_By_Time = BIN_Job.Use_By_Print_Form(Input.Rows[n]["Use_By_Date"].ToString());
-                int Print_Order_ID = 0;
-                int Order_Status = 1;
-                int Tag_Use_By_Date = int.Parse(Input.Rows[n]["Use_By_Date"].ToString());
-                int Tag_Use_By_Time = BIN_Job.Use_By_Print_Form(Input.Rows[n]["Use_By_Date"].ToString());
+                int Use_By_Date_Print = BIN_Job.Use_By_Print_Form(Input.Rows[n]["Use_By_Date"].ToString());
                 int Userid = Users.Userid;
-                int Accepted = 1;
+                int Settings_ID = 1;
                 string Full_Commodity = Input.Rows[n]["Commodity"].ToString();
                 // The Main_Group and EAN cell texts are joined, padded with spaces or cut to 11
                 // characters, and the padding is turned into zeros. Then Flag goes in front and
                 // "0" behind. Group "21", EAN "12345" and Flag "60" give "2112345", then
                 // "21123450000", then "60211234500000". Any space inside the cell texts also
                 // becomes "0".
-                string Production_Key = (Input.Rows[n]["Main_Group"].ToString() + Input.Rows[n]["EAN"].ToString()).PadRight(11, ' ').Substring(0, 11);
-                Production_Key = Flag + Production_Key.Replace(" ", "0") + "0";
+                string EAN_Data = (Input.Rows[n]["Main_Group"].ToString() + Input.Rows[n]["EAN"].ToString()).PadRight(11, ' ').Substring(0, 11);
+                EAN_Data = Flag + EAN_Data.Replace(" ", "0") + "0";
 
 
                 //create temp values for bin gen.
                 string Temp_PLU_Bin = String.Format("{0,8:00000000}", Temp_PLU);
-                string Temp_Type_Bin = BIN_Job.Status1_Func(Temp_Type, Tag_Use_By_Date);
-                string Temp_Status2_Bin = String.Format("{0,6:000000}", BIN_Job.Status2_Func(Temp_Type_Bin));
+                string Temp_Status1_Bin = BIN_Job.Status1_Func(Temp_Type, Use_By_Date);
+                string Temp_Status2_Bin = String.Format("{0,6:000000}", BIN_Job.Status2_Func(Temp_Status1_Bin));
                 // The raw price cell is parsed again with int.Parse, trimming only spaces and '%'.
                 // A cell with a decimal point, which the Price parse tolerates, throws
                 // FormatException here and ends the import at this row. "1250" becomes "00001250".
                 string Temp_Price_Bin = String.Format("{0,8:00000000}", int.Parse(Input.Rows[n]["Unit_Price"].ToString().Trim(new char[] { ' ', '%' })));
-                string Temp_Tare_Bin = String.Format("{0,2:00}", 0);
+                string Temp_Label_Format_Bin = String.Format("{0,2:00}", 0);
                 string Temp_Barcode_Type_Bin = String.Format("{0,2:00}", Barcode_Format);
                 string Temp_Department_Bin = String.Format("{0,4:0000}", Department);
-                string Temp_Main_Group_Bin = String.Format("{0,4:0000}", Use_By_Date);
+                string Temp_Sell_By_Date_Bin = String.Format("{0,4:0000}", Sell_By_Date);
                 string Temp_Class2_Bin = String.Format("{0,4:0000}", 0);
-                string Temp_Use_By_Date_Bin = String.Format("{0,4:0000}", Tag_Use_By_Date);
+                string Temp_Use_By_Date_Bin = String.Format("{0,4:0000}", Use_By_Date);
                 string Temp_Pack_By_Date_Bin = String.Format("{0,4:0000}", Pack_By_Date);
                 // These two take the raw Type cell, while Quantity_Form and Symbol_Form take the
                 // value converted by Type_Func_Gourmet.
@@ -254,17 +254,17 @@ namespace Data_Worker
                 string Temp_Symbol = BIN_Job.Symbol_Func(Input.Rows[n]["Type"].ToString());
 
                 //Temps for bin gen.
-                string Barcode_Temp = "";
-                string Commodity_Bin_Flag = "";
+                string Message_OK = "";
+                string Ingrd_OK = "";
 
                 if (Temp_SP == "")
                 {
-                    Barcode_Temp = "0";
+                    Message_OK = "0";
                 }
 
                 if (Temp_SP != "")
                 {
-                    Barcode_Temp = "1";
+                    Message_OK = "1";
                 }
 
                 //Create new formats for ext commodity.
@@ -285,23 +285,23 @@ namespace Data_Worker
                 // must hold at least 19 entries.
                 if (Big_Ingred_Bin[0] == "" & Big_Ingred_Bin[1] == "" & Big_Ingred_Bin[2] == "" & Big_Ingred_Bin[3] == "" & Big_Ingred_Bin[4] == "" & Big_Ingred_Bin[5] == "" & Big_Ingred_Bin[6] == "" & Big_Ingred_Bin[7] == "" & Big_Ingred_Bin[8] == "" & Big_Ingred_Bin[9] == "" & Big_Ingred_Bin[10] == "" & Big_Ingred_Bin[11] == "" & Big_Ingred_Bin[12] == "" & Big_Ingred_Bin[13] == "" & Big_Ingred_Bin[14] == "" & Big_Ingred_Bin[15] == "" & Big_Ingred_Bin[16] == "" & Big_Ingred_Bin[17] == "" & Big_Ingred_Bin[18] == "")
                 {
-                    Commodity_Bin_Flag = "0";
+                    Ingrd_OK = "0";
                 }
                 else
                 {
-                    Commodity_Bin_Flag = "1";
+                    Ingrd_OK = "1";
                 }
 
-                string Bin_Data_SM500 = BIN_Job.TWS_BIN_SM500_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Tare_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Main_Group_Bin, Temp_Use_By_Date_Bin, Tag_Use_By_Time.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Temp_Commodity, Temp_SP, Barcode_Temp, Commodity_Modifier_Length, Big_Ingred_Bin, Commodity_Bin_Flag);
-                string Bin_Data_SM100 = BIN_Job.TWS_BIN_SM100_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Tare_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Main_Group_Bin, Temp_Use_By_Date_Bin, Tag_Use_By_Time.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Temp_Commodity, Temp_SP, Barcode_Temp, Commodity_Modifier_Length, Big_Ingred_Bin, Commodity_Bin_Flag);
-                string Bin_Data_SM300 = BIN_Job.TWS_BIN_SM300_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Tare_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Main_Group_Bin, Temp_Use_By_Date_Bin, Tag_Use_By_Time.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Temp_Commodity, Temp_SP, Barcode_Temp, Commodity_Modifier_Length, Big_Ingred_Bin, Commodity_Bin_Flag);
-                string Bin_Data_SM5500 = BIN_Job.TWS_BIN_SM5500_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Tare_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Main_Group_Bin, Temp_Use_By_Date_Bin, Tag_Use_By_Time.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Temp_Commodity, Temp_SP, Barcode_Temp, Commodity_Modifier_Length, Big_Ingred_Bin, Commodity_Bin_Flag);
-                string Bin_Data_DPS = BIN_Job.TWS_BIN_DPS_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Tare_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Main_Group_Bin, Temp_Use_By_Date_Bin, Tag_Use_By_Time.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Temp_Commodity, Temp_SP, Barcode_Temp, Commodity_Modifier_Length, Big_Ingred_Bin, Commodity_Bin_Flag);
+                string Bin_Data_SM500 = BIN_Job.TWS_BIN_SM500_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Label_Format_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Sell_By_Date_Bin, Temp_Use_By_Date_Bin, Use_By_Date_Print.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM500_Commodity, Scales_Font.Font_SM500_SP, Scales_Font.Font_SM500_Ingrd, Temp_Commodity, Temp_SP, Message_OK, Commodity_Modifier_Length, Big_Ingred_Bin, Ingrd_OK);
+                string Bin_Data_SM100 = BIN_Job.TWS_BIN_SM100_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Label_Format_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Sell_By_Date_Bin, Temp_Use_By_Date_Bin, Use_By_Date_Print.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM100_Commodity, Scales_Font.Font_SM100_SP, Scales_Font.Font_SM100_Ingrd, Temp_Commodity, Temp_SP, Message_OK, Commodity_Modifier_Length, Big_Ingred_Bin, Ingrd_OK);
+                string Bin_Data_SM300 = BIN_Job.TWS_BIN_SM300_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Label_Format_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Sell_By_Date_Bin, Temp_Use_By_Date_Bin, Use_By_Date_Print.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM300_Commodity, Scales_Font.Font_SM300_SP, Scales_Font.Font_SM300_Ingrd, Temp_Commodity, Temp_SP, Message_OK, Commodity_Modifier_Length, Big_Ingred_Bin, Ingrd_OK);
+                string Bin_Data_SM5500 = BIN_Job.TWS_BIN_SM5500_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Label_Format_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Sell_By_Date_Bin, Temp_Use_By_Date_Bin, Use_By_Date_Print.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Temp_Commodity, Temp_SP, Message_OK, Commodity_Modifier_Length, Big_Ingred_Bin, Ingrd_OK);
+                string Bin_Data_DPS = BIN_Job.TWS_BIN_DPS_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Label_Format_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Sell_By_Date_Bin, Temp_Use_By_Date_Bin, Use_By_Date_Print.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_DPS_Commodity, Scales_Font.Font_DPS_SP, Scales_Font.Font_DPS_Ingrd, Temp_Commodity, Temp_SP, Message_OK, Commodity_Modifier_Length, Big_Ingred_Bin, Ingrd_OK);
                 // The merged data is built with the SM5500 font set.
-                string Bin_Data_Merged = BIN_Job.TWS_BIN_SM_Merged_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Tare_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Main_Group_Bin, Temp_Use_By_Date_Bin, Tag_Use_By_Time.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Temp_Commodity, Temp_SP, Barcode_Temp, Commodity_Modifier_Length, Big_Ingred_Bin, Commodity_Bin_Flag);
+                string Bin_Data_Merged = BIN_Job.TWS_BIN_SM_Merged_Generator(Temp_PLU_Bin, Temp_Type, Temp_Quantity, Temp_Price_Bin, Temp_Label_Format_Bin, Temp_Barcode_Type_Bin, Flag, Temp_Barcode, Temp_Department_Bin, Temp_Sell_By_Date_Bin, Temp_Use_By_Date_Bin, Use_By_Date_Print.ToString(), Temp_Pack_By_Date_Bin, Scales_Font.Font_SM5500_Commodity, Scales_Font.Font_SM5500_SP, Scales_Font.Font_SM5500_Ingrd, Temp_Commodity, Temp_SP, Message_OK, Commodity_Modifier_Length, Big_Ingred_Bin, Ingrd_OK);
 
                 //Settings
-                int Result_PLU = PLU_Job.AddPLU(Temp_PLU, Price, Department, Temp_Type, Quantity_Form, Symbol_Form, Temp_Commodity, Temp_SP, Commodity_Modifier_Length, Font, Big_Ingred_Bin[0].ToString(), Big_Ingred_Bin[1].ToString(), Big_Ingred_Bin[2].ToString(), Big_Ingred_Bin[3].ToString(), Big_Ingred_Bin[4].ToString(), Big_Ingred_Bin[5].ToString(), Big_Ingred_Bin[6].ToString(), Big_Ingred_Bin[7].ToString(), Big_Ingred_Bin[8].ToString(), Big_Ingred_Bin[9].ToString(), Big_Ingred_Bin[10].ToString(), Big_Ingred_Bin[11].ToString(), Big_Ingred_Bin[12].ToString(), Big_Ingred_Bin[13].ToString(), Big_Ingred_Bin[14].ToString(), Big_Ingred_Bin[15].ToString(), Big_Ingred_Bin[16].ToString(), Big_Ingred_Bin[17].ToString(), Big_Ingred_Bin[18].ToString(), Barcode_Format, Flag, Temp_Barcode, Temp_LFlag_Type, Label_Format, Pack_By_Date, Tare, Scl_Auto_Tare, Scl_Ave_Wt, Use_By_Date, Use_By_Time, Print_Order_ID, Order_Status, Tag_Use_By_Date, Tag_Use_By_Time, 0, 0, 0, 0, Userid, Accepted, Full_Commodity, Production_Key, Bin_Data_SM100, Bin_Data_SM300, Bin_Data_SM5500, Bin_Data_SM500, Bin_Data_DPS, Bin_Data_Merged);
+                PLU_Job.AddPLU(Temp_PLU, Price, Department, Temp_Type, Quantity_Form, Symbol_Form, Temp_Commodity, Temp_SP, Commodity_Modifier_Length, Font, Big_Ingred_Bin[0], Big_Ingred_Bin[1], Big_Ingred_Bin[2], Big_Ingred_Bin[3], Big_Ingred_Bin[4], Big_Ingred_Bin[5], Big_Ingred_Bin[6], Big_Ingred_Bin[7], Big_Ingred_Bin[8], Big_Ingred_Bin[9], Big_Ingred_Bin[10], Big_Ingred_Bin[11], Big_Ingred_Bin[12], Big_Ingred_Bin[13], Big_Ingred_Bin[14], Big_Ingred_Bin[15], Big_Ingred_Bin[16], Big_Ingred_Bin[17], Big_Ingred_Bin[18], Barcode_Format, Flag, Temp_Barcode, Temp_LFlag_Type, Label_Format, Pack_By_Date, Packed_By_Date_Print, Packed_By_Time, Packed_By_Time_Print, Sell_By_Date, Sell_By_Date_Print, Sell_By_Time, Sell_By_Time_Print, Use_By_Date, Use_By_Date_Print, 0, 0, 0, 0, Userid, Settings_ID, Full_Commodity, EAN_Data, Bin_Data_SM100, Bin_Data_SM300, Bin_Data_SM5500, Bin_Data_SM500, Bin_Data_DPS, Bin_Data_Merged);
                 Imported_Count++;
             }
 
