@@ -72,7 +72,7 @@ namespace Data_Worker
                 string Symbol = Bin_Generator.Symbol_Func_Form(Type_Str);
 
                 string commodity = Input.Rows[i]["Commodity"].ToString();
-                string ingredinet_flag = "";
+                string sp_message = "";
                 
                 // Stored as the character count of the name, in text form.
                 string name_size = commodity.Length.ToString();
@@ -85,49 +85,49 @@ namespace Data_Worker
                 int barcode_format = int.Parse(main_set.Rows[0]["Barcode_Format"].ToString());
                 
 
-                // The two flag columns are joined together. They form the front of nutrition_2,
+                // The two flag columns are joined together. They form the front of ean_data,
                 // and this value is also stored as the barcode prefix.
                 string ecx_group = Input.Rows[i]["FLAG1"].ToString() + Input.Rows[i]["FLAG2"].ToString();
                 string barcode_number = Input.Rows[i]["EAN"].ToString();
 
-                string Third_column = Type_Str;
+                string rs_data = Type_Str;
 
-                int Sticker_Format = int.Parse(main_set.Rows[0]["Label_Format"].ToString());
-                int ff_days = int.Parse(main_set.Rows[0]["Pack_Time"].ToString());
+                int label_format = int.Parse(main_set.Rows[0]["Label_Format"].ToString());
+                int packed_by_date = int.Parse(main_set.Rows[0]["Pack_Time"].ToString());
 
-                int fn_Print_Days = 0;
-                int fn_Halt = 0;
+                int packed_by_date_print = 0;
+                int packed_by_time = 0;
 
-                int fn_Fresh = 0;
+                int packed_by_time_print = 0;
 
                 // Use_By_Date must be a whole number, since int.Parse throws on empty or
                 // non-numeric text. The same value fills both the prepacked and the unpacked day
                 // fields.
-                int fn_Prepacked_Print_Days = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
+                int sell_by_date = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
 
-                int fn_Prepacked_Real_Days = Bin_Generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
+                int sell_by_date_print = Bin_Generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
                 
-                int fn_Print_Days_1 = 0;
-                int fn_Days_Count = 1;
+                int sell_by_time = 0;
+                int sell_by_time_print = 1;
 
-                int fn_Unpacked_Print_Days = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
+                int use_by_date = int.Parse(Input.Rows[i]["Use_By_Date"].ToString());
 
-                int fn_Unpacked_Real_Days = Bin_Generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
+                int use_by_date_print = Bin_Generator.Use_By_Print_Form(Input.Rows[i]["Use_By_Date"].ToString());
 
                 int user_id_ = Users.Userid;
-                int Saved_ = 1;
-                string nutrition_1 = "";
-                string nutrition_2 = "";
+                int settings_id = 1;
+                string commodity_encoding = "";
+                string ean_data = "";
 
-                nutrition_1 = Input.Rows[i]["Commodity"].ToString();
+                commodity_encoding = Input.Rows[i]["Commodity"].ToString();
 
-                nutrition_2 = Input.Rows[i]["EAN"].ToString().PadRight(11, ' ').Substring(0, 11);
+                ean_data = Input.Rows[i]["EAN"].ToString().PadRight(11, ' ').Substring(0, 11);
                 // The 14-character barcode field is built as FLAG1 + FLAG2, then the EAN cut or
                 // padded to exactly 11 characters with the padding turned into zeros, then a
                 // trailing "0". For example, flags "2" and "1" with EAN "2012345" give "21" +
                 // "20123450000" + "0" = "21201234500000". An EAN longer than 11 characters loses
                 // its tail.
-                nutrition_2 = ecx_group + nutrition_2.Replace(" ", "0") + "0";
+                ean_data = ecx_group + ean_data.Replace(" ", "0") + "0";
                 
 
                 int ingrd_font = int.Parse(main_set.Rows[0]["Font_Ingrdeint"].ToString());
@@ -144,7 +144,7 @@ namespace Data_Worker
                 // The PLU number is zero-padded to eight digits, for example 42 becomes
                 // "00000042".
                 string plu_code_bin = string.Format("{0,8:00000000}", PLU);
-                string status_1_tmp = Bin_Generator.Status1_Func(Third_column, fn_Unpacked_Print_Days);
+                string status_1_tmp = Bin_Generator.Status1_Func(rs_data, use_by_date);
                 string status_2_tmp = string.Format("{0,6:000000}", (Bin_Generator.Status2_Ingrd_Func(status_1_tmp)));
                 // The price field is written from the raw Unit_Price text with spaces and '%'
                 // trimmed off, not from the decimal Price above. int.Parse throws here on anything
@@ -152,17 +152,17 @@ namespace Data_Worker
                 // example, "1250" becomes "00001250".
                 string price_tmp = string.Format("{0,8:00000000}", int.Parse(Input.Rows[i]["Unit_Price"].ToString().Trim(new char[] { ' ', '%' })));
                 // The label format is written as two hex digits, for example 10 becomes "0A".
-                string Sticker_Format_tmp = string.Format("{0:X2}", Sticker_Format);
+                string Sticker_Format_tmp = string.Format("{0:X2}", label_format);
 
                 // This field carries barcode_format, not the commodity font. The commodity font
                 // goes in font_num_tmp.
                 string comm_font_tmp = string.Format("{0,2:00}", barcode_format);
 
                 string department_tmp = string.Format("{0,4:0000}", section);
-                string Fresh_Days_Tmp = string.Format("{0,4:0000}", fn_Prepacked_Print_Days);
+                string Fresh_Days_Tmp = string.Format("{0,4:0000}", sell_by_date);
                 string print_days_tmp = string.Format("{0,4:0000}", 0);
-                string halt_shop_tmp = string.Format("{0,4:0000}", fn_Unpacked_Print_Days);
-                string days_in_stock_tmp = string.Format("{0,4:0000}", ff_days);
+                string halt_shop_tmp = string.Format("{0,4:0000}", use_by_date);
+                string days_in_stock_tmp = string.Format("{0,4:0000}", packed_by_date);
                 string Quantity_Weight = Bin_Generator.Quantity_Func(Input.Rows[i]["Type"].ToString());
                 string Symbol_Print = Bin_Generator.Symbol_Func(Input.Rows[i]["Type"].ToString());
                 string upc_print = string.Format("{0,2:00}", 0);
@@ -190,7 +190,7 @@ namespace Data_Worker
                     "{0:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + ecx_group.Length + nutrition_2.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + ecx_group.Length + ean_data.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + font_num_tmp.Length + 1
                   + 1 + commodity_SM500_tmp.Length
@@ -207,7 +207,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2
+                              + ean_data
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -236,7 +236,7 @@ namespace Data_Worker
                     "{0:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + ecx_group.Length + nutrition_2.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + ecx_group.Length + ean_data.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + font_num_tmp.Length + 1
                   + 1 + commodity_SM200_tmp.Length
@@ -249,7 +249,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2
+                              + ean_data
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -279,7 +279,7 @@ namespace Data_Worker
                     "{0:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + ecx_group.Length + nutrition_2.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + ecx_group.Length + ean_data.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + font_num_tmp.Length + 1
                   + 1 + commodity_SM300_tmp.Length
@@ -292,7 +292,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2
+                              + ean_data
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -323,7 +323,7 @@ namespace Data_Worker
                     "{0:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + ecx_group.Length + nutrition_2.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + ecx_group.Length + ean_data.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + font_num_tmp.Length + 1
                   + 1 + commodity_SM5500_tmp.Length
@@ -336,7 +336,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2
+                              + ean_data
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -365,7 +365,7 @@ namespace Data_Worker
                     "{0:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + ecx_group.Length + nutrition_2.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + ecx_group.Length + ean_data.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + font_num_tmp.Length + 1
                   + 1 + commodity_DPS_tmp.Length
@@ -378,7 +378,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2
+                              + ean_data
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -408,7 +408,7 @@ namespace Data_Worker
                     "{0:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + ecx_group.Length + nutrition_2.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + ecx_group.Length + ean_data.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + font_num_tmp.Length + 1
                   + 1 + commodity_Merged_Sections_tmp.Length
@@ -421,7 +421,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2
+                              + ean_data
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -446,14 +446,14 @@ namespace Data_Worker
                 // AddPLU takes its arguments by position, so the order here must follow its
                 // parameter list exactly. The four zeros and the 19 ingredient lines fill fixed
                 // slots.
-                int Added = plu.AddPLU(PLU,
+                plu.AddPLU(PLU,
                                      Price,
                                      group,
-                                     Third_column,
+                                     rs_data,
                                      Quantity,
                                      Symbol,
                                      commodity,
-                                     ingredinet_flag,
+                                     sp_message,
                                      name_size,
                                      comm_font,
                                      ingredient_line[0],
@@ -478,26 +478,26 @@ namespace Data_Worker
                                      barcode_format,
                                      ecx_group,
                                      barcode_number,
-                                     Third_column,
-                                     Sticker_Format,
-                                     ff_days, 
-                                     fn_Print_Days,
-                                     fn_Halt,
-                                     fn_Fresh, 
-                                     fn_Prepacked_Print_Days,
-                                     fn_Prepacked_Real_Days,
-                                     fn_Print_Days_1,
-                                     fn_Days_Count, 
-                                     fn_Unpacked_Print_Days,
-                                     fn_Unpacked_Real_Days, 
+                                     rs_data,
+                                     label_format,
+                                     packed_by_date, 
+                                     packed_by_date_print,
+                                     packed_by_time,
+                                     packed_by_time_print, 
+                                     sell_by_date,
+                                     sell_by_date_print,
+                                     sell_by_time,
+                                     sell_by_time_print, 
+                                     use_by_date,
+                                     use_by_date_print, 
                                      0,
                                      0,
                                      0, 
                                      0,
                                      user_id_,
-                                     Saved_,
-                                     nutrition_1,
-                                     nutrition_2,
+                                     settings_id,
+                                     commodity_encoding,
+                                     ean_data,
                                      SM200,
                                      SM300,
                                      SM5500,
@@ -580,7 +580,7 @@ namespace Data_Worker
 
                 string commodity = Input["Commodity"].ToString();
                 // No ingredient flag is set, and the ingredient lines stay empty on this path.
-                string ingredinet_flag = "";
+                string sp_message = "";
 
                 string Name_Size = commodity.Length.ToString();
 
@@ -603,35 +603,35 @@ namespace Data_Worker
                 // "12345". It is stored in place of the full barcode number.
                 string source = Input["EAN"].ToString().Substring(2, main_length - 2);
 
-                string Third_column = Type_Str;
+                string rs_data = Type_Str;
 
-                int Sticker_Format = int.Parse(main_set.Rows[0]["Label_Format"].ToString());
+                int label_format = int.Parse(main_set.Rows[0]["Label_Format"].ToString());
 
-                // Days-in-stock is 0 on this path, whereas Hyper_AddPLU uses the Pack_Time
+                // The packed-by date is 0 on this path, whereas Hyper_AddPLU uses the Pack_Time
                 // setting.
-                int ff_days = 0;
+                int packed_by_date = 0;
 
-                // Packed_Print is used for both the print-days and fresh-days values, unlike
+                // Packed_Print is used for both packed-by print values, unlike
                 // Hyper_AddPLU, which leaves both at 0.
-                int fn_Print_Days = Bin_Generator.Packed_Print(Input["Use_By_Date"].ToString());
-                int fn_Halt = 0;
+                int packed_by_date_print = Bin_Generator.Packed_Print(Input["Use_By_Date"].ToString());
+                int packed_by_time = 0;
 
-                int fn_Fresh = Bin_Generator.Packed_Print(Input["Use_By_Date"].ToString());
-                int fn_Prepacked_Print_Days = int.Parse(Input["Use_By_Date"].ToString());
-                int fn_Prepacked_Real_Days = Bin_Generator.Use_By_Print_Form(Input["Use_By_Date"].ToString());
-                int fn_Print_Days_1 = 0;
-                int fn_Days_Count = 1;
+                int packed_by_time_print = Bin_Generator.Packed_Print(Input["Use_By_Date"].ToString());
+                int sell_by_date = int.Parse(Input["Use_By_Date"].ToString());
+                int sell_by_date_print = Bin_Generator.Use_By_Print_Form(Input["Use_By_Date"].ToString());
+                int sell_by_time = 0;
+                int sell_by_time_print = 1;
 
-                int fn_Unpacked_Print_Days = int.Parse(Input["Use_By_Date"].ToString());
-                int fn_Unpacked_Real_Days = Bin_Generator.Use_By_Print_Form(Input["Use_By_Date"].ToString());
+                int use_by_date = int.Parse(Input["Use_By_Date"].ToString());
+                int use_by_date_print = Bin_Generator.Use_By_Print_Form(Input["Use_By_Date"].ToString());
 
                 int user_id_ = Users.Userid;
-                int Saved_ = 1;
-                string nutrition_1 = "";
+                int settings_id = 1;
+                string commodity_encoding = "";
 
-                string nutrition_2_temp = "";
+                string ean_data_temp = "";
 
-                nutrition_1 = Input["Commodity"].ToString();
+                commodity_encoding = Input["Commodity"].ToString();
 
                 // The EAN goes through long.Parse, which drops any leading zeros and throws on a
                 // non-numeric value. It is then left-aligned in 14 characters, the padding becomes
@@ -639,31 +639,31 @@ namespace Data_Worker
                 // becomes "2212345       ", then "22123450000000". Because only the last two
                 // characters are overwritten, an EAN longer than 12 digits loses its own final
                 // digits.
-                nutrition_2_temp = string.Format("{0, -14}", long.Parse(Input["EAN"].ToString()));
-                nutrition_2_temp = nutrition_2_temp.Replace(" ", "0");
-                nutrition_2_temp = nutrition_2_temp.Remove(nutrition_2_temp.Length - 2, 2) + "00";
+                ean_data_temp = string.Format("{0, -14}", long.Parse(Input["EAN"].ToString()));
+                ean_data_temp = ean_data_temp.Replace(" ", "0");
+                ean_data_temp = ean_data_temp.Remove(ean_data_temp.Length - 2, 2) + "00";
 
                 if (EAN == "22")
                 {
                     // A "22" prefix sets the final character to 1, for example "22123450000001".
-                    nutrition_2_temp = nutrition_2_temp.Remove(nutrition_2_temp.Length - 1, 1) + "1";
+                    ean_data_temp = ean_data_temp.Remove(ean_data_temp.Length - 1, 1) + "1";
                 }
 
 
                 string plu_code_bin = string.Format("{0,8:00000000}", PLU);
-                string status_1_tmp = Bin_Generator.Status1_Func(Third_column, fn_Unpacked_Print_Days);
+                string status_1_tmp = Bin_Generator.Status1_Func(rs_data, use_by_date);
 
                 string status_2_tmp = string.Format("{0,6:000000}", (Bin_Generator.Status2_Func(status_1_tmp)));
                 string price_tmp = string.Format("{0,8:00000000}", int.Parse(Input["Unit_Price"].ToString().Trim(new char[] { ' ', '%' })));
-                string Sticker_Format_tmp = string.Format("{0:X2}", Sticker_Format);
+                string Sticker_Format_tmp = string.Format("{0:X2}", label_format);
 
                 string comm_font_tmp = string.Format("{0,2:00}", barcode_format);
 
                 string department_tmp = string.Format("{0,4:0000}", section);
-                string Fresh_Days_Tmp = string.Format("{0,4:0000}", fn_Prepacked_Print_Days);
+                string Fresh_Days_Tmp = string.Format("{0,4:0000}", sell_by_date);
                 string print_days_tmp = string.Format("{0,4:0000}", 0);
-                string halt_shop_tmp = string.Format("{0,4:0000}", fn_Unpacked_Print_Days);
-                string days_in_stock_tmp = string.Format("{0,4:0000}", ff_days);
+                string halt_shop_tmp = string.Format("{0,4:0000}", use_by_date);
+                string days_in_stock_tmp = string.Format("{0,4:0000}", packed_by_date);
                 string Quantity_Weight = Bin_Generator.Quantity_Func(Input["Type"].ToString());
                 string Symbol_Print = Bin_Generator.Symbol_Func(Input["Type"].ToString());
                 string upc_print = string.Format("{0,2:00}", 0);
@@ -680,7 +680,7 @@ namespace Data_Worker
                 {
                     // A weighed/quantity type sets the final character to 2. This runs after the
                     // "22" rule, so it overrides it.
-                    nutrition_2_temp = nutrition_2_temp.Remove(nutrition_2_temp.Length - 1, 1) + "2";
+                    ean_data_temp = ean_data_temp.Remove(ean_data_temp.Length - 1, 1) + "2";
                 }
 
                 #region SM500
@@ -699,7 +699,7 @@ namespace Data_Worker
                     "{0,4:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + EAN.Length + nutrition_2_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + EAN.Length + ean_data_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + Scales_Font.Font_SM500_Commodity.Length
                   + 2 + commodity_SM500_tmp.Length
@@ -712,7 +712,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2_temp
+                              + ean_data_temp
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -740,7 +740,7 @@ namespace Data_Worker
                     "{0,4:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + EAN.Length + nutrition_2_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + EAN.Length + ean_data_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + Scales_Font.Font_SM100_Commodity.Length
                   + 2 + commodity_SM200_tmp.Length
@@ -753,7 +753,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2_temp
+                              + ean_data_temp
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -783,7 +783,7 @@ namespace Data_Worker
                     "{0,4:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + EAN.Length + nutrition_2_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + EAN.Length + ean_data_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + Scales_Font.Font_SM300_Commodity.Length
                   + 2 + commodity_SM300_tmp.Length
@@ -796,7 +796,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2_temp
+                              + ean_data_temp
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -824,7 +824,7 @@ namespace Data_Worker
                     "{0,4:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + EAN.Length + nutrition_2_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + EAN.Length + ean_data_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + Scales_Font.Font_SM5500_Commodity.Length
                   + 2 + commodity_SM5500_tmp.Length
@@ -837,7 +837,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2_temp
+                              + ean_data_temp
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -866,7 +866,7 @@ namespace Data_Worker
                     "{0,4:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + EAN.Length + nutrition_2_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + EAN.Length + ean_data_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + Scales_Font.Font_DPS_Commodity.Length
                   + 2 + commodity_DPS_tmp.Length
@@ -879,7 +879,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2_temp
+                              + ean_data_temp
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -910,7 +910,7 @@ namespace Data_Worker
                     "{0,4:X2}",
                     (plu_code_bin.Length + 4 + status_1_tmp.Length
                     + status_2_tmp.Length + price_tmp.Length + comm_font_tmp.Length
-                    + EAN.Length + nutrition_2_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
+                    + EAN.Length + ean_data_temp.Length + department_tmp.Length + Fresh_Days_Tmp.Length + print_days_tmp.Length + halt_shop_tmp.Length
                     + days_in_stock_tmp.Length + Quantity_Weight.Length + Symbol_Print.Length + upc_print.Length + one_tmp.Length
                    + 20 + Scales_Font.Font_MS_Commodity.Length
                   + 2 + commodity_MS_tmp.Length
@@ -926,7 +926,7 @@ namespace Data_Worker
                               + price_tmp
                               + Sticker_Format_tmp
                               + comm_font_tmp
-                              + nutrition_2_temp
+                              + ean_data_temp
                               + department_tmp
                               + Fresh_Days_Tmp
                               + print_days_tmp
@@ -949,14 +949,14 @@ namespace Data_Worker
                 {
                    plu.Delete_PLU(PLU_ID);
                 }
-                int Added = plu.AddPLU(PLU,
+                plu.AddPLU(PLU,
                                      Price,
                                      group,
-                                     Third_column,
+                                     rs_data,
                                      Quantity,
                                      Symbol,
                                      commodity,
-                                     ingredinet_flag,
+                                     sp_message,
                                      Name_Size,
                                      comm_font,
                                      ingredient_line[0],
@@ -981,26 +981,26 @@ namespace Data_Worker
                                      barcode_format,
                                      EAN,
                                      source,
-                                     Third_column,
-                                     Sticker_Format,
-                                     ff_days,
-                                     fn_Print_Days,
-                                     fn_Halt,
-                                     fn_Fresh,
-                                     fn_Prepacked_Print_Days,
-                                     fn_Prepacked_Real_Days,
-                                     fn_Print_Days_1,
-                                     fn_Days_Count,
-                                     fn_Unpacked_Print_Days,
-                                     fn_Unpacked_Real_Days,
+                                     rs_data,
+                                     label_format,
+                                     packed_by_date,
+                                     packed_by_date_print,
+                                     packed_by_time,
+                                     packed_by_time_print,
+                                     sell_by_date,
+                                     sell_by_date_print,
+                                     sell_by_time,
+                                     sell_by_time_print,
+                                     use_by_date,
+                                     use_by_date_print,
                                      0,
                                      0,
                                      0,
                                      0,
                                      user_id_,
-                                     Saved_,
-                                     nutrition_1,
-                                     nutrition_2_temp,
+                                     settings_id,
+                                     commodity_encoding,
+                                     ean_data_temp,
                                      SM200,
                                      SM300,
                                      SM5500,
