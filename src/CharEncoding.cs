@@ -94,7 +94,6 @@ namespace Data_Worker
             String hexValue = System.Text.Encoding.GetEncoding("Unicode").GetBytes(clear).Aggregate("", (agg, Val) => agg + Val.ToString("X2"));
             string stringres = hexValue.TrimEnd(' ').TrimStart(' ');
  
-            string part_ticket = stringres;
             SM_100Code = "";
 
             // A space is "2000" in this hex form, so splitting on it separates the words.
@@ -103,9 +102,9 @@ namespace Data_Worker
             // RemoveEmptyEntries drops the empty pieces left by leading, trailing or repeated
             // spaces. Any run of spaces therefore becomes one word break and is written back as a
             // single "20". Because the text was reversed, strlist[0] is the last word typed.
-            string[] strlist = part_ticket.Split(sep, StringSplitOptions.RemoveEmptyEntries);
+            string[] strlist = stringres.Split(sep, StringSplitOptions.RemoveEmptyEntries);
 
-            int strLength = part_ticket.Split(sep, StringSplitOptions.RemoveEmptyEntries).Count();
+            int strLength = stringres.Split(sep, StringSplitOptions.RemoveEmptyEntries).Count();
             int demensionArray = strlist.Count();
            
             // One word. Worked example: U+0628 followed by U+062A is reversed to "2A062806". The

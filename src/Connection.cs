@@ -19,9 +19,7 @@ namespace Data_Worker
         {
             // The connection string is built inline, so a change of server or database means
             // changing this literal.
-            string ss = "data source=.\\SQLEXPRESS;database=Scales_Cloud;User ID=Scales_Cloud_Admin;Password=<password>;";
-
-            return ss;
+            return "data source=.\\SQLEXPRESS;database=Scales_Cloud;User ID=Scales_Cloud_Admin;Password=<password>;";
         }
     }
 }

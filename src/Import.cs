@@ -712,41 +712,39 @@ namespace Data_Worker
             DataTable Scales = SC.QueryScale();
             // The batch file is recreated in the working directory on every call, replacing the
             // previous one.
-            StreamWriter Diwt_write = System.IO.File.CreateText("Delete_PLUs.BAT");
+            StreamWriter Batch_Writer = System.IO.File.CreateText("Delete_PLUs.BAT");
             for (int I1 = 0; I1 < Scales.Rows.Count; I1++)
             {
-                // Temp refers to the same table as IN, not a copy.
-                DataTable Temp = IN;
                 String Scale_IP = Scales.Rows[I1]["Scale_IP"].ToString();
                 // Each scale gets one line in the batch file that names the same IP used in that
                 // scale's DAT file name. The two must stay in step.
-                String File_Name = "DIGIWTCP DEL 37 " + Scale_IP;
-                Diwt_write.WriteLine(File_Name);
+                String Batch_Line = "DIGIWTCP DEL 37 " + Scale_IP;
+                Batch_Writer.WriteLine(Batch_Line);
                 // One file per scale IP, named "SM" + IP + "F37.DAT" and created in the working
                 // directory. CreateText overwrites any file left from an earlier run.
-                StreamWriter Detele_PLUs = System.IO.File.CreateText("SM" + Scale_IP + "F37.DAT");
+                StreamWriter Delete_Writer = System.IO.File.CreateText("SM" + Scale_IP + "F37.DAT");
                 for (int I2 = 0; I2 < IN.Rows.Count; I2++)
                 {
                     // Only rows whose column 12 reads "0" are written to the delete file. Column
                     // 12 is taken by position, so the incoming table's column order must keep that
                     // field at index 12.
-                    if (Temp.Rows[I2][12].ToString() == "0")
+                    if (IN.Rows[I2][12].ToString() == "0")
                     {
                         int PLU;
                         // If the PLU does not parse, PLU stays 0 and "00000000" is written.
-                        bool isNum = Int32.TryParse(Temp.Rows[I2]["PLU"].ToString(), out PLU);
+                        Int32.TryParse(IN.Rows[I2]["PLU"].ToString(), out PLU);
                         // Each PLU is zero-padded to exactly eight digits and written back to back
                         // with no separator. For example, PLU 123 becomes "00000123", and two
                         // deletions make a 16-character record.
                         string Delete_PLU = string.Format("{0,8:00000000}", PLU);
-                        Detele_PLUs.Write(Delete_PLU);
+                        Delete_Writer.Write(Delete_PLU);
                     }
                 }
-                Detele_PLUs.Close();
-                Detele_PLUs.Dispose();
+                Delete_Writer.Close();
+                Delete_Writer.Dispose();
             }
-            Diwt_write.Close();
-            Diwt_write.Dispose();
+            Batch_Writer.Close();
+            Batch_Writer.Dispose();
            }
         #endregion Delete_PLUs(DataTable IN)
 

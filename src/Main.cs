@@ -552,7 +552,7 @@ namespace Data_Worker
                     processTest.StartInfo.CreateNoWindow = true;
                     processTest.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
 
-                    bool xx = processTest.Start();
+                    processTest.Start();
                     processTest.WaitForExit();
 
                     if (File.Exists("result"))

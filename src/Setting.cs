@@ -79,8 +79,7 @@ namespace Data_Worker
             // string, so callers must check for null.
             if (dt.Rows.Count != 0)
             {
-                string MutiSection = dt.Rows[0]["MultiSection"].ToString();
-                return MutiSection;
+                return dt.Rows[0]["MultiSection"].ToString();
             }
             else
             return null;
